@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.IO;
+using WXLLibs;
+using UnityEngine;
+
+public class JsonDataManager : MonoBehaviour 
+{
+    public static List<string> m_ImageTargetName = new List<string>();//用来解析文件用的
+    /// <summary>
+    /// 解析名称
+    /// </summary>
+    public void ReshImageTarget()
+    {
+        DirectoryInfo mImageTargetInfo = new DirectoryInfo(PathManager.m_PicturePath);
+        FileInfo[] m_FileInfo = mImageTargetInfo.GetFiles();
+        foreach (var item in m_FileInfo)
+        {
+            Debuger.Log(item.Name);
+            // Drops the last four characters, which fits a three-letter extension like ".png".
+            // "a.jpeg" becomes "a.j", and names under four characters throw. The list is static
+            // and only appended, so each call adds the names again.
+            m_ImageTargetName.Add(item.Name.Substring(0,item.Name.Length - 4));
+        }
+    }
+}

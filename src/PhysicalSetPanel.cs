@@ -1,0 +1,63 @@
+using UnityEngine;
+
+public class PhysicalSetPanel : PhysicalBaseUIPanel
+{
+    private Animator ani;
+    private CanvasGroup canvasGroup;
+
+    void Start()
+    {
+        canvasGroup = GetComponent<CanvasGroup>();
+        // A child named "Setting_windows" with an Animator must exist, or Start throws.
+        ani = transform.Find("Setting_windows").GetComponent<Animator>();
+        // AddPanel deactivates this panel until it is opened.
+        PhysicalUIManger.Instance.AddPanel(this);
+
+    }
+
+    public override void OnEnter()
+    {
+        base.OnEnter();
+        ani.Play("volume_in");
+    }
+
+    /// <summary>
+    /// Stops this panel from taking touches. The CanvasGroup is optional.
+    /// </summary>
+    public override void OnPause()
+    {
+        if (canvasGroup != null)
+        {
+            canvasGroup.blocksRaycasts = false;
+        }
+    }
+
+    public override void OnResume()
+    {
+        if (canvasGroup != null)
+        {
+            canvasGroup.blocksRaycasts = true;
+        }
+    }
+
+    public override void OnExit()
+    {
+        base.OnExit();
+        ani.Play("volume_out");
+
+    }
+
+    /// <summary>
+    /// Opens the given panel and makes this one its Back target.
+    /// </summary>
+    public void ChangePanel(PhysicalBaseUIPanel panelTypeString)
+    {
+        PhysicalUIManger.Instance.OpenPanel(panelTypeString, this);
+    }
+
+    public void Back()
+    {
+        PhysicalUIManger.Instance.Back();
+    }
+
+}
