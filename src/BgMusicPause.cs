@@ -9,7 +9,7 @@ public class BgMusicPause : MonoBehaviour
     /// Each focus change flips playback, stopping if playing and starting if stopped, and only on
     /// Android; it never checks whether focus was gained or lost.
     /// </summary>
-    private void OnApplicationFocus()
+    private void OnApplicationFocus(bool m_HasFocus)
     {
         if (Application.platform == RuntimePlatform.Android && bgAudio != null)
         {

@@ -16,7 +16,7 @@ public class CataLogDebugHelper : MonoBehaviour
         useObj.name = m_ObjName;
         if (useObj.gameObject.transform.childCount != 0)
         {
-            useObj.gameObject.transform.Find("Text").gameObject.GetComponent<Text>().text = JosnHelper.UseBookidGetBookname(m_ObjName).GetFistString('-');
+            useObj.gameObject.transform.Find("Text").gameObject.GetComponent<Text>().text = StringHelper.GetFistString(JosnHelper.UseBookidGetBookname(m_ObjName), '-');
             useObj.gameObject.transform.Find("Text").gameObject.SetActive(false);
         }
         m_UseParentObjDo(useObj);

@@ -9,7 +9,7 @@ public class EnterUnityHelper : MonoBehaviour
     /// </summary>
     public static void DataDo(string m_PicName)
     {
-        string m_SceneNameIsChange = m_PicName.GetFistString('#');
+        string m_SceneNameIsChange = StringHelper.GetFistString(m_PicName, '#');
         GlobalData.m_DownName = GetDownName(m_SceneNameIsChange.Trim());
         GlobalData.m_DownDataName = GetAssetbundleName(m_SceneNameIsChange.Trim()).ToLower();
         GlobalData.m_SceneName = GetEnterSceneName(m_SceneNameIsChange.Trim());
@@ -34,7 +34,7 @@ public class EnterUnityHelper : MonoBehaviour
     public static string GetAssetbundleName(string m_PicName)
     {
         string usePicnamTwo = string.Empty;
-        if ("AssZhongCai" == m_PicName.GetFistString('_'))
+        if ("AssZhongCai" == StringHelper.GetFistString(m_PicName, '_'))
         {
             return m_PicName;
         }
@@ -47,7 +47,7 @@ public class EnterUnityHelper : MonoBehaviour
     public static string GetEnterSceneName(string m_PicName)
     {
         string m_SceneOneName = string.Empty;
-        if ("AssZhongCai" == m_PicName.GetFistString('_'))
+        if ("AssZhongCai" == StringHelper.GetFistString(m_PicName, '_'))
         {
             return m_PicName;
         }

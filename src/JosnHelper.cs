@@ -37,12 +37,12 @@ public class JosnHelper
     /// <returns>获取的数据名</returns>
     public static string JosnDataAnalysis(string m_Josn, string m_Name)
     {
-        // Reads one top-level member. The result stays an empty string when that member's value is
-        // null.
+        // Reads one top-level member. The result stays an empty string when that member is missing
+        // or its value is null.
         string m_Data = string.Empty;
         JsonData m_jd = JsonMapper.ToObject(m_Josn);
 
-        if (m_jd[m_Name] != null)
+        if (m_jd.ContainsKey(m_Name) && m_jd[m_Name] != null)
         {
             // The cast needs the member to hold a JSON string.
             string temp_Data = (string)m_jd[m_Name];
@@ -62,7 +62,7 @@ public class JosnHelper
         string m_Data = string.Empty;
         JsonData m_jd = JsonMapper.ToObject(m_Josn);
 
-        if (m_jd[m_Name] != null)
+        if (m_jd.ContainsKey(m_Name) && m_jd[m_Name] != null)
         {
             string temp_Data = (string)m_jd[m_Name];
 

@@ -195,7 +195,14 @@ public class SendAndGetMessage : MonoBehaviour
     public static void AnAndIosSendMessage(string m_Message)
     {
         //统一发送信息
-        AndroidSendMessage(m_Message);
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            IOSSendMessage(m_Message);
+        }
+        else
+        {
+            AndroidSendMessage(m_Message);
+        }
     }
     #endregion
 }

@@ -1,0 +1,106 @@
+// Stand-in for UnityEngine.UI: the components with their state and events; no layout engine, nothing drawn.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    [RequireComponent(typeof(CanvasRenderer))]
+    public abstract class Graphic : UIBehaviour
+    {
+        public virtual Color color { get; set; } = Color.white;
+        public bool raycastTarget { get; set; } = true;
+        public virtual Material material { get; set; }
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+        public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
+        public void SetNativeSize() { }
+        public void SetAllDirty() { }
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
+    }
+
+    public abstract class MaskableGraphic : Graphic { public bool maskable { get; set; } = true; }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+    public class Text : MaskableGraphic
+    {
+        public virtual string text { get; set; } = string.Empty;
+        public int fontSize { get; set; } = 14;
+        public FontStyle fontStyle { get; set; }
+        public TextAnchor alignment { get; set; }
+        public Font font { get; set; }
+        public bool supportRichText { get; set; } = true;
+        public float lineSpacing { get; set; } = 1f;
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+        public Sprite sprite { get; set; }
+        public Sprite overrideSprite { get { return sprite; } set { sprite = value; } }
+        public Type type { get; set; }
+        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
+        public bool preserveAspect { get; set; }
+        float m_FillAmount = 1f;
+        public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture { get; set; }
+        public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+    }
+
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
+    {
+        public bool interactable { get; set; } = true;
+        public Graphic targetGraphic { get; set; }
+        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+        // As Unity: interactable, and no enabled CanvasGroup up the hierarchy (up to one that ignores its parents) forbids it.
+        public virtual bool IsInteractable()
+        {
+            if (!interactable) return false;
+            for (var t = transform; t != null; t = t.parent)
+            {
+                bool stop = false;
+                foreach (var g in t.GetComponents<CanvasGroup>())
+                {
+                    if (g.enabled && !g.interactable) return false;
+                    if (g.ignoreParentGroups) stop = true;
+                }
+                if (stop) break;
+            }
+            return true;
+        }
+        public virtual void OnPointerDown(PointerEventData eventData) { }
+        public virtual void OnPointerUp(PointerEventData eventData) { }
+        public virtual void OnPointerEnter(PointerEventData eventData) { }
+        public virtual void OnPointerExit(PointerEventData eventData) { }
+        public virtual void Select() { EventSystem.current?.SetSelectedGameObject(gameObject); }
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        // Listeners added at run time are not copied by Instantiate, as in Unity.
+        [field: NonSerialized] public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left || !IsActive() || !IsInteractable()) return;
+            onClick.Invoke();
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    public class Font : Object { }
+    public sealed class CanvasRenderer : Component
+    {
+        public Texture texture { get; private set; }
+        public void SetTexture(Texture t) { texture = t; }
+        public void SetAlpha(float alpha) { }
+    }
+}

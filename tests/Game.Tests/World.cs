@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    // One engine per process: every test starts the app anew in the same data folder, emptied first
+    // (some of the project's classes keep paths under it in static fields).
+    static class World
+    {
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "ar-module-tests-" + Environment.ProcessId);
+
+        public static void Reset(RuntimePlatform platform = RuntimePlatform.Android)
+        {
+            if (Directory.Exists(Root)) Directory.Delete(Root, true);
+            Host.Reset(Root);
+            Host.Platform = platform;
+            Player.Scenes.Register();
+        }
+
+        public static void Start(string scene, RuntimePlatform platform = RuntimePlatform.Android)
+        {
+            Reset(platform);
+            Host.StartScene(scene);
+            Host.Step();
+        }
+
+        public static void Send(string json)
+        {
+            Host.UnitySendMessage("SendAndGetMessage", "AndroidGetMessage", json);
+        }
+
+        // Runs until the scene is loaded and its objects have started.
+        public static void RunUntilScene(string scene)
+        {
+            Assert.True(Host.RunUntil(() => Host.ActiveScene == scene, 10f), "scene " + scene + " not reached; now " + Host.ActiveScene + "\n" + string.Join("\n", Host.Log));
+            Host.Step();
+        }
+    }
+}
