@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace UnityStandIn
 {
@@ -73,6 +74,22 @@ namespace UnityStandIn
         // What OnGUI showed in the last frame, and a click on an OnGUI button for the next frame.
         public static IReadOnlyList<string> GuiLabels { get { return GUI.s_Labels.ToArray(); } }
         public static void ClickGuiButton(string text) { GUI.s_Clicks.Add(text); }
+
+        // A tap on a UI object, as the EventSystem delivers it: pointer down, up and click go to the nearest
+        // object up the hierarchy that handles each; nothing reaches an object behind a CanvasGroup that blocks no raycasts.
+        public static bool Click(GameObject target, PointerEventData.InputButton button = PointerEventData.InputButton.Left)
+        {
+            for (var t = target.transform; t != null; t = t.parent)
+            {
+                var g = t.GetComponent<CanvasGroup>();
+                if (g != null && !g.blocksRaycasts) return false;
+                if (g != null && g.ignoreParentGroups) break;
+            }
+            var data = new PointerEventData(EventSystem.current) { button = button, pointerEnter = target, pointerPress = target, position = Input.mousePosition };
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerUpHandler);
+            return ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerClickHandler) != null;
+        }
 
         public static IReadOnlyList<string> Log { get { lock (Debug.s_Lines) return Debug.s_Lines.ToArray(); } }
         public static IReadOnlyList<string> SentToNativeApp { get { lock (AndroidJavaObject.s_Sent) return AndroidJavaObject.s_Sent.ToArray(); } }

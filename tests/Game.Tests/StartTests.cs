@@ -73,6 +73,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void InDebugTheVictoryButtonSendsTheTestMessageAndEachSavedFileGetsADemoEntry()
+        {
+            World.Reset();
+            System.IO.File.WriteAllText(Application.persistentDataPath + "/asszhongcai_p16.assetbundle", "x");
+            SystemCtrl.m_Debug = true;
+            try
+            {
+                Host.StartScene("ARScanInitScene");
+                // One entry a frame.
+                Host.Step(4);
+                Assert.NotNull(GameObject.Find("Canvas/TestObj/TestData/Demo/asszhongcai_p16"));
+                Assert.True(Host.Click(GameObject.Find("Canvas/TestObj/Victory")));
+                World.RunUntilScene("ARScanMainScene");
+            }
+            finally { SystemCtrl.m_Debug = false; }
+        }
+
+        [Fact]
         public void AnUnknownRootWithNoEarlierStateStaysInTheInitScene()
         {
             EnumDefine.SetSceneState(EnumDefine.SceneState.None);
