@@ -6,7 +6,7 @@ using UnityStandIn;
 
 namespace Player
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public static void Register()
         {

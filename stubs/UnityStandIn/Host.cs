@@ -22,6 +22,8 @@ namespace UnityStandIn
             AssetBundle.Reset();
             Animator.StateLengths.Clear();
             Handheld.s_Played.Clear();
+            WebCamTexture.s_Frame = null;
+            WebCamTexture.s_Rotation = 0;
             UnityEngine.SceneManagement.SceneManager.ClearEvents();
             Application.s_Root = dataRoot;
             Directory.CreateDirectory(dataRoot);
@@ -90,6 +92,9 @@ namespace UnityStandIn
             ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerUpHandler);
             return ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerClickHandler) != null;
         }
+
+        // The device camera's current picture and its rotation, as WebCamTexture gives them; null for no picture.
+        public static void CameraFrame(Texture2D frame, int rotation = 0) { WebCamTexture.s_Frame = frame; WebCamTexture.s_Rotation = rotation; }
 
         public static IReadOnlyList<string> Log { get { lock (Debug.s_Lines) return Debug.s_Lines.ToArray(); } }
         public static IReadOnlyList<string> SentToNativeApp { get { lock (AndroidJavaObject.s_Sent) return AndroidJavaObject.s_Sent.ToArray(); } }
