@@ -202,9 +202,9 @@ public class ErWeiMaScan : MonoBehaviour
                         W2 = (int)(H1 * t0);
                         H2 = H1;
 
-                        // The decode square is 75% of the strip width, e.g. W3 180, so decoding
-                        // works on a small central window.
-                        X3 = (int)(H1 * t0 * 0.1f);
+                        // The decode square is 75% of the strip width, centred, e.g. W3 180 at X3 30,
+                        // so decoding works on a small central window.
+                        X3 = (int)(H1 * t0 * 0.125f);
                         Y3 = (int)(H1 * (1 - t0 * 0.75f) * 0.5f);
                         W3 = (int)(H1 * t0 * 0.75f);
                         H3 = W3;
@@ -223,7 +223,7 @@ public class ErWeiMaScan : MonoBehaviour
                         H2 = (int)(W1 * t0);
 
                         X3 = (int)(W1 * (1 - t0 * 0.75f) * 0.5f);
-                        Y3 = (int)(W1 * t0 * 0.1f);
+                        Y3 = (int)(W1 * t0 * 0.125f);
                         H3 = (int)(W1 * t0 * 0.75f);
                         W3 = H3;
 

@@ -13,7 +13,7 @@ namespace UnityEngine.UI
         public virtual Material material { get; set; }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
-        public void SetNativeSize() { }
+        public virtual void SetNativeSize() { }
         public void SetAllDirty() { }
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
     }
@@ -51,6 +51,12 @@ namespace UnityEngine.UI
     {
         public Texture texture { get; set; }
         public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+        public override void SetNativeSize()
+        {
+            if (texture == null) return;
+            rectTransform.anchorMax = rectTransform.anchorMin;
+            rectTransform.sizeDelta = new Vector2(Mathf.RoundToInt(texture.width * uvRect.width), Mathf.RoundToInt(texture.height * uvRect.height));
+        }
     }
 
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
