@@ -22,6 +22,8 @@ namespace UnityEngine
         internal static int s_NoLifecycle;
         internal static bool s_CreatingAsset;
         internal static event Action s_FixedStep;
+        // Runs once a frame after Update (tween stand-ins); kept across Reset.
+        internal static event Action s_TweenUpdate;
         static float s_FixedAccumulator;
 
         sealed class InvokeEntry { public MonoBehaviour owner; public string method; public float time, rate; }
@@ -293,6 +295,7 @@ namespace UnityEngine
                 RunCoroutines(Phase.Fixed);
             }
             foreach (var b in Running()) if (b.m_Started && b.IsAlive() && b.m_Enabled) Call(b, "Update");
+            s_TweenUpdate?.Invoke();
             RunCoroutines(Phase.Update);
             RunInvokes();
             foreach (var b in Running()) if (b.m_Started && b.IsAlive() && b.m_Enabled) Call(b, "LateUpdate");

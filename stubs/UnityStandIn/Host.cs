@@ -21,6 +21,8 @@ namespace UnityStandIn
             Resources.Reset();
             AssetBundle.Reset();
             Animator.StateLengths.Clear();
+            UnityEngine.Random.InitState(0);
+            DG.Tweening.DOTween.KillAll();
             Handheld.s_Played.Clear();
             WebCamTexture.s_Frame = null;
             WebCamTexture.s_Rotation = 0;

@@ -1,0 +1,34 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The tween paths that the lessons use: a move reaches its end and calls back once; a killed tween stops.
+    public class EngineTests
+    {
+        [Fact]
+        public void DOTweenMoveCompletesOnceAndKillStops()
+        {
+            World.Reset();
+            var box = new GameObject("box").transform;
+            int completed = 0;
+            box.DOMove(new Vector3(2, 0, 0), 1f).OnComplete(() => completed++);
+            Host.RunSeconds(0.5f);
+            Assert.InRange(box.position.x, 1.2f, 1.8f);
+            Host.RunSeconds(1f);
+            Assert.Equal(new Vector3(2, 0, 0), box.position);
+            Assert.Equal(1, completed);
+
+            Tween t = box.DOScale(new Vector3(3, 3, 3), 1f).OnComplete(() => completed++);
+            Host.RunSeconds(0.3f);
+            t.Kill();
+            var stopped = box.localScale;
+            Host.RunSeconds(1f);
+            Assert.Equal(stopped, box.localScale);
+            Assert.True(stopped.x > 1f && stopped.x < 3f);
+            Assert.Equal(1, completed);
+        }
+    }
+}
