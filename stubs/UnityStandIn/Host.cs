@@ -23,6 +23,7 @@ namespace UnityStandIn
             Animator.StateLengths.Clear();
             UnityEngine.Random.InitState(0);
             DG.Tweening.DOTween.KillAll();
+            UnityEngine.Event.s_Frame = -1;
             Handheld.s_Played.Clear();
             WebCamTexture.s_Frame = null;
             WebCamTexture.s_Rotation = 0;
@@ -72,6 +73,10 @@ namespace UnityStandIn
         public static void Tap(KeyCode key) { Input.Press(key); Step(); Input.Release(key); Step(); }
         public static void SetAxis(string axis, float value) { Input.s_Axes[axis] = value; }
         public static Vector3 MousePosition { get { return Input.mousePosition; } set { Input.mousePosition = value; } }
+        // A mouse press at a screen point (the left button is held until MouseUp): OnMouseDown goes to the object whose
+        // collider is hit through Camera.main, OnMouseUp to the same object on release.
+        public static void MouseDown(Vector3 screenPoint) { Input.mousePosition = screenPoint; Input.Press(KeyCode.Mouse0); UnityEngine.Physics.MouseDown(screenPoint); }
+        public static void MouseUp() { Input.Release(KeyCode.Mouse0); UnityEngine.Physics.MouseUp(); }
         public static void SetTouches(params Touch[] touches) { Input.s_Touches = new List<Touch>(touches); }
         public static Vector3 Acceleration { get { return Input.acceleration; } set { Input.acceleration = value; } }
 
