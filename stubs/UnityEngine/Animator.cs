@@ -44,6 +44,7 @@ namespace UnityEngine
         public void Update(float deltaTime) { Catchup(); m_StateTime += deltaTime * m_Speed; }
         public void Rebind() { Catchup(); m_State = string.Empty; m_StateTime = 0; m_Parameters.Clear(); }
         public void StopPlayback() { }
+        [System.Obsolete] public void Stop() { enabled = false; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             Catchup();

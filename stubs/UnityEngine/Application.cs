@@ -43,6 +43,14 @@ namespace UnityEngine
         [Obsolete] public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
         [Obsolete] public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
         [Obsolete] public static AsyncOperation LoadLevelAsync(int index) { return SceneManagement.SceneManager.LoadSceneAsync(index); }
+        // Adds the scene's objects to the loaded ones: the plain call within two frames, the async one as a scene load.
+        [Obsolete] public static void LoadLevelAdditive(string name) { LoadLevelAdditiveAsync(name).progress = 0.9f; }
+        [Obsolete] public static AsyncOperation LoadLevelAdditiveAsync(string name)
+        {
+            var op = AsyncOperation.LoadScene(name);
+            op.m_Additive = true;
+            return op;
+        }
     }
 
     public static class Screen

@@ -33,5 +33,7 @@ namespace UnityEngine
         public void Pause() { if (isPlaying) m_PausedAt = Time.time; }
         public void UnPause() { if (m_PausedAt >= 0) { m_StartedAt += Time.time - m_PausedAt; m_PausedAt = -1f; } }
         public void Stop() { m_StartedAt = -1f; m_PausedAt = -1f; }
+        // Moves the start of a sound scheduled with PlayScheduled; nothing here schedules sounds, so nothing changes.
+        public void SetScheduledStartTime(double time) { }
     }
 }

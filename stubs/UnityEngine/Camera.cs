@@ -26,7 +26,8 @@ namespace UnityEngine
         public Rect pixelRect { get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); } }
         public int pixelWidth { get { return (int)pixelRect.width; } }
         public int pixelHeight { get { return (int)pixelRect.height; } }
-        public float aspect { get { var r = pixelRect; return r.height == 0 ? 1f : r.width / r.height; } }
+        float m_Aspect = -1f;
+        public float aspect { get { var r = pixelRect; return m_Aspect > 0 ? m_Aspect : r.height == 0 ? 1f : r.width / r.height; } set { m_Aspect = value; } }
 
         public Matrix4x4 worldToCameraMatrix { get { return Matrix4x4.Scale(new Vector3(1, 1, -1)) * transform.worldToLocalMatrix; } }
         public Matrix4x4 projectionMatrix

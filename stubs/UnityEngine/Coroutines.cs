@@ -66,6 +66,7 @@ namespace UnityEngine
         // How much a scene load advances each frame until it holds at 0.9.
         internal const float Step = 0.15f;
         internal string m_Scene;
+        internal bool m_Additive;
         internal Action m_OnDone;
         public float progress { get; internal set; }
         public bool isDone { get; internal set; }
@@ -87,7 +88,7 @@ namespace UnityEngine
         {
             if (m_Activating)
             {
-                if (m_Scene != null) Engine.LoadScene(m_Scene);
+                if (m_Scene != null) Engine.LoadScene(m_Scene, m_Additive);
                 Complete();
             }
             else if (progress >= 0.9f && allowSceneActivation) m_Activating = true;

@@ -314,10 +314,14 @@ namespace UnityEngine
             foreach (var b in Running()) CallByName(b, method, value);
         }
 
-        internal static void LoadScene(string name)
+        // An additive load keeps the scene's objects and the active scene.
+        internal static void LoadScene(string name, bool additive = false)
         {
-            foreach (var root in s_Objects.Where(g => g.transform.parent == null && !g.m_DontDestroy).ToArray()) DestroyNow(root);
-            s_ActiveScene = name;
+            if (!additive)
+            {
+                foreach (var root in s_Objects.Where(g => g.transform.parent == null && !g.m_DontDestroy).ToArray()) DestroyNow(root);
+                s_ActiveScene = name;
+            }
             var before = new HashSet<GameObject>(s_Objects);
             s_NoLifecycle++;
             try
@@ -326,7 +330,7 @@ namespace UnityEngine
             }
             finally { s_NoLifecycle--; }
             foreach (var root in s_Objects.Where(g => !before.Contains(g) && g.transform.parent == null).ToArray()) GoLive(root);
-            SceneManagement.SceneManager.RaiseLoaded(name);
+            SceneManagement.SceneManager.RaiseLoaded(name, additive);
         }
     }
 }

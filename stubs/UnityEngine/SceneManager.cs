@@ -18,10 +18,10 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
         internal static readonly List<string> s_BuildScenes = new List<string>();
 
-        internal static void RaiseLoaded(string name)
+        internal static void RaiseLoaded(string name, bool additive = false)
         {
-            Time.s_LevelLoadTime = Time.time;
-            sceneLoaded?.Invoke(new Scene { name = name }, LoadSceneMode.Single);
+            if (!additive) Time.s_LevelLoadTime = Time.time;
+            sceneLoaded?.Invoke(new Scene { name = name }, additive ? LoadSceneMode.Additive : LoadSceneMode.Single);
         }
         internal static void ClearEvents() { sceneLoaded = null; }
 

@@ -20,6 +20,8 @@ namespace UnityEngine
         {
             this.deviceName = deviceName;
         }
+        public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight) : this(deviceName, requestedWidth, requestedHeight, 0) { }
+        public WebCamTexture(string deviceName) : this(deviceName, 0, 0, 0) { }
         public string deviceName { get; set; }
         public bool isPlaying { get; private set; }
         public int videoRotationAngle { get { return s_Rotation; } }
