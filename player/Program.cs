@@ -15,13 +15,15 @@ namespace Player
         {
             if (args.Length == 0 || args[0].StartsWith("-"))
             {
-                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]...");
+                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--click SECONDS:OBJECT/PATH]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]...");
                 return 2;
             }
             string scene = args[0], message = null, data = Path.Combine(Path.GetTempPath(), "ar-module-player");
             float seconds = 8f;
             var presses = new List<KeyValuePair<float, KeyCode>>();
-            var platform = RuntimePlatform.Android;
+            var clicks = new List<KeyValuePair<float, string>>();
+            // The PC build plays on Windows, the others on Android.
+            var platform = scene == "PcScene" ? RuntimePlatform.WindowsPlayer : RuntimePlatform.Android;
             var watched = new Dictionary<string, string>();
             for (int i = 1; i < args.Length; i++)
             {
@@ -36,6 +38,10 @@ namespace Player
                         var parts = args[++i].Split(':');
                         presses.Add(new KeyValuePair<float, KeyCode>(float.Parse(parts[0]), Enum.Parse<KeyCode>(parts[1], true)));
                         break;
+                    case "--click":
+                        var click = args[++i].Split(':', 2);
+                        clicks.Add(new KeyValuePair<float, string>(float.Parse(click[0]), click[1]));
+                        break;
                     default: message = File.ReadAllText(args[i]); break;
                 }
             }
@@ -44,6 +50,13 @@ namespace Player
             Host.Platform = platform;
             using var server = new ContentServer(Path.Combine(AppContext.BaseDirectory, "sample", "server"));
             File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "ContentServer.txt"), server.BaseUrl);
+            // The standalone builds ship their bundles in streamingAssets/AN (APK) and /WIN (PC); the bundle test
+            // loader lists what the AR module downloaded into persistentDataPath.
+            var bundleDirs = new List<string> { Path.Combine(Application.streamingAssetsPath, "AN"), Path.Combine(Application.streamingAssetsPath, "WIN") };
+            if (scene == "AssbundleInitScene") bundleDirs.Add(Application.persistentDataPath);
+            foreach (var dir in bundleDirs)
+                foreach (var bundle in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "sample", "bundles")))
+                    File.Copy(bundle, Path.Combine(Directory.CreateDirectory(dir).FullName, Path.GetFileName(bundle)), true);
             Scenes.Register();
             Host.StartScene(scene);
 
@@ -66,6 +79,13 @@ namespace Player
                     Host.Step();
                     Host.KeyUp(p.Value);
                 }
+                foreach (var c in clicks.Where(c => c.Key <= t).ToArray())
+                {
+                    clicks.Remove(c);
+                    var target = GameObject.Find(c.Value);
+                    Console.WriteLine("[player] click " + c.Value + (target == null ? ": not found" : ""));
+                    if (target != null) Host.Click(target);
+                }
                 Host.Step();
                 foreach (var path in watched.Keys.ToArray())
                 {
@@ -73,6 +93,7 @@ namespace Player
                     if (text != null && text != watched[path]) Console.WriteLine("[screen] " + path + ": " + text);
                     watched[path] = text;
                 }
+                if (Host.QuitRequested) { Console.WriteLine("[player] the app quit"); seconds = MathF.Round(t, 1); break; }
             }
             Console.WriteLine("[player] scene after " + seconds + " s: " + Host.ActiveScene);
             Console.WriteLine("[player] sent to the native app: " + (Host.SentToNativeApp.Count == 0 ? "nothing" : string.Join(", ", Host.SentToNativeApp)));

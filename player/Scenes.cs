@@ -13,6 +13,7 @@ namespace Player
             Host.RegisterScene("ARScanInitScene", BuildInitScene);
             Host.RegisterScene("ARScanRestScene", BuildRestScene);
             Host.RegisterResource("GuoChangDongHuaManager", () => new GameObject("GuoChangDongHuaManager", typeof(RectTransform), typeof(Image)));
+            RegisterPc();
         }
 
         static GameObject Ui(string name, Transform parent)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using DG.Tweening;
 using UnityEngine.Events;
 using System;
 
@@ -40,7 +39,7 @@ public class ApkScene : MonoBehaviour {
 
     private void Start()
     {
-        WxlHelper.AutoUp();
+        AutoRotationHelper.Up();
         DraUtil.ChackLog();
         ArPcApkCtrl.State = 1;
 

@@ -29,14 +29,15 @@ public class LoadingAssetbundleScene : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        WxlHelper.AutoUp();
-        ChangeTable();
+        AutoRotationHelper.Up();
         m_ProgressText = GameObject.Find("Canvas/BG/Android/ProgressText").GetComponent<Text>();
         m_ProgressScrollbar = GameObject.Find("Canvas/BG/Android/ProgerssBar").GetComponent<Scrollbar>();
 
 
         m_PcProgressText = GameObject.Find("Canvas/BG/PC/ProgressText").GetComponent<Text>();
         m_PcProgressScrollbar = GameObject.Find("Canvas/BG/PC/ProgerssBar").GetComponent<Scrollbar>();
+        // After the lookups: GameObject.Find does not find the panel that ChangeTable hides.
+        ChangeTable();
 
         // Resets the fields because this component starts over each time the loading scene loads.
         m_ShowProgress = 0;
