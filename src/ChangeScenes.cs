@@ -31,7 +31,9 @@ public class ChangeScenes : MonoBehaviour
      /// <returns></returns>
      private IEnumerator ARLoadingScene(string sceneName)
      {
-		 // The scene name is stored for the scan scene, which then downloads its asset bundle.
+		 // The names are stored for the scan scene, which then downloads this course's asset bundle.
+		 GlobalData.m_DownName = sceneName;
+		 GlobalData.m_DownDataName = sceneName.ToLower();
 		 GlobalData.m_SceneName = sceneName;		  
 		 // 使用资源加载类 加载AR场景
 		 ARScanMainScene.SetIsDownAssetbundle(true);

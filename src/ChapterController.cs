@@ -24,6 +24,7 @@ public class ChapterController : MonoBehaviour {
         // The parent object's trimmed name must equal a Chapter enum member, or Enum.Parse throws
         // before the scene loads.
         Globel.GQ_LANVEMEX_CurrentChapter = (Chapter)System.Enum.Parse(typeof(Chapter), gameObject.transform.parent.name.Trim());
+        SetKey(Globel.GQ_LANVEMEX_CurrentChapter);
 
         SceneManager.LoadScene("SubjectChoice");
     }

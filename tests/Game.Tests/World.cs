@@ -18,6 +18,8 @@ namespace Game.Tests
         {
             if (Directory.Exists(Root)) Directory.Delete(Root, true);
             Host.Reset(Root);
+            // The folder is there on a device; a log file that an earlier test enabled is written into it.
+            Directory.CreateDirectory(Application.persistentDataPath);
             Host.Platform = platform;
             Player.Scenes.Register();
         }
