@@ -15,12 +15,13 @@ namespace Player
         {
             if (args.Length == 0 || args[0].StartsWith("-"))
             {
-                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]...");
+                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]... [--scan SECONDS:NAME]...");
                 return 2;
             }
             string scene = args[0], message = null, data = Path.Combine(Path.GetTempPath(), "ar-module-player");
             float seconds = 8f;
             var presses = new List<KeyValuePair<float, KeyCode>>();
+            var scans = new List<KeyValuePair<float, string>>();
             var platform = RuntimePlatform.Android;
             var watched = new Dictionary<string, string>();
             for (int i = 1; i < args.Length; i++)
@@ -36,6 +37,10 @@ namespace Player
                         var parts = args[++i].Split(':');
                         presses.Add(new KeyValuePair<float, KeyCode>(float.Parse(parts[0]), Enum.Parse<KeyCode>(parts[1], true)));
                         break;
+                    case "--scan":
+                        var scan = args[++i].Split(':', 2);
+                        scans.Add(new KeyValuePair<float, string>(float.Parse(scan[0]), scan[1]));
+                        break;
                     default: message = File.ReadAllText(args[i]); break;
                 }
             }
@@ -44,6 +49,11 @@ namespace Player
             Host.Platform = platform;
             using var server = new ContentServer(Path.Combine(AppContext.BaseDirectory, "sample", "server"));
             File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "ContentServer.txt"), server.BaseUrl);
+            // The native app keeps the pictures to scan in persistentDataPath/ARScanPictures.
+            var pictures = Path.Combine(Application.persistentDataPath, "ARScanPictures");
+            Directory.CreateDirectory(pictures);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "sample", "ARScanPictures")))
+                File.Copy(file, Path.Combine(pictures, Path.GetFileName(file)), true);
             Scenes.Register();
             Host.StartScene(scene);
 
@@ -66,6 +76,15 @@ namespace Player
                     Host.Step();
                     Host.KeyUp(p.Value);
                 }
+                foreach (var s in scans.Where(s => s.Key <= t).ToArray())
+                {
+                    scans.Remove(s);
+                    Console.WriteLine("[player] the camera sees picture " + s.Value);
+                    if (!EasyAR.ImageTargetBaseBehaviour.Show(s.Value)) Console.WriteLine("[player] no target of that name");
+                }
+                // The course download runs on its own thread in real time: while it runs, frames wait a little for it.
+                var downloader = GameObject.Find("GameManager/DuanDianXuChuanManager")?.GetComponent<DuanDianXuChuanManager>();
+                if (downloader != null && downloader.m_State == DuanDianXuChuanManager.State.Down) System.Threading.Thread.Sleep(5);
                 Host.Step();
                 foreach (var path in watched.Keys.ToArray())
                 {

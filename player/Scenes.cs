@@ -12,6 +12,7 @@ namespace Player
         {
             Host.RegisterScene("ARScanInitScene", BuildInitScene);
             Host.RegisterScene("ARScanRestScene", BuildRestScene);
+            RegisterAr();
             Host.RegisterResource("GuoChangDongHuaManager", () => new GameObject("GuoChangDongHuaManager", typeof(RectTransform), typeof(Image)));
         }
 

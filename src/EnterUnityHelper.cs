@@ -17,8 +17,7 @@ public class EnterUnityHelper : MonoBehaviour
         TheGlobalDataManager.PicName = m_PicName;
         Debuger.Log(string.Format("进入场景数据处理之后的数据为：{0}--{1}--{2}", GlobalData.m_DownName, GlobalData.m_DownDataName, GlobalData.m_SceneName));
         // Names starting with "mp4" take the video path; the rest flag an asset-bundle download.
-        // Substring needs at least three characters.
-        if (m_PicName.Substring(0, 3).ToLower().Trim() == "mp4")
+        if (m_PicName.ToLower().StartsWith("mp4"))
         {
             ResetSceneButton.CloseToMoveNoSendOut();
         }

@@ -13,12 +13,13 @@ public class JsonDataManager : MonoBehaviour
     {
         DirectoryInfo mImageTargetInfo = new DirectoryInfo(PathManager.m_PicturePath);
         FileInfo[] m_FileInfo = mImageTargetInfo.GetFiles();
+        // The list is static: it holds the pictures of this call only.
+        m_ImageTargetName.Clear();
         foreach (var item in m_FileInfo)
         {
             Debuger.Log(item.Name);
             // Drops the last four characters, which fits a three-letter extension like ".png".
-            // "a.jpeg" becomes "a.j", and names under four characters throw. The list is static
-            // and only appended, so each call adds the names again.
+            // "a.jpeg" becomes "a.", and names under four characters throw.
             m_ImageTargetName.Add(item.Name.Substring(0,item.Name.Length - 4));
         }
     }

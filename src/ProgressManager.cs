@@ -71,14 +71,15 @@ public class ProgressManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Called before every load so that a flag left set by the previous load does not skip the
-    /// scene-progress phase.
+    /// Called before every load so that a flag or a finished operation left by the previous load
+    /// does not skip the scene-progress phase.
     /// </summary>
     public void Init()
     {
         m_ShowTiShi = string.Empty;
         m_ShowProgress = 0;
         m_Flag = false;
+        m_Asy = null;
     }
 
     public void Close()

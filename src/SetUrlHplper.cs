@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using LitJson;
 using UnityEngine;
 using WXLLibs;
 
@@ -67,19 +68,32 @@ public class SetUrlHplper : MonoBehaviour
     }
 
     /// <summary>
+    /// 服务器正常回答：没有网络错误，code为200，并且有data
+    /// </summary>
+    static bool IsOk(WWW www)
+    {
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            return false;
+        }
+        JsonData m_Jd = JsonMapper.ToObject(www.text);
+        return m_Jd.ContainsKey("code") && m_Jd["code"].IsInt && (int)m_Jd["code"] == 200 && m_Jd.ContainsKey("data") && m_Jd["data"] != null;
+    }
+
+    /// <summary>
     /// 书单
     /// </summary>
     public IEnumerator GetBookURL()
     {
         WWW www = new WWW(GetURL(m_Path + "/booklist.json"));
         yield return www;
-        if (string.IsNullOrEmpty(www.error))
+        if (IsOk(www))
         {
             CataLogDebugData.SetBookList(www.text);
         }
         else
         {
-            Debuger.Log("获取书单失败：" + www.error);
+            Debuger.Log("获取书单失败：" + (www.error ?? www.text));
         }
     }
 
@@ -90,13 +104,13 @@ public class SetUrlHplper : MonoBehaviour
     {
         WWW www = new WWW(GetURL(m_Path + "/book/" + n_TextbookId + ".json"));
         yield return www;
-        if (string.IsNullOrEmpty(www.error))
+        if (IsOk(www))
         {
             CataLogDebugData.m_IdVsData[n_TextbookId] = www.text;
         }
         else
         {
-            Debuger.Log("获取书本数据失败：" + n_TextbookId + "," + www.error);
+            Debuger.Log("获取书本数据失败：" + n_TextbookId + "," + (www.error ?? www.text));
         }
     }
 
@@ -112,14 +126,17 @@ public class SetUrlHplper : MonoBehaviour
     {
         WWW www = new WWW(GetURL(m_Path + "/resource/" + GlobalData.m_DownDataName + ".json"));
         yield return www;
-        if (string.IsNullOrEmpty(www.error))
+        if (IsOk(www))
         {
             BmobHelper.URL = GetURL(JosnHelper.GetBmobDownData(www.text, "res_url"));
+            // 资源的版本号（data.version，可以没有），下载前与APP的版本号比较
+            JsonData m_Data = JsonMapper.ToObject(www.text)["data"];
+            TheGlobalDataManager.m_AssVersion = m_Data.ContainsKey("version") ? (string)m_Data["version"] : string.Empty;
             n_Done();
         }
         else
         {
-            Debuger.Log("获取资源地址失败：" + GlobalData.m_DownDataName + "," + www.error);
+            Debuger.Log("获取资源地址失败：" + GlobalData.m_DownDataName + "," + (www.error ?? www.text));
         }
     }
 }

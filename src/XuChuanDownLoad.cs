@@ -92,10 +92,10 @@ public class XuChuanDownLoad
         }
         long tempStreamLength = tempfs.Length;//当前临时下载的字节长度 
         Debug.Log(tempStreamLength);
-        // Sends a HEAD request. If it throws, the exception leaves Down before the try block.
-        long totalLength = GetLength(m_DownLoadURL);//获取要下载的文件的总长度
         try
         {
+            // Sends a HEAD request. If it throws (no network), the catch closes the temp file and the thread ends.
+            long totalLength = GetLength(m_DownLoadURL);//获取要下载的文件的总长度
             // A network request is made only when the temp file is shorter than the remote file.
             if (tempStreamLength < totalLength)//长度小于totalLength所以使用断电续传的方式开始下载
             {

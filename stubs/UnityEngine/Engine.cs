@@ -31,6 +31,8 @@ namespace UnityEngine
         {
             SendToAll("OnApplicationQuit", null);
             foreach (var root in s_Objects.Where(g => g.transform.parent == null).ToArray()) DestroyNow(root);
+            // and what their OnDestroy made on the way (a singleton's Instance getter).
+            foreach (var root in s_Objects.Where(g => g.transform.parent == null).ToArray()) DestroyNow(root);
             s_Objects.Clear(); s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_Destroys.Clear(); s_Operations.Clear();
             s_SceneBuilders.Clear(); s_PendingScene = null; s_ActiveScene = string.Empty; s_NoLifecycle = 0; s_FixedAccumulator = 0; s_FixedStep = null;
         }
