@@ -15,7 +15,7 @@ namespace Player
         {
             if (args.Length == 0 || args[0].StartsWith("-"))
             {
-                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]... [--scan SECONDS:NAME]...");
+                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]... [--scan SECONDS:NAME]... [--offline]");
                 return 2;
             }
             string scene = args[0], message = null, data = Path.Combine(Path.GetTempPath(), "ar-module-player");
@@ -23,6 +23,7 @@ namespace Player
             var presses = new List<KeyValuePair<float, KeyCode>>();
             var scans = new List<KeyValuePair<float, string>>();
             var platform = RuntimePlatform.Android;
+            bool offline = false;
             var watched = new Dictionary<string, string>();
             for (int i = 1; i < args.Length; i++)
             {
@@ -37,6 +38,7 @@ namespace Player
                         var parts = args[++i].Split(':');
                         presses.Add(new KeyValuePair<float, KeyCode>(float.Parse(parts[0]), Enum.Parse<KeyCode>(parts[1], true)));
                         break;
+                    case "--offline": offline = true; break;
                     case "--scan":
                         var scan = args[++i].Split(':', 2);
                         scans.Add(new KeyValuePair<float, string>(float.Parse(scan[0]), scan[1]));
@@ -49,6 +51,8 @@ namespace Player
             Host.Platform = platform;
             using var server = new ContentServer(Path.Combine(AppContext.BaseDirectory, "sample", "server"));
             File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "ContentServer.txt"), server.BaseUrl);
+            // The server is down: nothing answers at its address.
+            if (offline) server.Dispose();
             // The native app keeps the pictures to scan in persistentDataPath/ARScanPictures.
             var pictures = Path.Combine(Application.persistentDataPath, "ARScanPictures");
             Directory.CreateDirectory(pictures);

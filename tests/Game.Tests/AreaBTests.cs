@@ -21,10 +21,10 @@ namespace Game.Tests
         static string Bundle { get { return Application.persistentDataPath + "/" + Lesson + ".assetbundle"; } }
         static string Served { get { return Path.Combine(Sample, "bundles", Lesson + ".assetbundle"); } }
 
-        // The sample server data with the course's resource answer replaced.
-        static string SampleWithResource(string json)
+        // A copy of the sample server data with one file's text replaced.
+        internal static string SampleWith(string file, string text)
         {
-            var folder = Path.Combine(World.Root + "-server");
+            var folder = World.Root + "-server";
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             foreach (var f in Directory.GetFiles(Sample, "*", SearchOption.AllDirectories))
             {
@@ -32,7 +32,7 @@ namespace Game.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(to));
                 File.Copy(f, to);
             }
-            File.WriteAllText(Path.Combine(folder, "free", "resource", Lesson + ".json"), json);
+            File.WriteAllText(Path.Combine(folder, file), text);
             return folder;
         }
 
@@ -144,7 +144,7 @@ namespace Game.Tests
         public void AnAssetNewerThanTheAppIsRefusedWithItsTip()
         {
             var resource = File.ReadAllText(Path.Combine(Sample, "free", "resource", Lesson + ".json")).Replace("\"3.4.0\"", "\"3.5.0\"");
-            using var server = StartApp(SampleWithResource(resource), Pic);
+            using var server = StartApp(SampleWith("free/resource/" + Lesson + ".json", resource), Pic);
             EnterScanScreen();
             ImageTargetBaseBehaviour.Show(Pic);
             Host.Step(3);
@@ -171,7 +171,7 @@ namespace Game.Tests
             using (var gone = new ContentServer(Sample)) deadPort = gone.Port;
             var resource = File.ReadAllText(Path.Combine(Sample, "free", "resource", Lesson + ".json"))
                 .Replace("bundles/", "http://127.0.0.1:" + deadPort + "/bundles/");
-            using var server = StartApp(SampleWithResource(resource), Pic);
+            using var server = StartApp(SampleWith("free/resource/" + Lesson + ".json", resource), Pic);
             EnterScanScreen();
             ImageTargetBaseBehaviour.Show(Pic);
             RunUntil(() => Host.Log.Any(l => l.StartsWith("错误")));
