@@ -15,7 +15,7 @@ namespace Player
         {
             if (args.Length == 0 || args[0].StartsWith("-"))
             {
-                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--click SECONDS:OBJECT/PATH]... [--platform NAME] [--data DIR] [--debug] [--watch OBJECT/PATH]...");
+                Console.Error.WriteLine("usage: Player <start scene> [message.json] [--seconds N] [--press SECONDS:KEY]... [--click SECONDS:OBJECT/PATH]... [--scan SECONDS:NAME]... [--platform NAME] [--data DIR] [--debug] [--offline] [--watch OBJECT/PATH]...");
                 return 2;
             }
             string scene = args[0], message = null, data = Path.Combine(Path.GetTempPath(), "ar-module-player");
@@ -24,6 +24,8 @@ namespace Player
             var clicks = new List<KeyValuePair<float, string>>();
             // The PC build plays on Windows, the others on Android.
             var platform = scene == "PcScene" ? RuntimePlatform.WindowsPlayer : RuntimePlatform.Android;
+            var scans = new List<KeyValuePair<float, string>>();
+            bool offline = false;
             var watched = new Dictionary<string, string>();
             for (int i = 1; i < args.Length; i++)
             {
@@ -42,6 +44,11 @@ namespace Player
                         var click = args[++i].Split(':', 2);
                         clicks.Add(new KeyValuePair<float, string>(float.Parse(click[0]), click[1]));
                         break;
+                    case "--offline": offline = true; break;
+                    case "--scan":
+                        var scan = args[++i].Split(':', 2);
+                        scans.Add(new KeyValuePair<float, string>(float.Parse(scan[0]), scan[1]));
+                        break;
                     default: message = File.ReadAllText(args[i]); break;
                 }
             }
@@ -57,6 +64,13 @@ namespace Player
             foreach (var dir in bundleDirs)
                 foreach (var bundle in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "sample", "bundles")))
                     File.Copy(bundle, Path.Combine(Directory.CreateDirectory(dir).FullName, Path.GetFileName(bundle)), true);
+            // The server is down: nothing answers at its address.
+            if (offline) server.Dispose();
+            // The native app keeps the pictures to scan in persistentDataPath/ARScanPictures.
+            var pictures = Path.Combine(Application.persistentDataPath, "ARScanPictures");
+            Directory.CreateDirectory(pictures);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "sample", "ARScanPictures")))
+                File.Copy(file, Path.Combine(pictures, Path.GetFileName(file)), true);
             Scenes.Register();
             Host.StartScene(scene);
 
@@ -86,6 +100,15 @@ namespace Player
                     Console.WriteLine("[player] click " + c.Value + (target == null ? ": not found" : ""));
                     if (target != null) Host.Click(target);
                 }
+                foreach (var s in scans.Where(s => s.Key <= t).ToArray())
+                {
+                    scans.Remove(s);
+                    Console.WriteLine("[player] the camera sees picture " + s.Value);
+                    if (!EasyAR.ImageTargetBaseBehaviour.Show(s.Value)) Console.WriteLine("[player] no target of that name");
+                }
+                // The course download runs on its own thread in real time: while it runs, frames wait a little for it.
+                var downloader = GameObject.Find("GameManager/DuanDianXuChuanManager")?.GetComponent<DuanDianXuChuanManager>();
+                if (downloader != null && downloader.m_State == DuanDianXuChuanManager.State.Down) System.Threading.Thread.Sleep(5);
                 Host.Step();
                 foreach (var path in watched.Keys.ToArray())
                 {
