@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityPM;
 
 public class MelvoTixDownAss : MonoBehaviour
 {
@@ -172,7 +171,7 @@ public class MelvoTixDownAss : MonoBehaviour
                 sw.Dispose();
                 www.Dispose();
                 www = null;
-                BmobDataBaseHelper.isDownload = false;
+                BmobHelper.IsDownload = false;
 
                 if (hintWindow != null)
                 {
@@ -186,7 +185,7 @@ public class MelvoTixDownAss : MonoBehaviour
             {
                 www.Dispose();
                 www = null;
-                BmobDataBaseHelper.isDownload = false;
+                BmobHelper.IsDownload = false;
             }
         }
     }
