@@ -22,6 +22,8 @@ namespace UnityEngine
         internal static int s_NoLifecycle;
         internal static bool s_CreatingAsset;
         internal static event Action s_FixedStep;
+        // Runs once a frame after Update (tween stand-ins); kept across Reset.
+        internal static event Action s_TweenUpdate;
         static float s_FixedAccumulator;
 
         sealed class InvokeEntry { public MonoBehaviour owner; public string method; public float time, rate; }
@@ -293,6 +295,7 @@ namespace UnityEngine
                 RunCoroutines(Phase.Fixed);
             }
             foreach (var b in Running()) if (b.m_Started && b.IsAlive() && b.m_Enabled) Call(b, "Update");
+            s_TweenUpdate?.Invoke();
             RunCoroutines(Phase.Update);
             RunInvokes();
             foreach (var b in Running()) if (b.m_Started && b.IsAlive() && b.m_Enabled) Call(b, "LateUpdate");
@@ -311,10 +314,14 @@ namespace UnityEngine
             foreach (var b in Running()) CallByName(b, method, value);
         }
 
-        internal static void LoadScene(string name)
+        // An additive load keeps the scene's objects and the active scene.
+        internal static void LoadScene(string name, bool additive = false)
         {
-            foreach (var root in s_Objects.Where(g => g.transform.parent == null && !g.m_DontDestroy).ToArray()) DestroyNow(root);
-            s_ActiveScene = name;
+            if (!additive)
+            {
+                foreach (var root in s_Objects.Where(g => g.transform.parent == null && !g.m_DontDestroy).ToArray()) DestroyNow(root);
+                s_ActiveScene = name;
+            }
             var before = new HashSet<GameObject>(s_Objects);
             s_NoLifecycle++;
             try
@@ -323,7 +330,7 @@ namespace UnityEngine
             }
             finally { s_NoLifecycle--; }
             foreach (var root in s_Objects.Where(g => !before.Contains(g) && g.transform.parent == null).ToArray()) GoLive(root);
-            SceneManagement.SceneManager.RaiseLoaded(name);
+            SceneManagement.SceneManager.RaiseLoaded(name, additive);
         }
     }
 }
