@@ -222,10 +222,10 @@ public class AssDiNaoZuZhuang_MelvoTixDownAss : MonoBehaviour
     void PthInit()
     {
 
-        FileInfo info = new FileInfo(Application.persistentDataPath + "/" + m_AssName[0] + extensions);
+        FileInfo info = new FileInfo(Application.persistentDataPath + "/" + m_AssName[0].Trim() + extensions);
         if (info.Exists)
         {
-            playPianTou(Application.persistentDataPath + "/" + m_AssName[0] + extensions);
+            playPianTou(Application.persistentDataPath + "/" + m_AssName[0].Trim() + extensions);
         }
         // Sized m_AssName.Length - 2; wwwNumSURE.Length is the divisor for the overall progress
         // bar.
@@ -462,7 +462,7 @@ public class AssDiNaoZuZhuang_MelvoTixDownAss : MonoBehaviour
                 www.Dispose();
                 // Setting www to null stops the progress display and lets NoWifiShow count again.
                 www = null;
-                BmobDataBaseHelper.isDownload = false;
+                BmobHelper.IsDownload = false;
                 if (hintWindow != null)
                 {
                     hintWindow.gameObject.SetActive(false);
@@ -487,7 +487,7 @@ public class AssDiNaoZuZhuang_MelvoTixDownAss : MonoBehaviour
             {
                 www.Dispose();
                 www = null;
-                BmobDataBaseHelper.isDownload = false;
+                BmobHelper.IsDownload = false;
             }
 
         }

@@ -173,7 +173,7 @@ public class AssDianNaoZuZhuang_BombDownMoveTool : MonoBehaviour
                 sw.Dispose();
                 www.Dispose();
                 www = null;
-                BmobDataBaseHelper.isDownload = false;
+                BmobHelper.IsDownload = false;
                 if (hintWindow != null)
                 {
                     hintWindow.gameObject.SetActive(false);
@@ -183,7 +183,7 @@ public class AssDianNaoZuZhuang_BombDownMoveTool : MonoBehaviour
             {
                 www.Dispose();
                 www = null;
-                BmobDataBaseHelper.isDownload = false;
+                BmobHelper.IsDownload = false;
             } //释放资源
         }
     }

@@ -43,6 +43,6 @@ public class PlayMoveButton : MonoBehaviour {
     public void DoSomeThing()
     {
         // m_MoveName must carry a BombDownMoveTool.
-        m_MoveName.gameObject.GetComponent<BombDownMoveTool>().PlayBombMove();
+        m_MoveName.gameObject.GetComponent<AssDianNaoZuZhuang_BombDownMoveTool>().PlayBombMove();
     }
 }

@@ -104,8 +104,6 @@ namespace UnityStandIn
         public static void CameraFrame(Texture2D frame, int rotation = 0) { WebCamTexture.s_Frame = frame; WebCamTexture.s_Rotation = rotation; }
 
         public static IReadOnlyList<string> Log { get { lock (Debug.s_Lines) return Debug.s_Lines.ToArray(); } }
-        // The paths Handheld.PlayFullScreenMovie was asked to play, in order.
-        public static IReadOnlyList<string> MoviesPlayed { get { return Handheld.s_Played.ToArray(); } }
         public static IReadOnlyList<string> SentToNativeApp { get { lock (AndroidJavaObject.s_Sent) return AndroidJavaObject.s_Sent.ToArray(); } }
 
         // What the native app's UnitySendMessage does: calls a method by name on the GameObject of that name.

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using cn.bmob.api;
+using RenderHeads.Media.AVProVideo.Demos;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
@@ -40,6 +41,41 @@ namespace Game.Tests
             down.hintWindow = new GameObject("Hint");
             down.hintWindow.SetActive(false);
             return down;
+        }
+
+        static GameObject Go(string name, bool active = true) { var g = new GameObject(name); g.SetActive(active); return g; }
+
+        // A Panel holding the "VCR" player, and what that player was given.
+        static GameObject Panel() { var p = Go("Panel", false); Go("VCR").AddComponent<VCR>().transform.SetParent(p.transform, false); return p; }
+        static string Playing(GameObject panel) { return panel.transform.Find("VCR").GetComponent<VCR>().m_VideoPath; }
+
+        // The computer-assembly lesson's downloader: the intro, the assembly video (its bar and button), the other videos' bar.
+        static AssDiNaoZuZhuang_MelvoTixDownAss Assembly(params string[] names)
+        {
+            AssDiNaoZuZhuang_MelvoTixDownAss.m_IsDownNextStart = true;
+            var d = Go("Down").AddComponent<AssDiNaoZuZhuang_MelvoTixDownAss>();
+            d.m_AssName = names;
+            d.myBmobUnity = Go("Bmob").AddComponent<BmobUnity>();
+            d.downLoadProgressNumber = Go("Number").AddComponent<Text>();
+            d.mypiantoutext = Go("IntroText", false).AddComponent<Text>();
+            d.text2 = Go("Text2").AddComponent<Text>();
+            d.zhuangji = Go("AssemblyBar").AddComponent<Image>();
+            d.otherVideos = Go("OthersBar").AddComponent<Image>();
+            d.zhuangji.fillAmount = d.otherVideos.fillAmount = 0;
+            d.button = Go("AssemblyButton").AddComponent<Button>();
+            d.active = Go("ActiveButton").AddComponent<Button>();
+            d.button.interactable = d.active.interactable = false;
+            d.cover = Go("Cover"); d.hintWindow = Go("Hint", false); d.NOwifi = Go("NoWifi", false); d.MainCam = Go("MainCam");
+            d.backbutton = Go("Back"); d.huodongtiao = Go("Slider");
+            d.Panel = Panel();
+            return d;
+        }
+
+        // Steps frames while a download thread works in real time.
+        static bool WaitFor(System.Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++) { Host.Step(); System.Threading.Thread.Sleep(5); }
+            return done();
         }
 
         [Fact]
@@ -84,11 +120,93 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheAssemblyLessonDownloadsAndPlaysTheIntroThenUnlocksTheAssemblyVideo()
+        {
+            using var server = Serve("Intro", "Zhuang", "Last");
+            var d = Assembly("Intro", "Zhuang", "Last");
+            Assert.True(Host.RunUntil(() => File.Exists(Video("Zhuang")), 5f), string.Join("\n", Host.Log));
+            Assert.Equal(Video("Intro"), Playing(d.Panel));
+            Assert.True(d.Panel.activeSelf);
+            Assert.False(d.backbutton.activeSelf);
+            Assert.Equal("正在下载资源，请稍等:100%", d.mypiantoutext.text);
+            Host.Step(2);
+            Assert.Equal("Zhuang正在下载资源，请稍等:100%", d.downLoadProgressNumber.text);
+            Assert.Equal("video of Zhuang", File.ReadAllText(Video("Zhuang")));
+            Assert.True(d.button.interactable);
+            Assert.False(d.zhuangji.gameObject.activeSelf);
+            // The intro (24 s) ends: the panel closes and the lesson's controls come back.
+            Host.RunSeconds(24.5f);
+            Assert.False(d.Panel.activeSelf);
+            Assert.True(d.backbutton.activeSelf);
+        }
+
+        [Fact]
+        public void AnIntroOnDiskPlaysAtStartEvenWhenItsNameHasATrailingSpace()
+        {
+            using var server = Serve("Intro", "Zhuang");
+            File.WriteAllText(Video("Intro"), "kept");
+            File.WriteAllText(Video("Zhuang"), "kept");
+            var d = Assembly("Intro ", "Zhuang");
+            Host.RunSeconds(1f);
+            Assert.Equal(Video("Intro"), Playing(d.Panel));
+            Assert.Equal(0, server.RequestCount("Intro.mp4"));
+            Assert.True(d.button.interactable);
+        }
+
+        [Fact]
+        public void TheWholeMachineButtonDownloadsItsVideoFromTheSettingThenPlaysIt()
+        {
+            using var server = Serve();
+            File.WriteAllBytes(Path.Combine(server.Folder, "v9.mp4"), new byte[200000]);
+            TheGlobalDataManager.jisuanjimp4url_09 = server.BaseUrl + "v9.mp4";
+            var button = Go("MP4_JiSuanJiZuZhuang_9");
+            button.AddComponent<Button>();
+            var tool = button.AddComponent<AssDianNaoZuZhuang_BombDownMoveTool>();
+            tool.downLoadProgressNumber = Go("Number").AddComponent<Text>();
+            tool.hintWindow = Go("Hint", false);
+            tool.Panel = Panel();
+            Host.Step();
+            Host.Click(button);
+            Assert.True(tool.hintWindow.activeSelf);
+            var shown = new System.Collections.Generic.List<string>();
+            Assert.True(WaitFor(() => { shown.Add(tool.downLoadProgressNumber.text); return Playing(tool.Panel) != null; }), string.Join("\n", Host.Log));
+            Assert.Equal(Video("MP4_JiSuanJiZuZhuang_9"), Playing(tool.Panel));
+            Assert.Equal(200000, new FileInfo(Video("MP4_JiSuanJiZuZhuang_9")).Length);
+            Assert.Equal("100%", shown.Last());
+            Assert.Contains("5%", shown);
+            Assert.Contains("99%", shown);
+            Assert.False(tool.hintWindow.activeSelf);
+        }
+
+        [Fact]
+        public void APlayToggleTurnedOnPlaysItsVideoFromDisk()
+        {
+            using var server = Serve("MP4_A");
+            File.WriteAllText(Video("MP4_A"), "kept");
+            var video = Go("MP4_A");
+            var tool = video.AddComponent<AssDianNaoZuZhuang_BombDownMoveTool>();
+            tool.downLoadProgressNumber = Go("Number").AddComponent<Text>();
+            tool.Panel = Panel();
+            var play = Go("Play");
+            var toggle = play.AddComponent<Toggle>();
+            var button = play.AddComponent<PlayMoveButton>();
+            button.m_IsTogglePlayMove = true;
+            button.m_MoveName = video;
+            Host.Step();
+            toggle.isOn = false;
+            Assert.Null(Playing(tool.Panel));
+            toggle.isOn = true;
+            Assert.Equal(Video("MP4_A"), Playing(tool.Panel));
+            Assert.True(tool.Panel.activeSelf);
+            Assert.Equal(0, server.RequestCount("MP4_A.mp4"));
+        }
+
+        [Fact]
         public void MoveHelperPlaysTheVideoFullScreen()
         {
             World.Reset();
             MoveHelper.Hidden(Video("MP4_A"));
-            Assert.Equal(new[] { Video("MP4_A") }, Host.MoviesPlayed);
+            Assert.Equal(new[] { Video("MP4_A") }, Handheld.s_Played);
         }
     }
 }
