@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 //运输篇统一的相对性 - 总控
-public class Ass_TongShiDeXiangDuiXing_CtrBase : BaseFingerHelper_Tongshi
+public class Ass_TongShiDeXiangDuiXing_CtrBase : BaseFingerHelper
 {
     /// <summary>
     /// The lesson view currently shown. It is static, so every instance shares one value. Start

@@ -15,10 +15,8 @@ public class CollisionHelper : MonoBehaviour
 
     void Start()
     {
-        // Both arrays are activated at start; the names describe enter/exit use, but the shown
-        // code only turns everything on.
         if (objsOpen.Length > 0) for (int i = 0; i < objsOpen.Length; i++) objsOpen[i].SetActive(true);
-        if (objsClose.Length > 0) for (int i = 0; i < objsClose.Length; i++) objsClose[i].SetActive(true);
+        if (objsClose.Length > 0) for (int i = 0; i < objsClose.Length; i++) objsClose[i].SetActive(false);
     }
     public void OnCollisionEnterEts()
     {

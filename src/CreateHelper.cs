@@ -12,13 +12,13 @@ public class CreateHelper : MonoBehaviour
     /// </summary>
     public static void CreatSoundObj(string m_Path, string m_ResourcesPath, string m_HouZhui)
     {
-        List<string> soundNameList = FileHelper.CheakFileAllNameOnly(m_Path);
+        List<string> soundNameList = FileHelper.CheakFileAllName(m_Path);
         foreach (string item in soundNameList)
         {
-            if (item.GetHouZhui() != "." + m_HouZhui)
+            if (FileHelper.GetHouZhui(item) != "." + m_HouZhui)
             {
-                GameObject newSound = CreateHelper.GetObjByCreat(item);
-                newSound.AddComponent<AudioSource>().clip = CreateHelper.GetAudioClip(m_ResourcesPath + "/" + item);
+                GameObject newSound = CreateHelper.GetObjByCreat(FileHelper.GetPathDataName(item));
+                newSound.AddComponent<AudioSource>().clip = CreateHelper.GetAudioClip(m_ResourcesPath + "/" + FileHelper.GetPathDataName(item));
             }
         }
     }

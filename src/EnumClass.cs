@@ -17,34 +17,11 @@ public enum CourseInFo
     StudentInfo//个人信息
 }
 
-/// <summary>
-/// 点击显示物体类型
-/// </summary>
-public enum ClickObj
-{
-    DianYaBiao=1,
-    DianYuan,
-    XianQuan,
-}
-
 public enum Obj
 {
     yinbi=1,
     huakuai,
     animator
-}
-
-public enum Choice
-{
-    One=1,
-    two,
-    three,
-    four,
-    /// <summary>
-    /// Continues after four, so kongjian is 5 and touying 6.
-    /// </summary>
-    kongjian ,//左右键
-    touying   //上、下键
 }
 
 
@@ -56,29 +33,8 @@ public enum SceneName
 }
 
 
-//电路第四章
-public enum DianluChoice
-{
-    /// <summary>
-    /// Later members count on from 1, so HuiluThree is 4.
-    /// </summary>
-    HuiluOneShang =1,
-    HuiluOne, HuiluTwo, HuiluThree
-}
 
 
-
-
-//光现象
-public enum LineCharacter
-{
-    PianZhenGuang = 1,
-    XianPianZhenGuang,
-    /// <summary>
-    /// Value 3 is skipped; code converting from int must use 4 for ZiRanGuang.
-    /// </summary>
-    ZiRanGuang = 4
-}
 
 /// <summary>
 /// 光现象白光图片选择

@@ -97,13 +97,12 @@ public class FingerCtrlHelper
                 // distance and reports growth (1).
                 if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == -1)
                 {
-                    // isEnlarge returns -1 when the fingers end closer together than at the saved
-                    // positions; that case calls m_TwoFingerMax.
-                    m_TwoFingerMax();
+                    // Fingers closer together: shrink.
+                    m_TwoFingerMin();
                 }
                 else if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == 1)
                 {
-                    m_TwoFingerMin();
+                    m_TwoFingerMax();
                 }
                 // Saved only on frames with movement and kept after the fingers lift. A new pinch
                 // therefore compares against where the previous pinch ended.

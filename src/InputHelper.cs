@@ -116,15 +116,15 @@ public class InputHelper : MonoBehaviour
             {
                 Vector2 tempPosition1 = Input.GetTouch(0).position;
                 Vector2 tempPosition2 = Input.GetTouch(1).position;
-                // -1 (fingers closer) raises M_FangDa and 1 (fingers farther) raises M_SuoXiao.
+                // -1 (fingers closer) raises M_SuoXiao and 1 (fingers farther) raises M_FangDa.
                 // The baselines start at (0,0), so the first pinch frame reports growth.
                 if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == -1)
                 {
-                    M_FangDa();
+                    M_SuoXiao();
                 }
                 else if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == 1)
                 {
-                    M_SuoXiao();
+                    M_FangDa();
                 }
                 // The baseline persists after the fingers lift, so a new pinch compares against
                 // the last pinch's final positions.

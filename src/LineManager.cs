@@ -22,11 +22,10 @@ public class LineManager : MonoBehaviour {
                 {
 
                     canvas = new GameObject("LineManager");
-                    // The static holder reference is assigned only on this creation path;
-                    // Psition8Line parents its new objects under it.
-                    m_LineManager = canvas;
 
                 }
+                // Psition8Line parents its new objects under the holder.
+                m_LineManager = canvas;
 
                 m_Instance = canvas.GetComponent<LineManager>();
                 if (m_Instance == null)

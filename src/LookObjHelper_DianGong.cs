@@ -5,7 +5,7 @@ using System;
 /// Orbits and zooms the camera rig from finger gestures; homing values live in statics so other
 /// scripts can request a reset without a reference to this instance.
 /// </summary>
-public class LookObjHelper_DianGong : BaseFingerHelper_DianGong
+public class LookObjHelper_DianGong : BaseFingerHelper
 {
     public GameObject m_LeftRight;
     public GameObject m_UpDown;

@@ -6,7 +6,7 @@ using DG.Tweening;
 /// This is an orbit rig. m_LeftRight takes pitch on x and yaw on y, and each input step changes an
 /// angle or the field of view by m_FuDu.
 /// </summary>
-public class LookObjHelperandMove : BaseFingerHelper_Tongshi
+public class LookObjHelperandMove : BaseFingerHelper
 {
     public GameObject m_LeftRight;
     public GameObject m_UpDown;

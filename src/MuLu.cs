@@ -24,7 +24,7 @@ public class MuLu : VR_TuoLuoYi_Helper
     private float m_PassTime = 0;
     void Awake()
     {
-        AutoRotationHelper.LeftAndRight();
+        StartCoroutine(AutoRotationHelper.LeftAndRight());
     }
     // Use this for initialization
     void Start()

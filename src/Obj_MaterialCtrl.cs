@@ -20,7 +20,7 @@ public class Obj_MaterialCtrl : MonoBehaviour
 
     private void ShowObj(float a)
     {
-        // Above 0.9 the meshes are hidden, and below 0.1 they are shown. Every change inside a
+        // Above 0.9 the meshes are shown, and below 0.1 they are hidden. Every change inside a
         // band starts another coroutine that repeats the same settings.
         if (a > 0.9f)
         {
@@ -41,7 +41,7 @@ public class Obj_MaterialCtrl : MonoBehaviour
         {
             if (item.transform.GetComponent<MeshRenderer>() != null)
             {
-                item.transform.GetComponent<MeshRenderer>().enabled = false;
+                item.transform.GetComponent<MeshRenderer>().enabled = true;
             }
             if (item.transform.childCount != 0)
             {
@@ -50,7 +50,7 @@ public class Obj_MaterialCtrl : MonoBehaviour
                 {
                     if (child.GetComponent<MeshRenderer>()!=null)
                     {
-                        child.gameObject.GetComponent<MeshRenderer>().enabled = false;
+                        child.gameObject.GetComponent<MeshRenderer>().enabled = true;
                     }
                  }
              }
@@ -64,7 +64,7 @@ public class Obj_MaterialCtrl : MonoBehaviour
         {
             if (item.transform.GetComponent<MeshRenderer>() != null)
             {
-                item.transform.GetComponent<MeshRenderer>().enabled = true;
+                item.transform.GetComponent<MeshRenderer>().enabled = false;
             }
             if (item.transform.childCount!=0)
             {
@@ -72,7 +72,7 @@ public class Obj_MaterialCtrl : MonoBehaviour
                 {
                     if (child.gameObject.GetComponent<MeshRenderer>()!=null)
                     {
-                        child.gameObject.GetComponent<MeshRenderer>().enabled = true;
+                        child.gameObject.GetComponent<MeshRenderer>().enabled = false;
                     }
                 }
             }

@@ -460,7 +460,7 @@ public class PhysicalCommon : MonoBehaviour {
                     MaterialShowChild(childrenT.gameObject, true);
                 }
                 //让模型闪动                
-                StartCoroutine(childrenT.gameObject.ObjectShan());
+                StartCoroutine(PhysicalHelper.ObjectShan(childrenT.gameObject));
             }
             else
             {

@@ -37,7 +37,7 @@ using RenvozaDebug;
     private static RenvozaHelper m_Instance;//单例
     private static int tipIndex = 0;//提示执行顺序
     //加密
-    private static string inputString;
+    private static string inputString = string.Empty;
     private static string hashString;
     private static System.Security.Cryptography.MD5 md5Hash;
     //鼠标拖物体
@@ -3543,12 +3543,12 @@ using RenvozaDebug;
             }
             return tuoLuoYi.GetComponent<RenvozaHelper.VrTuoLuoYi>();
         }
-        public class VrTuoLuoYi : MonoBehaviour
+        public class VrTuoLuoYi : BaseFingerHelper
         {
             private const float lowPassFilterFactor = 0.2f;
 
             private bool debug = false;
-            private GameObject m_Camera;
+            protected GameObject m_Camera;
             private Boolean gyroEnabled = true;
 
             private readonly Quaternion baseIdentity = Quaternion.Euler(90, 0, 0);
@@ -3853,10 +3853,9 @@ using RenvozaDebug;
                     if (t2 - t1 < jianGe)//两个小于0.2秒
                     {
                         ciStart++;
-                        // ciStart counts the gaps, not the clicks. With the default 2 the action
-                        // fires on every click after the first fast one, and it keeps firing on
-                        // further fast clicks.
-                        if (ciStart >= dianJiCiShu - 1)//判定第二次相同点击
+                        // ciStart counts the gaps, not the clicks: the action fires once per streak,
+                        // when it reaches dianJiCiShu clicks.
+                        if (ciStart == dianJiCiShu - 1)//判定第二次相同点击
                         {
                             Debu.Log("点击屏幕" + dianJiCiShu + "次");
                             if (toDo != null)

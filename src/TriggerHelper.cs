@@ -17,9 +17,8 @@ public class TriggerHelper : MonoBehaviour
 
     void Start()
     {
-        // Both arrays are activated at start, objsClose included.
         if (objsOpen.Length > 0) for (int i = 0; i < objsOpen.Length; i++) objsOpen[i].SetActive(true);
-        if (objsClose.Length > 0) for (int i = 0; i < objsClose.Length; i++) objsClose[i].SetActive(true);
+        if (objsClose.Length > 0) for (int i = 0; i < objsClose.Length; i++) objsClose[i].SetActive(false);
     }
 
     public void OnTriggerEnterEts()

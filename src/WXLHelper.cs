@@ -82,7 +82,7 @@ public class WXLHelper : MonoBehaviour
 		if(!File.Exists(n_Path ))
 		{
 			WXLLibs.Debuger.Log(string.Format( "文件{0}不存在，新建文件！",n_Path));
-			File.Create(n_Path);
+			File.Create(n_Path).Close();
 		}
 	}
 	/// <summary>

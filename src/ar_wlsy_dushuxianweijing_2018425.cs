@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using WxlDebug;
-using WxlHelper;
+using EventTriggerListener = WxlHelper.EventTriggerListener;
 
 /// <summary>
 /// 读数显微镜
@@ -293,11 +293,11 @@ public class ar_wlsy_dushuxianweijing_2018425 : MonoBehaviour
             if (!mIsInit)
             {
                 mIsInit = true;
-                basePosition = WxlHelper.WxlHelper.BasePosition(gameObject);
+                basePosition = WxlHelper.BasePosition(gameObject);
                 baseBox = GetComponent<BoxCollider>();
                 if (baseBox != null)
                 {
-                    WxlHelper.WxlHelper.AddMouseMove(gameObject);
+                    WxlHelper.AddMouseMove(gameObject);
                 }
                 mEndPosition = GameObject.Find("GameLoop/ModelManager/BaseModel/MoveObj/ModelDo/EndPosition");
 
@@ -351,7 +351,7 @@ public class ar_wlsy_dushuxianweijing_2018425 : MonoBehaviour
         /// </summary>
         void GuiWei()
         {
-            gameObject.GuiWei(basePosition);
+            WxlHelper.GuiWei(gameObject, basePosition);
         }
         /// <summary>
         /// 移动
@@ -359,7 +359,7 @@ public class ar_wlsy_dushuxianweijing_2018425 : MonoBehaviour
         /// <param name="obj"></param>
         void Move(GameObject obj)
         {
-            StartCoroutine(WxlHelper.WxlHelper.WaitTimeDo(0.2f, () =>
+            StartCoroutine(WxlHelper.WaitTimeDo(0.2f, () =>
             {
                 // Reparenting first and then copying the local position places the lens exactly on
                 // EndPosition, whatever its parent's transform.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using WxlHelper;
+using EventTriggerListener = WxlHelper.EventTriggerListener;
 using WxlDebug;
 
 public class ar_wlsy_erjiguan_2018424 : MonoBehaviour

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using WxlHelper;
+using EventTriggerListener = WxlHelper.EventTriggerListener;
+using MouseMoveObj = WxlHelper.MouseMoveObj;
 using WxlManagerCtrl;
 
 public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
@@ -119,7 +120,7 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			basePos = base.transform.position;
 			if (baseBox != null)
 			{
-				WxlHelper.WxlHelper.AddMouseMove(baseBox.gameObject);
+				WxlHelper.AddMouseMove(baseBox.gameObject);
 			}
 		}
 
@@ -276,7 +277,7 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			baseBox = base.GetComponent<BoxCollider>();
 			if (baseBox != null)
 			{
-				WxlHelper.WxlHelper.AddMouseMove(baseBox.gameObject);
+				WxlHelper.AddMouseMove(baseBox.gameObject);
 			}
 		}
 
@@ -311,7 +312,7 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 		private void Start()
 		{
 			parent = GameObject.Find("modelw").GetComponent<Transform>();
-			basePosition = WxlHelper.WxlHelper.BasePosition(base.gameObject);
+			basePosition = WxlHelper.BasePosition(base.gameObject);
 			// The camera is locked while a weight is being dragged, so dragging does not also turn
 			// the view, and it is unlocked on release.
 			EventTriggerListener.Get(base.gameObject).onDown = delegate

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using WxlAR.Tools;                 //AR相关
-using WxlHelper;
+using MouseMoveObj = WxlHelper.MouseMoveObj;
 using WxlManagerCtrl;
 
 public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
@@ -470,7 +470,7 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
 
         void Awake()
         {
-            basePosition = WxlHelper.WxlHelper.BasePosition(this.gameObject);
+            basePosition = WxlHelper.BasePosition(this.gameObject);
 
             name = gameObject.name;
 
@@ -509,7 +509,7 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
         {
             if (baseBox != null)
             {
-                WxlHelper.WxlHelper.AddMouseMove(baseBox.gameObject);
+                WxlHelper.AddMouseMove(baseBox.gameObject);
             }
         }
         void Start()

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using WxlDebug;
-public delegate void handles();//点击事件
 
 public class ar_xianlandianji : MonoBehaviour
 {

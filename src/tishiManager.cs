@@ -27,7 +27,7 @@ public class TiShiManager : MonoBehaviour {
         
         if (m_IsCloseTiShiKuang )
         {
-            if (m_TiShiLan.gameObject != null)
+            if (m_TiShiLan != null)
             {
                 if (m_TiShiLan.gameObject.activeSelf)
                 {
