@@ -20,11 +20,12 @@ namespace Game.Tests
             Host.SetTouches();
         }
 
-        // One frame of two moving fingers this far apart.
-        static void Pinch(float apart)
+        // One frame of two moving fingers this far apart (with a script's own per-frame call in it).
+        static void Pinch(float apart, System.Action during = null)
         {
             Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(640 - apart / 2, 360) },
                             new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(640 + apart / 2, 360) });
+            during?.Invoke();
             Host.Step();
             Host.SetTouches();
         }
@@ -136,13 +137,14 @@ namespace Game.Tests
         {
             Reset();
             var input = new GameObject("Input").AddComponent<InputHelper>();
-            int fangDa = 0, suoXiao = 0, left = 0;
+            int fangDa = 0, suoXiao = 0, left = 0, max = 0, min = 0;
             input.M_FangDa += () => fangDa++;
             input.M_SuoXiao += () => suoXiao++;
             input.M_Left += () => left++;
-            Pinch(100); Pinch(160); Pinch(40);
+            System.Action helper = () => FingerCtrlHelper.Instance.TwoFinger(() => max++, () => min++);
+            Pinch(100, helper); Pinch(160, helper); Pinch(40, helper);
             Swipe(-0.3f, 0.1f);
-            Assert.Equal(new[] { 2, 1, 1 }, new[] { fangDa, suoXiao, left });
+            Assert.Equal(new[] { 2, 1, 1, 2, 1 }, new[] { fangDa, suoXiao, left, max, min });
         }
 
         [Fact]
@@ -247,6 +249,15 @@ namespace Game.Tests
             AnimatorPlayBtn.isMusicPause = false;
             Host.Step();
             Assert.True(sound.music[0].isPlaying);
+
+            // One sound object per sound file of a folder; the editor's .meta files are skipped.
+            string folder = Application.persistentDataPath + "/Sounds";
+            Directory.CreateDirectory(folder);
+            foreach (var file in new[] { "a.mp3", "a.mp3.meta", "b.wav" }) File.WriteAllText(folder + "/" + file, "");
+            CreateHelper.CreatSoundObj(folder, "Sounds", "meta");
+            Assert.NotNull(GameObject.Find("a").GetComponent<AudioSource>());
+            Assert.NotNull(GameObject.Find("b"));
+            Assert.Null(GameObject.Find("a.mp3"));
 
             // The sky button steps through its materials and wraps round.
             var sky = new GameObject("Sky", typeof(Button));
