@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine.Events;
 using System;
 
@@ -39,7 +40,7 @@ public class ApkScene : MonoBehaviour {
 
     private void Start()
     {
-        AutoRotationHelper.Up();
+        WxlHelper.AutoUp();
         DraUtil.ChackLog();
         ArPcApkCtrl.State = 1;
 

@@ -29,7 +29,7 @@ public class LoadingAssetbundleScene : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        AutoRotationHelper.Up();
+        WxlHelper.AutoUp();
         m_ProgressText = GameObject.Find("Canvas/BG/Android/ProgressText").GetComponent<Text>();
         m_ProgressScrollbar = GameObject.Find("Canvas/BG/Android/ProgerssBar").GetComponent<Scrollbar>();
 

@@ -27,7 +27,11 @@ namespace UnityEngine
         {
             get { return m_StartedAt >= 0 && m_PausedAt < 0 && clip != null && (loop || Time.time - m_StartedAt < clip.length); }
         }
-        public void Play() { m_StartedAt = Time.time; m_PausedAt = -1f; }
+        public void Play()
+        {
+            if (!isActiveAndEnabled) { Debug.LogWarning("Can not play a disabled audio source"); return; }
+            m_StartedAt = Time.time; m_PausedAt = -1f;
+        }
         public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
         public void PlayOneShot(AudioClip c, float volumeScale) { if (clip == null) clip = c; Play(); }
         public void Pause() { if (isPlaying) m_PausedAt = Time.time; }
