@@ -180,8 +180,8 @@ public class AssDiNaoZuZhuang_CtrlCamera_3DTool : MonoBehaviour {
         /// </summary>
         public void turnup()
         {
-            // Uses m_Left about Vector3.left, the same axis and sign as down() uses with m_Down.
-            target.RotateAround(target2.position, Vector3.left, m_Left);
+            // Turns up as up() does.
+            target.RotateAround(target2.position, Vector3.left, -m_Up);
         }
         public void left()
         {

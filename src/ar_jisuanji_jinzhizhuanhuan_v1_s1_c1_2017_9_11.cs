@@ -720,10 +720,14 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
                 string mm = touNum + "......" + string.Format("{0:X}", System.Convert.ToInt32(touNum, 2));
                 Debuger.Log("112311是" + mm);
                 m_GuoChengList.Add(CreateText(m_ZhengShu.gameObject, mm));
-                string zhengshu = fs[0].Substring(4 - baituo, 4);
-                mm = zhengshu + "......" + string.Format("{0:X}", System.Convert.ToInt32(zhengshu, 2));
-                Debuger.Log("112311是" + mm);
-                m_GuoChengList.Add(CreateText(m_ZhengShu.gameObject, mm));
+                // The head leaves (Length - 1) / 4 full groups: one for 5 to 8 digits, two for 9.
+                for (int i = 0; i < (fs[0].Length - 1) / 4; i++)
+                {
+                    string zhengshu = fs[0].Substring(4 - baituo + 4 * i, 4);
+                    mm = zhengshu + "......" + string.Format("{0:X}", System.Convert.ToInt32(zhengshu, 2));
+                    Debuger.Log("112311是" + mm);
+                    m_GuoChengList.Add(CreateText(m_ZhengShu.gameObject, mm));
+                }
             }
             else
             {
@@ -816,8 +820,9 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
                 string mm = touNum + "......" + string.Format("{0:X}", System.Convert.ToInt32(touNum, 2));
                 m_GuoChengList.Add(CreateText(m_ZhengShu.gameObject, mm));
 
-                // Groups start just after the head, at offset 3 - baituo, and step by three.
-                for (int i = 0; i < fs[0].Length / 3; i++)
+                // Groups start just after the head, at offset 3 - baituo, and step by three; the head
+                // leaves (Length - 1) / 3 full groups (two for 7 to 9 digits).
+                for (int i = 0; i < (fs[0].Length - 1) / 3; i++)
                 {
                     mm = fs[0].Substring(3 + 3 * i - baituo, 3) + "......" + string.Format("{0:X}", System.Convert.ToInt32(fs[0].Substring(3 + 3 * i - baituo, 3), 2));
                     m_GuoChengList.Add(CreateText(m_ZhengShu.gameObject, mm));
@@ -867,14 +872,14 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
         #region 小数部分
         if (fs.Length > 1)
         {
-            if (fs[1].Length < 5)
+            if (fs[1].Length < 4)
             {
                 string xiaoshu = string.Empty;
                 string tempXiaoAll = null;
                 Debuger.Log("小数是" + fs[1].Substring(0, fs[1].Length));
                 xiaoshu += fs[1].Substring(0, fs[1].Length);
                 Debuger.Log("小数是" + xiaoshu);
-                // A fraction of up to four digits is padded to three bits; "1" becomes "100",
+                // A fraction of up to three digits is padded to three bits; "1" becomes "100",
                 // which is 4.
                 for (int i = 0; i < (3 - fs[1].Length); i++)
                 {
@@ -897,15 +902,13 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
             }
             else
             {
-                // A fraction of five or more digits is shown as "00" plus its first digit,
-                // followed by its next three digits, with no octal value worked out.
-                string xiaoshu = string.Empty;
-                Debuger.Log("小数是" + fs[1].Substring(0, fs[1].Length));
-                xiaoshu += "00";
-                xiaoshu += fs[1].Substring(0, 1);
-                Debuger.Log("小数是__" + xiaoshu + "__" + fs[1].Substring(1, 3));
-                m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, xiaoshu));
-                m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, fs[1].Substring(1, 3)));
+                // A fraction of four digits (the title keeps at most four) is split into its first
+                // three bits and the rest padded on the right: "1011" gives "101" and "100", 5 and 4.
+                string xiaoshu = fs[1].Substring(0, 3);
+                string xiaoshu2 = fs[1].Substring(3).PadRight(3, '0');
+                Debuger.Log("小数是__" + xiaoshu + "__" + xiaoshu2);
+                m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, xiaoshu + " B = " + Convert.ToString(Convert.ToInt32(xiaoshu, 2), 8) + " O"));
+                m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, xiaoshu2 + " B = " + Convert.ToString(Convert.ToInt32(xiaoshu2, 2), 8) + " O"));
             }
         }
         #endregion
@@ -1348,13 +1351,13 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
         if (fs.Length > 1)
         {
             tempSum8x = ".";
-            // A fraction of one to three bits is converted from its first Length-1 bits.
+            // A fraction of up to three bits (none for "F.") is padded on the right to three.
             if (fs[1].Length < 4)
             {
                 string xiaoshu = string.Empty;
                 string tempXiaoAll = null;
                 Debuger.Log("小数是" + fs[1].Substring(0, fs[1].Length));
-                xiaoshu += fs[1].Substring(0, fs[1].Length - 1);
+                xiaoshu += fs[1].Substring(0, fs[1].Length);
                 Debuger.Log("小数是" + xiaoshu);
                 for (int i = 0; i < (3 - fs[1].Length); i++)
                 {
