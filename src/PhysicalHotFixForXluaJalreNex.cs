@@ -111,10 +111,10 @@ public class Injection2
 			luaUpdate();
 		}
 		// Ticks at most once per GCInterval: after a tick at 9.2 s the next comes after 10.2 s.
-		if (Time.time - LuaBehaviour.lastGCTime > GCInterval)
+		if (Time.time - lastGCTime > GCInterval)
 		{
 			luaEnv.Tick();
-			LuaBehaviour.lastGCTime = Time.time;
+			lastGCTime = Time.time;
 		}
 
 		BsaseUpdate();

@@ -109,10 +109,10 @@ public class WxlHotFixForXlua : MonoBehaviour
             luaUpdate();
         }
         // Runs XLua's periodic cleanup at most once per GCInterval seconds.
-        if (Time.time - LuaBehaviour.lastGCTime > GCInterval)
+        if (Time.time - lastGCTime > GCInterval)
         {
             luaEnv.Tick();
-            LuaBehaviour.lastGCTime = Time.time;
+            lastGCTime = Time.time;
         }
     }
 

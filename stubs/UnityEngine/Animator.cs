@@ -44,6 +44,8 @@ namespace UnityEngine
         public void Update(float deltaTime) { Catchup(); m_StateTime += deltaTime * m_Speed; }
         public void Rebind() { Catchup(); m_State = string.Empty; m_StateTime = 0; m_Parameters.Clear(); }
         public void StopPlayback() { }
+        // Obsolete Unity member: stops the animator as `enabled = false` does.
+        public void Stop() { Catchup(); enabled = false; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             Catchup();
