@@ -20,6 +20,9 @@ namespace Game.Tests
             {
                 var cube = new GameObject("Cube");
                 cube.AddComponent<posRotHelper>();
+                var ani = cube.AddComponent<AnimatorForLua>();
+                ani.myAnimator = cube.AddComponent<Animator>();
+                ani.playId = new[] { "idle", "open" };
                 new GameObject("Label", typeof(RectTransform)).AddComponent<Text>();
                 lua = new GameObject("Lua").AddComponent<WxlHotFixForXlua>();
                 lua.luaScript = new TextAsset(script);
@@ -36,6 +39,8 @@ namespace Game.Tests
 local frames = 0
 function start()
     self.transform.localScale = CS.UnityEngine.Vector3(2, 2, 2)
+    cube:GetComponent('AnimatorForLua'):PlayAni(1)
+    CS.ResetForLua.SayBack()
 end
 function update()
     frames = frames + 1
@@ -50,6 +55,8 @@ end");
             Assert.Equal(2f, GameObject.Find("Cube").transform.position.x);
             Assert.Equal("x=2.0", GameObject.Find("Label").GetComponent<Text>().text);
             Assert.Contains("LUA: three\t3", Host.Log);
+            Assert.True(GameObject.Find("Cube").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("open"));
+            Assert.Contains("lua ResetSceneback", Host.Log);
         }
 
         [Fact]
