@@ -84,7 +84,7 @@ public class PhysicalMenuCtrl : PhysicalBaseUIPanel
         }
         else
         {
-            iTween.ColorTo(Scale.gameObject, iTween.Hash("a", 255, "time", 0.25f));
+            iTween.ColorTo(Scale.gameObject, iTween.Hash("a", 1, "time", 0.25f));
             PhysicalUIManger.Instance.ShowTempAni();
         }
     }
