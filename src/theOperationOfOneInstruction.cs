@@ -384,8 +384,8 @@ public class theOperationOfOneInstruction : MonoBehaviour
     public void quzhilingbiansefuzhi()
     {
         shuzi4.gameObject.SetActive(true); ;
-        shuzi1.text = "OxOOOA"; ;
-        shuzi4.text = "OxOOOA";
+        shuzi1.text = "0x000A"; ;
+        shuzi4.text = "0x000A";
         shuzi1.color = Color.red;
         shuzi4.color = Color.red;
     }
@@ -614,7 +614,7 @@ public class theOperationOfOneInstruction : MonoBehaviour
 
     public void setword40034()
     {
-        shuzi4.text = "OxOO34";
+        shuzi4.text = "0x0034";
     }
 
 
@@ -649,7 +649,7 @@ public class theOperationOfOneInstruction : MonoBehaviour
 
     public void setword40036()
     {
-        shuzi4.text = "OxOO36";
+        shuzi4.text = "0x0036";
     }
 
     #region 测试代码

@@ -133,6 +133,101 @@ namespace Game.Tests
             Assert.False(c.m_TiShi.activeSelf);
         }
 
+        // 指令执行: the panel's cells are found by name; the clips' animation events call the step methods.
+        static theOperationOfOneInstruction Instruction()
+        {
+            Reset();
+            var root = Ui("ZhiLing", Ui("Canvas", null).transform);
+            root.AddComponent<Animator>();
+            foreach (var n in "daima1 daima2 shuju3 shuju4 shuju5 shuju6 shujucunchuqi1 shujucunchuqi2 dizhicunchuqi1 dizhicunchuqi2 pc1 pc2 ir1 ir2 ir3 gr1 gr2 grxia1 grxia2".Split(' '))
+                Label(n, root.transform);
+            foreach (var n in new[] { "Buttonqu", "Buttonyi", "Buttonshu", "Buttonjia", "Buttonchong", "Buttonsure", "fanhui" })
+                Ui(n, root.transform).AddComponent<Button>();
+            foreach (var n in new[] { "anishujucunchuqi", "anidizhicunchuqi" })
+                Ui(n, root.transform).AddComponent<Image>();
+            foreach (var n in new[] { "shurushuzi1", "shurushuzi2" })
+                Label("Text", Ui(n, root.transform).transform);
+            var inputs = new[] { 1, 2 }.Select(k =>
+            {
+                var field = Ui("Input" + k, root.transform).AddComponent<InputField>();
+                field.textComponent = Label("inputField" + k, field.transform);
+                return field;
+            }).ToArray();
+            var t = root.AddComponent<theOperationOfOneInstruction>();
+            t.input1 = t.inputfield1 = inputs[0];
+            t.input2 = t.inputfield2 = inputs[1];
+            t.inputfield3 = Label("Result", root.transform);
+            (t.shuzi1, t.shuzi2, t.shuzi3, t.shuzi4) = (Label("shuzi1", root.transform), Label("shuzi2", root.transform), Label("shuzi3", root.transform), Label("shuzi4", root.transform));
+            (t.newshuju1, t.newshuju2, t.newshuju3, t.newshuju4) = (Label("n1", root.transform), Label("n2", root.transform), Label("n3", root.transform), Label("n4", root.transform));
+            (t.newgr, t.newgrxia, t.GR1, t.GR2, t.myone, t.mytwo) = (Label("newgr", root.transform), Label("newgrxia", root.transform), Label("GR1", root.transform), Label("GR2", root.transform), Label("myone", root.transform), Label("mytwo", root.transform));
+            t.fanhui = root.transform.Find("fanhui").GetComponent<Button>();
+            (t.colorword, t.cuowu, t.irtex111, t.finalAniObj) = (Ui("colorword", root.transform, false), Ui("cuowu", root.transform), Ui("irtex", root.transform, false), Ui("final", root.transform, false));
+            root.AddComponent<inputFieldCtr>();
+            Host.Step();
+            return t;
+        }
+
+        static string Cell(theOperationOfOneInstruction t, string name) { return t.transform.Find(name).GetComponent<Text>().text; }
+        static void Press(theOperationOfOneInstruction t, string button, string state)
+        {
+            Assert.True(t.transform.Find(button).GetComponent<Button>().interactable, button);
+            Host.Click(t.transform.Find(button).gameObject);
+            Assert.True(t.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state), state);
+        }
+
+        [Fact]
+        public void OneInstructionAddsTheTwoNumbersInSixteenBits()
+        {
+            var t = Instruction();
+            Assert.Equal("00001010", Cell(t, "pc2"));
+            Assert.False(t.transform.Find("Buttonqu").GetComponent<Button>().interactable);
+            t.input1.text = "5";
+            t.input2.text = "300";
+            Host.Step();
+            Press(t, "Buttonsure", "querenAnimation");
+            Assert.Equal("0000000000000101", t.transform.Find("shurushuzi1").GetComponentInChildren<Text>().text);
+            t.SetText1Value(); t.SetText2Value(); t.initquzhiling();
+            Assert.Equal(new[] { "00000000", "00000101", "00000001", "00101100" }, new[] { "shuju3", "shuju4", "shuju5", "shuju6" }.Select(n => Cell(t, n)));
+            Press(t, "Buttonqu", "quzhilingAnimation");
+            t.SetDiZhiCunChuQiValue(); t.Tianjiagaishuzi2(); t.setIR1Value(); t.quzhilingbiansefuzhi(); t.initZhiLingYiMa();
+            Assert.Equal("00001011", Cell(t, "pc2"));
+            Assert.Equal("0x000A", t.shuzi4.text);
+            Press(t, "Buttonyi", "zhilingyimaAnimation");
+            t.DiZhiCunChuQiGai(); t.setword40034(); t.iniqushuju();
+            Assert.Equal("0x0034", t.shuzi4.text);
+            Press(t, "Buttonshu", "qushuju1Animation");
+            t.setshujucunchuqiText12(); t.setshujucunchuqiText2(); t.setgrtext(); t.setCanGetTwiceTrue();
+            Press(t, "Buttonshu", "qushuju2Animation");
+            t.setshujucunchuqiText3(); t.setshujucunchuqiText22(); t.setgrxiatext(); t.setword40036(); t.inijiafa();
+            Assert.Equal(new[] { "00000000", "00000101", "00000001", "00101100" }, new[] { "gr1", "gr2", "grxia1", "grxia2" }.Select(n => Cell(t, n)));
+            Press(t, "Buttonjia", "grxiaAnimation");
+            t.mergeNum(); t.mergegrNumFinal(); t.mergegrxiaNumFina2(); t.final(); t.GetResult();
+            Assert.Equal("00000001    00101100", t.newgrxia.text);
+            Assert.Equal("00000001    00110001", t.newgr.text);
+            Assert.Equal(("00000001", "00110001", "305"), (t.GR1.text, t.GR2.text, t.inputfield3.text));
+            Assert.False(t.cuowu.activeSelf);
+
+            t.Retset();
+            Assert.Equal("", t.input1.text);
+            Assert.Equal("00001010", Cell(t, "pc2"));
+        }
+
+        [Fact]
+        public void OneInstructionRefusesNumbersFrom32768()
+        {
+            var t = Instruction();
+            t.input1.text = "32768";
+            t.input2.text = "1";
+            Host.Step();
+            Host.Click(t.transform.Find("Buttonsure").gameObject);
+            Host.Step();
+            Assert.True(t.cuowu.activeSelf);
+            Assert.False(t.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("querenAnimation"));
+            Host.Click(t.fanhui.gameObject);
+            Host.Step();
+            Assert.False(t.cuowu.activeSelf);
+        }
+
         // 电脑组装: parts dragged from the tray onto their slots, each only after the ones before it.
         static void Drag(GameObject part, GameObject onto)
         {
@@ -264,6 +359,119 @@ namespace Game.Tests
             sort.objBack(cpu, cpu);
             Assert.Equal(new Vector3(slots[0], 0, 0), cpu.transform.position);
             Assert.Equal(Vector3.one, cpu.transform.localScale);
+        }
+
+        static GameObject VideoPanel()
+        {
+            var panel = new GameObject("Panel");
+            new GameObject("VCR").AddComponent<RenderHeads.Media.AVProVideo.Demos.VCR>().transform.SetParent(panel.transform);
+            panel.SetActive(false);
+            return panel;
+        }
+
+        [Fact]
+        public void AssemblyCorePlaysTheIntroTheClipsAndTheWholeMachineVideo()
+        {
+            Reset();
+            foreach (var n in new[] { "PianTou", "MP4_JiSuanJiZuZhuang_10" }) System.IO.File.WriteAllText(Application.persistentDataPath + "/" + n + ".mp4", n);
+            var core = new GameObject("GameCore");
+            var down = core.AddComponent<AssDiNaoZuZhuang_MelvoTixDownAss>();
+            down.enabled = false;
+            down.piantouplay = true;
+            var game = core.AddComponent<AssDianNaoZuZhuang_GameCore>();
+            core.AddComponent<AudioSource>();
+            (game.namepiantou, game.Panel, game.GameMain) = (" PianTou ", VideoPanel(), new GameObject("GameMain"));
+            (game.clip1, game.clip2) = (Resources.Load<AudioClip>("right"), Resources.Load<AudioClip>("wrong"));
+            var whole = new GameObject("MP4_JiSuanJiZuZhuang_10").AddComponent<AssDianNaoZuZhuang_BombDownMoveTool>();
+            (whole.Panel, whole.downLoadProgressNumber, whole.downLoadProgressImg) = (VideoPanel(), Label("Number", null), Ui("Bar", null).AddComponent<Image>());
+            game.bombdata2 = whole.gameObject;
+            Host.Step();
+
+            game.PlayMove();
+            Assert.True(game.Panel.activeSelf);
+            Assert.Equal(Application.persistentDataPath + "/PianTou.mp4", game.Panel.GetComponentInChildren<RenderHeads.Media.AVProVideo.Demos.VCR>().m_VideoPath);
+            Assert.False(down.piantouplay);
+            game.PlaySourceInCorrectIndex();
+            Assert.Equal("wrong", core.GetComponent<AudioSource>().clip.name);
+            Assert.True(core.GetComponent<AudioSource>().isPlaying);
+            game.SetGameMainActive(false);
+            Assert.False(game.GameMain.activeSelf);
+            game.playzhengji();
+            Assert.Equal(Application.persistentDataPath + "/MP4_JiSuanJiZuZhuang_10.mp4", whole.Panel.GetComponentInChildren<RenderHeads.Media.AVProVideo.Demos.VCR>().m_VideoPath);
+        }
+
+        // 关系运算: the eight enrolment rows queried into a grid of Resources "MyText" cells.
+        static AssGuanXiYunSuan_MainCtr Algebra()
+        {
+            Reset();
+            Host.RegisterResource("MyText", () => new GameObject("MyText", typeof(RectTransform), typeof(Text)));
+            var canvas = Ui("Canvas", null).transform;
+            var toggles = Ui("Toggles", canvas);
+            toggles.AddComponent<GridLayoutGroup>();
+            Dropdown Drop(string name, params string[] options)
+            {
+                var d = Ui(name, canvas).AddComponent<Dropdown>();
+                d.captionText = Label("Label", d.transform);
+                d.options = options.Select(o => new Dropdown.OptionData { text = o }).ToList();
+                return d;
+            }
+            var table = Drop("Table", "学生表", "课程表", "选课表");
+            var join = Drop("Join", "学生表与选课表", "课程表与选课表", "选课表与");
+            var order = Drop("Order", "选课表");
+            var main = Ui("GuanXi", canvas, false).AddComponent<AssGuanXiYunSuan_MainCtr>();
+            (main.ToggleParent, main.ThreeToggle2, main.ThreeToggle2_1, main.ThreeToggle2_2) = (toggles, table, join, order);
+            main.parentResult = Ui("Result", canvas);
+            main.errorWindows = Ui("Error", canvas, false);
+            main.gameObject.SetActive(true);
+            Host.Step();
+            return main;
+        }
+
+        static string[] Grid(AssGuanXiYunSuan_MainCtr main)
+        {
+            Host.RunSeconds(1f);
+            return main.parentResult.GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+        }
+
+        [Fact]
+        public void RelationalAlgebraSelectsProjectsAndJoins()
+        {
+            var main = Algebra();
+            main.StudentIDSearch("S2", CourseInFo.ChoiceCourseInfo, Character.stuID, MyOperator.Equal);
+            Assert.Equal("学号 课程号 等级 S2 C1 B S2 C2 A S2 C3 B", string.Join(" ", Grid(main)));
+            Assert.Equal(new Vector2(360, 200), main.parentResult.GetComponent<RectTransform>().sizeDelta);
+            Assert.Equal(100f, main.parentResult.transform.localPosition.y);
+            // A is the highest level: ≥ B keeps the A and B rows.
+            main.StudentIDSearch("B", CourseInFo.ChoiceCourseInfo, Character.level, MyOperator.MaxAndEqual);
+            Assert.Equal("学号 课程号 等级 S1 C1 A S1 C3 B S2 C1 B S2 C2 A S2 C3 B S3 C2 A", string.Join(" ", Grid(main)));
+            main.StudentIDSearch("20", CourseInFo.StudentInfo, Character.age, MyOperator.MaxAndEqual);
+            Assert.Equal("学号 姓名 性别 年龄 班级 S1 李燕 女 20 99881 S3 贝宁 男 21 04263", string.Join(" ", Grid(main)));
+            main.StudentIDSearch("C2", CourseInFo.CourseInfo, Character.courseNum, MyOperator.MinAndEqual);
+            Assert.Equal("课程号 课程名 系别 C1 电路基础 物理 C2 数据结构 计算机", string.Join(" ", Grid(main)));
+
+            main.TouYingSearch(2, new Dictionary<int, string> { { 0, "姓名" }, { 1, "班级" } });
+            Assert.Equal("姓名 班级 李燕 99881 吴迪 04651 贝宁 04263 赵冰 02471", string.Join(" ", Grid(main)));
+            main.LianJieSearch();
+            var cells = Grid(main);
+            Assert.Equal(70, cells.Length);
+            Assert.Equal("学号 姓名 性别 年龄 班级 课程号 等级 S1 李燕 女 20 99881 C1 A", string.Join(" ", cells.Take(14)));
+            Assert.Equal("S4 赵冰 女 18 02471 C3 C", string.Join(" ", cells.Skip(56).Take(7)));
+            main.ThreeToggle2_1.value = 2;
+            Assert.Equal(new[] { "学生表", "课程表" }, main.ThreeToggle2_2.options.Select(o => o.text));
+            Assert.False(main.errorWindows.activeSelf);
+        }
+
+        [Fact]
+        public void RelationalAlgebraSelectionMatchingNoRowShowsTheErrorAndOnlyTheHeader()
+        {
+            var main = Algebra();
+            main.StudentIDSearch("S2", CourseInFo.StudentInfo, Character.stuID, MyOperator.Equal);
+            Assert.Equal(10, Grid(main).Length);
+            main.StudentIDSearch("S5", CourseInFo.StudentInfo, Character.stuID, MyOperator.Equal);
+            Assert.Equal(new[] { "学号", "姓名", "性别", "年龄", "班级" }, Grid(main));
+            Assert.True(main.errorWindows.activeSelf);
+            Assert.True(main.isError);
+            Assert.Equal(50f, main.parentResult.GetComponent<RectTransform>().sizeDelta.y);
         }
 
         // 汉诺塔 and OSI: the legacy clip plays, pauses on every other press and rewinds for `time` seconds.
