@@ -93,6 +93,10 @@ namespace Game.Tests
             Assert.Equal(new[] { "13÷2=6......1", "6÷2=3......0", "3÷2=1......1", "1÷2=0......1" }, Steps(c, 0));
             Assert.Equal("13 D =1101 B", c.m_GuoChengJieGuo.text);
             Assert.True(c.m_AllResultObj.All(o => o.activeSelf));
+            Assert.False(c.m_Back.activeSelf);
+            Host.Click(c.m_GuoChengTu.transform.Find("Close").gameObject);
+            Assert.False(c.m_GuoChengTu.activeSelf);
+            Assert.True(c.m_Back.activeSelf);
 
             Assert.Equal(new[] { "0.101", "0.5", "0.625", "0.A" }, Convert(c, 2, "0.625"));
             Assert.Equal(new[] { "101.11", "5.6", "5.75", "5.C" }, Convert(c, 0, "101.11"));
@@ -304,12 +308,13 @@ namespace Game.Tests
             tool.target2 = model.transform;
             tool.RotateObj = model;
             cam.transform.position = new Vector3(0, 0, -10);
-            var toggle = Ui("ModelToggle", Ui("Canvas", null).transform).AddComponent<Toggle>();
+            var toggle = Ui("ModelToggle", Ui("Canvas", null).transform, false).AddComponent<Toggle>();
             var choice = toggle.gameObject.AddComponent<AssDianNaoZuZhuang_ChoiceController>();
             choice.myObj = model;
             choice.showObjs = new[] { new GameObject("Panel") };
             choice.showObjs[0].SetActive(false);
             choice.m_Prefabpath = "DianNao/ZhengJi";
+            toggle.gameObject.SetActive(true);
             model.transform.localPosition = new Vector3(1, 2, 3);
             var tray = new GameObject("Tray");
             var names = new[] { "Cpu", "FengShan", "NeiCunTiao", "DianYuan", "XianKa", "GuangQu", "GuTaiYinPan", "JiXieYinPan" };
