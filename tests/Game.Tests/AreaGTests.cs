@@ -76,5 +76,124 @@ end");
             Host.Step();
             Assert.Null(lua.injections);
         }
+
+        static GameObject Go(string name, Transform parent = null, params Type[] components)
+        {
+            var g = new GameObject(name, components);
+            if (parent != null) g.transform.SetParent(parent, false);
+            return g;
+        }
+
+        // The structure viewer: a model of two parts (Axle with a Bolt inside), a button per part, two backgrounds.
+        [Fact]
+        public void PartButtonCyclesHighlightIsolateAndShowAll()
+        {
+            World.Reset();
+            PhysicalHotFixForXluaJalreNex viewer = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                viewer = Go("Viewer").AddComponent<PhysicalHotFixForXluaJalreNex>();
+                viewer.luaScript = new TextAsset("function start() self.hang = 8 end");
+                viewer.injections = new Injection2[0];
+                var camBg = Go("CameraBg", null, typeof(Canvas), typeof(CanvasScaler));
+                Go("Feed", camBg.transform, typeof(RectTransform), typeof(Image));
+                viewer.allBg = new[] { camBg, Go("Room") };
+                viewer.changeSceneBtn = Go("BgButton", null, typeof(RectTransform), typeof(Button)).GetComponent<Button>();
+                viewer.sound = Go("Sound");
+                // The pivot and camera under the path where the model's drag helper looks for the camera.
+                viewer.m_LeftRight = Go("CameraFinger", Go("CameraManager", Go("GameLoop").transform).transform);
+                viewer.m_Camera = Go("Main Camera", viewer.m_LeftRight.transform, typeof(Camera));
+                viewer.materialBase = new Material(Shader.Find("Standard")) { name = "Base" };
+                viewer.materialShow = new Material(Shader.Find("Standard")) { name = "Show" };
+                viewer.model = Go("Model");
+                var wheel = Go("Wheel", viewer.model.transform, typeof(MeshRenderer));
+                wheel.transform.position = new Vector3(3, 0, 0);
+                var axle = Go("Axle", viewer.model.transform, typeof(MeshRenderer));
+                Go("Bolt", axle.transform, typeof(MeshRenderer));
+                foreach (var r in viewer.model.GetComponentsInChildren<MeshRenderer>()) r.material.name = r.name + "Own";
+                viewer.allBtnParent = Go("Buttons");
+                Go("Wheel", viewer.allBtnParent.transform, typeof(RectTransform), typeof(Button));
+                Go("Axle", viewer.allBtnParent.transform, typeof(RectTransform), typeof(Button));
+                viewer.showTextPanel = Go("TextPanel");
+                Go("Text", viewer.showTextPanel.transform, typeof(RectTransform), typeof(Text));
+                viewer.modelMove = Go("ModelMove");
+                viewer.BtnBase = new GameObject[0];
+                viewer.BaseModel = Go("BaseModel");
+                viewer.UseModel = Go("UseModel");
+            });
+            Host.StartScene("Lesson");
+            Host.Step(2);
+            var parts = viewer.model.transform;
+            Func<string, string> mat = path => parts.Find(path).GetComponent<MeshRenderer>().material.name;
+            Action<string> tap = name => { Host.Click(viewer.allBtnParent.transform.Find(name).gameObject); Host.RunSeconds(2.1f); };
+            Assert.Equal(8, viewer.hang);
+            Assert.False(viewer.showTextPanel.activeSelf);
+            Assert.True(viewer.BaseModel.activeSelf && !viewer.UseModel.activeSelf);
+
+            tap("Wheel");   // 0: the part shows in materialShow (it blinks), the rest in materialBase
+            Assert.Equal(new[] { "Show", "Base", "Base" }, new[] { mat("Wheel"), mat("Axle"), mat("Axle/Bolt") });
+            Assert.True(parts.Find("Wheel").gameObject.activeSelf);
+            tap("Wheel");   // 1: own materials back, only the part shown, the camera pivot moved to it
+            Assert.Equal(new[] { "WheelOwn", "AxleOwn", "BoltOwn" }, new[] { mat("Wheel"), mat("Axle"), mat("Axle/Bolt") });
+            Assert.False(parts.Find("Axle").gameObject.activeSelf);
+            Assert.Equal(new Vector3(3, 0, 0), viewer.m_LeftRight.transform.position);
+            tap("Wheel");   // 2: all parts shown, the camera pivot back home
+            Assert.True(parts.Find("Axle").gameObject.activeSelf);
+            Assert.Equal(Vector3.zero, viewer.m_LeftRight.transform.position);
+            tap("Wheel");   // 0 again
+            Assert.Equal("Show", mat("Wheel"));
+            tap("Axle");    // another part starts at 0: the Axle and its Bolt shown
+            Assert.Equal(new[] { "Base", "Show", "Show" }, new[] { mat("Wheel"), mat("Axle"), mat("Axle/Bolt") });
+
+            Host.Click(viewer.changeSceneBtn.gameObject);
+            Host.Step();
+            Assert.True(!viewer.allBg[0].activeSelf && viewer.allBg[1].activeSelf);
+        }
+
+        // The lesson menu: "+" (PhysicalMenuCtrl), the main window and a second window, and the back button.
+        [Fact]
+        public void MenuButtonTurnsAndPanelsStackAndGoBack()
+        {
+            World.Reset();
+            PhysicalMenuCtrl menu = null; PhysicalMainPanel main = null; Physical2Panel second = null; GameObject back = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                var canvas = Go("Canvas", null, typeof(RectTransform));
+                main = Go("MainPanel", canvas.transform, typeof(RectTransform)).AddComponent<PhysicalMainPanel>();
+                Go("mian_windows", main.transform, typeof(RectTransform), typeof(Animator));
+                second = Go("SecondPanel", canvas.transform, typeof(RectTransform)).AddComponent<Physical2Panel>();
+                Go("Second_windows", second.transform, typeof(RectTransform), typeof(Animator));
+                menu = Go("Menu", canvas.transform, typeof(RectTransform)).AddComponent<PhysicalMenuCtrl>();
+                menu.jia = Go("Jia", menu.transform, typeof(RectTransform), typeof(Button)).AddComponent<Image>();
+                menu.jia.GetComponent<Button>().onClick.AddListener(menu.ButtonCtr);
+                menu.Scale = Go("Scale", menu.transform, typeof(RectTransform)).AddComponent<Image>();
+                back = Go("Back", canvas.transform, typeof(RectTransform), typeof(PhysicalBackManger));
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            Func<Component, string, bool> playing = (panel, state) => panel.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
+            Assert.True(main.gameObject.activeSelf && menu.gameObject.activeSelf && !second.gameObject.activeSelf);
+
+            Host.Click(menu.jia.gameObject);   // closes: 45°, the main window plays out, no back button
+            Host.RunSeconds(0.3f);
+            Assert.Equal(45f, menu.jia.transform.localEulerAngles.z, 3);
+            Assert.Equal(Vector3.zero, menu.Scale.transform.localScale);
+            Assert.Equal(0f, menu.Scale.color.a);
+            Assert.True(playing(main, "main_windows_out") && !back.activeSelf);
+            Host.Click(menu.jia.gameObject);   // opens again: 90°, the main window plays in, back button shown
+            Host.RunSeconds(0.3f);
+            Assert.Equal(90f, menu.jia.transform.localEulerAngles.z, 3);
+            Assert.Equal(1f, menu.Scale.color.a);
+            Assert.True(playing(main, "main_windows_in") && back.activeSelf);
+
+            main.ChangePanel(second);          // the main window's button opens the second window over it
+            Assert.True(second.gameObject.activeSelf && playing(second, "main_windows_seting_in") && playing(main, "main_windows_out") && !back.activeSelf);
+            Host.RunSeconds(2.1f);
+            Assert.False(main.gameObject.activeSelf);
+            second.Back();                     // back to the main window; the second is hidden after its exit
+            Assert.True(main.gameObject.activeSelf && playing(main, "main_windows_in") && playing(second, "main_windows_seting_out") && back.activeSelf);
+            Host.RunSeconds(2.1f);
+            Assert.False(second.gameObject.activeSelf);
+        }
     }
 }
