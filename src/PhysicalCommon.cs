@@ -653,7 +653,7 @@ public class PhysicalCommon : MonoBehaviour {
     {
         if (showTextPanel != null)
         {          
-            showText = showTextPanel.GetComponentInChildren<Text>();
+            showText = showTextPanel.GetComponentInChildren<Text>(true);
         }
         SetTextPanel(false);
     }

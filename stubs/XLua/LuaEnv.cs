@@ -14,7 +14,7 @@ namespace XLua
 {
     public class LuaException : Exception
     {
-        public LuaException(string message) : base(message) { }
+        public LuaException(string message, Exception inner = null) : base(message, inner) { }
     }
 
     public class LuaEnv : IDisposable
@@ -84,7 +84,7 @@ return _G, function() return {} end, setmetatable, load";
         internal static object[] Call(NLua.LuaFunction f, params object[] args)
         {
             try { return f.Call(args) ?? new object[0]; }
-            catch (NLua.Exceptions.LuaException e) { throw new LuaException(e.Message); }
+            catch (NLua.Exceptions.LuaException e) { throw new LuaException(e.Message, e.InnerException); }
         }
     }
 

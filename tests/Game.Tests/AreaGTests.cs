@@ -93,13 +93,15 @@ end");
             Host.RegisterScene("Lesson", () =>
             {
                 viewer = Go("Viewer").AddComponent<PhysicalHotFixForXluaJalreNex>();
-                viewer.luaScript = new TextAsset("function start() self.hang = 8 end");
+                viewer.luaScript = new TextAsset("function start() self.hang = 8 end\n" +
+                    "local told\nfunction update() if not told then told = true; self:ShowText('Wheel', '车轮带动车身前进。') end end");
                 viewer.injections = new Injection2[0];
                 var camBg = Go("CameraBg", null, typeof(Canvas), typeof(CanvasScaler));
                 Go("Feed", camBg.transform, typeof(RectTransform), typeof(Image));
                 viewer.allBg = new[] { camBg, Go("Room") };
                 viewer.changeSceneBtn = Go("BgButton", null, typeof(RectTransform), typeof(Button)).GetComponent<Button>();
-                viewer.sound = Go("Sound");
+                viewer.sound = Go("Sound", null, typeof(PhysicalSoundManager));
+                foreach (var clip in new[] { "BG", "Wheel" }) Go(clip, viewer.sound.transform, typeof(AudioSource)).GetComponent<AudioSource>().clip = Resources.Load<AudioClip>(clip);
                 // The pivot and camera under the path where the model's drag helper looks for the camera.
                 viewer.m_LeftRight = Go("CameraFinger", Go("CameraManager", Go("GameLoop").transform).transform);
                 viewer.m_Camera = Go("Main Camera", viewer.m_LeftRight.transform, typeof(Camera));
@@ -126,8 +128,9 @@ end");
             var parts = viewer.model.transform;
             Func<string, string> mat = path => parts.Find(path).GetComponent<MeshRenderer>().material.name;
             Action<string> tap = name => { Host.Click(viewer.allBtnParent.transform.Find(name).gameObject); Host.RunSeconds(2.1f); };
-            Assert.Equal(8, viewer.hang);
-            Assert.False(viewer.showTextPanel.activeSelf);
+            Assert.True(viewer.showTextPanel.activeSelf);
+            Assert.Equal("　　车轮带动车身\n前进。", viewer.showTextPanel.GetComponentInChildren<Text>().text);
+            Assert.True(viewer.sound.transform.Find("Wheel").GetComponent<AudioSource>().isPlaying);
             Assert.True(viewer.BaseModel.activeSelf && !viewer.UseModel.activeSelf);
 
             tap("Wheel");   // 0: the part shows in materialShow (it blinks), the rest in materialBase
@@ -142,7 +145,7 @@ end");
             Assert.Equal(Vector3.zero, viewer.m_LeftRight.transform.position);
             tap("Wheel");   // 0 again
             Assert.Equal("Show", mat("Wheel"));
-            tap("Axle");    // another part starts at 0: the Axle and its Bolt shown
+            tap("Axle");    // another part starts at 0: the Axle and its Bolt highlighted
             Assert.Equal(new[] { "Base", "Show", "Show" }, new[] { mat("Wheel"), mat("Axle"), mat("Axle/Bolt") });
 
             Host.Click(viewer.changeSceneBtn.gameObject);
