@@ -3,7 +3,6 @@
 // `CS` global reaches C# types by full name (CS.UnityEngine.GameObject), `typeof(CS.T)` gives the Type,
 // and `print` goes to Debug.Log, as XLua offers scripts.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
