@@ -33,7 +33,7 @@ public class AssGuangDePianZhen_XLine : MonoBehaviour
         {
             Debug.DrawLine(transform.position, hit.point);
             temp.y = hit.distance;
-                // The effect is moved and shown on hit but never hidden when the ray later misses.
+                // The effect is moved and shown on hit and hidden when the ray misses.
                 if (FXef)
                 {
                     FXef.transform.position = hit.point;
@@ -43,6 +43,7 @@ public class AssGuangDePianZhen_XLine : MonoBehaviour
         else
         {
             temp.y = dis;
+            if (FXef) FXef.SetActive(false);
         }
         Line.transform.localScale = temp;
         #endregion

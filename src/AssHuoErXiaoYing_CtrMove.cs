@@ -47,10 +47,9 @@ public class AssHuoErXiaoYing_CtrMove : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Unity does not call this method by itself, since it is not named OnEnable, so it runs only
-    /// if it is invoked explicitly.
+    /// Each enable (also after a click turned the control off) starts from the normal field of view.
     /// </summary>
-    private void Enable()
+    private void OnEnable()
     {
         CoreAni.enabled = false;
         size = normalSize;

@@ -63,10 +63,10 @@ public class AssMoDian_CirCleCtr : MonoBehaviour, IPointerDownHandler, IPointerU
             if (Input.GetTouch(0).phase == TouchPhase.Moved && LookObjHelper_MoDian.m_CtrlCanDo == false)
             {
                 print("指针的数值2是" + (-Mathf.Atan(deltapos.x / deltapos.y) * 60 - 90));
-                zhizhen.rectTransform.localEulerAngles = new Vector3(0, 0, -Mathf.Atan(deltapos.x / deltapos.y) * 60 - 90);
+                zhizhen.rectTransform.localEulerAngles = new Vector3(0, 0, -Mathf.Atan(deltapos.x / deltapos.y) * Mathf.Rad2Deg - 90);
 
                 mytext.text = ((deltapos.x) / (deltapos.y)).ToString();
-                mytext2.text = (Mathf.Atan(deltapos.x / deltapos.y) * 60 + 90).ToString();
+                mytext2.text = (Mathf.Atan(deltapos.x / deltapos.y) * Mathf.Rad2Deg + 90).ToString();
                 // Maps atan in -π/2..π/2 to about 0..2.1; for a 45° direction (ratio 1) it gives
                 // (0.785*2/3+1)*1.05 ≈ 1.60.
                 float myNum = (Mathf.Atan(deltapos.x / deltapos.y) * 2 / 3 + 1) * 1.05f;//系数转换

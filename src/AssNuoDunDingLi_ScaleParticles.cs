@@ -41,15 +41,14 @@ public class AssNuoDunDingLi_ScaleParticles : MonoBehaviour
         particles = gameObject.GetComponentsInChildren<ParticleSystem>();
         foreach (ParticleSystem system in particles)
         {
-            // Multiplies by the vector magnitude, not by ScaleSize, so ScaleSize 1 gives a factor
-            // of sqrt(3) ≈ 1.73.
-            system.startSize = initialSizes[i++] * gameObject.transform.localScale.magnitude;
+            // Sizes follow the object's scale, ScaleSize.
+            system.startSize = initialSizes[i++] * ScaleSize;
 
             ParticleSystemRenderer renderer = system.GetComponent<ParticleSystemRenderer>();
             if (renderer)
             {
-                renderer.lengthScale = initialSizes[i++] * gameObject.transform.localScale.magnitude;
-                renderer.velocityScale = initialSizes[i++] * gameObject.transform.localScale.magnitude;
+                renderer.lengthScale = initialSizes[i++] * ScaleSize;
+                renderer.velocityScale = initialSizes[i++] * ScaleSize;
                 // Only systems with a renderer are hidden; the coroutine reactivates all of them
                 // after t seconds.
                 system.gameObject.SetActive(false);

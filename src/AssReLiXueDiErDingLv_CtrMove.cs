@@ -49,7 +49,7 @@ public class AssReLiXueDiErDingLv_CtrMove : MonoBehaviour {
             GetComponent<Rigidbody>().freezeRotation = true;				// 则刚体的rotation赋值为true
     }
 
-    void Enable()
+    void OnEnable()
     {
         CoreAni.enabled = false;
         size = normalSize;

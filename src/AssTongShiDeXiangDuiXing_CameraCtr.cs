@@ -61,13 +61,12 @@ public class AssTongShiDeXiangDuiXing_CameraCtr : MonoBehaviour
                 switch (SlideCharge(x, y))
                 {
                     case "left":
-                        // The second half of the or makes the first redundant, so "left" moves
-                        // only while x is above camertf.x - height.
-                        if (m_MainCamera.transform.position.x > camertf.x - height && m_MainCamera.transform.position.x < camertf.x + height || (m_MainCamera.transform.position.x > camertf.x - height))
+                        // "left" moves +x, so it stops at camertf.x + height; "right" at camertf.x - height.
+                        if (m_MainCamera.transform.position.x < camertf.x + height)
                             m_MainCamera.transform.Translate(new Vector3(movespeed, 0, 0));
                         break;
                     case "right":
-                        if (m_MainCamera.transform.position.x < camertf.x + height && m_MainCamera.transform.position.x > camertf.x - height || (m_MainCamera.transform.position.x < camertf.x + height))
+                        if (m_MainCamera.transform.position.x > camertf.x - height)
                             m_MainCamera.transform.Translate(new Vector3(-movespeed, 0, 0));
                         break;
                     case "up":

@@ -143,13 +143,12 @@ public class AssWeiFenDianLu_MainCtrTwo : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits half a second after reactivating MainCtr so the Animator exists in an active hierarchy
-    /// before Play.
+    /// Waits half a second, then shows MainCtr again (the caller hides it) and plays the step.
     /// </summary>
     IEnumerator playAni(string AniName)
     {
-        MainCtr.SetActive(true);
         yield return new WaitForSeconds(0.5f);
+        MainCtr.SetActive(true);
         PlayAni(AniName);
     }
 

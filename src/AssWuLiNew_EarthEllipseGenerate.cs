@@ -19,7 +19,7 @@ public class AssWuLiNew_EarthEllipseGenerate : MonoBehaviour
     {
 
         pointList = new List<Transform>();
-        tranCath = new Transform[10];
+        tranCath = new Transform[indexStartPos];
         CreatePoints();
         Sort(pointList);
     }
@@ -46,8 +46,8 @@ public class AssWuLiNew_EarthEllipseGenerate : MonoBehaviour
         }
     }
     /// <summary>
-    /// Moves the first points to the end so the planet's path starts later on the ellipse; needs at
-    /// least 10 points, the size of tranCath.
+    /// Moves the first indexStartPos points to the end so the planet's path starts later on the
+    /// ellipse.
     /// </summary>
     void Sort(List<Transform> pointList)
     {
@@ -55,7 +55,7 @@ public class AssWuLiNew_EarthEllipseGenerate : MonoBehaviour
         {
             tranCath[i] = pointList[i];
         }
-        pointList.RemoveRange(0, 10);
+        pointList.RemoveRange(0, indexStartPos);
         for (int i = 0; i < indexStartPos; i++)
         {
             pointList.Add(tranCath[i]);

@@ -1,7 +1,7 @@
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Press-and-hold button: once pressed, LongPress is raised every frame until release or exit.
+/// Press-and-hold button: held for delay seconds, LongPress is raised every interval until release or exit.
 /// </summary>
 public class AssWuLiNew_MoveDirectionCtr : UnityEngine.MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerExitHandler
 {
@@ -50,9 +50,6 @@ public class AssWuLiNew_MoveDirectionCtr : UnityEngine.MonoBehaviour, IPointerDo
     {
         if (isPointDown)
         {
-            // Raised before the delay check and without a null check, so a press with no
-            // subscriber throws.
-            LongPress();
             if ((m_Delay -= UnityEngine.Time.deltaTime) > 0)
             {
                 return;
@@ -60,6 +57,7 @@ public class AssWuLiNew_MoveDirectionCtr : UnityEngine.MonoBehaviour, IPointerDo
             if (UnityEngine.Time.time - lastInvokeTime > interval)
             {
                 lastInvokeTime = UnityEngine.Time.time;
+                if (LongPress != null) LongPress();
             }
         }
     }

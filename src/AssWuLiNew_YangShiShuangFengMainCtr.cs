@@ -243,8 +243,7 @@ public class AssWuLiNew_YangShiShuangFengMainCtr : MonoBehaviour
             // 演示的关闭控件
             m_CloseBtns[4].onClick.AddListener(() =>
             {
-                // The demo close hides FourModel[3] here, not the demo model FourModel[4].
-                FourModel[3].gameObject.SetActive(false);
+                FourModel[4].gameObject.SetActive(false);
 
                 LookObjHelper.SetCanDo(true);
 

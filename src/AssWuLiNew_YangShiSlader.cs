@@ -57,7 +57,7 @@ public class AssWuLiNew_YangShiSlader : MonoBehaviour
     }
 
     /// <summary>
-    /// Pieces are 1-4v, 2v, 3-4v and v; for example 0.3 gives 0.6 and 0.8 gives 0.8.
+    /// Triangle wave 1-4v, 4v-1, 3-4v, 4v-3: 1 at 0, 0 at 0.25; for example 0.3 gives 0.2.
     /// </summary>
     float CaCulateOne(float value)
     {
@@ -68,7 +68,7 @@ public class AssWuLiNew_YangShiSlader : MonoBehaviour
 
         else if (value < 0.5f)
         {
-            return 2 * value;
+            return 4 * value - 1;
         }
 
         else if (value < 0.75f)
@@ -78,7 +78,7 @@ public class AssWuLiNew_YangShiSlader : MonoBehaviour
 
         else
         {
-            return value;
+            return 4 * value - 3;
         }
     }
     /// <summary>

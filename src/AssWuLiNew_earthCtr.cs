@@ -87,8 +87,6 @@ public class AssWuLiNew_earthCtr : MonoBehaviour
     {
         earthmove();
         PlayAni();
-        // earthmove also rotates, so the planet spins at twice moveEarthSpeed degrees per second.
-        transform.Rotate(-Vector3.forward * Time.deltaTime * moveEarthSpeed, Space.Self);
     }
 
     private void moveCotrol()
@@ -142,8 +140,7 @@ public class AssWuLiNew_earthCtr : MonoBehaviour
     }
     void earthmove()
     {
-        // At a stop index the planet waits WaitTime seconds before CanMove resumes motion; when
-        // CanMove is true moveCotrol runs twice in the frame, doubling the step.
+        // At a stop index the planet waits WaitTime seconds before CanMove resumes motion.
         if (index != StopOne && index != StopTwo && index != StopThree && index != StopFour)
         {
             moveCotrol();
@@ -156,10 +153,10 @@ public class AssWuLiNew_earthCtr : MonoBehaviour
                 CanMove = true;
                 timeClock = 0;
             }
-        }
-        if (CanMove)
-        {
-            moveCotrol();
+            if (CanMove)
+            {
+                moveCotrol();
+            }
         }
         transform.Rotate(-Vector3.forward * Time.deltaTime * moveEarthSpeed, Space.Self);
     }

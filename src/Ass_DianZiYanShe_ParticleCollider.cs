@@ -44,11 +44,11 @@ public class Ass_DianZiYanShe_ParticleCollider : MonoBehaviour
         {
             for (int j = 0; j < 11; j++)
             {
-                // The offsets are literals, so only the spacing follows Right and Up. Columns run
-                // from -0.23 to about 0.19, and rows from 0.17 down to about -0.13.
-                float m_X = Mathf.Abs(2 * Right * j / 11) - 0.23f;
+                // With Right -0.23, columns run from -0.23 to about 0.19, and with Up 0.17 rows
+                // run from 0.17 down to about -0.13.
+                float m_X = Mathf.Abs(2 * Right * j / 11) + Right;
 
-                float m_Y = 0.17f - Mathf.Abs(2 * Up * i / 8);
+                float m_Y = Up - Mathf.Abs(2 * Up * i / 8);
 
                 myList.Add(new Vector3(m_X, m_Y, 0));
             }

@@ -28,12 +28,12 @@ public class Ass_DianZiYanShe_SliderCtr : MonoBehaviour
         Ini();
         mySlider.onValueChanged.AddListener((float p) =>
         {
+            IValue = I(p);
             ParOne(p);
             ParTwo(p);
             CurveFillAmount = p;
             Curve.fillAmount = CurveFillAmount;
             zhizhen.localEulerAngles = new Vector3(0, 0, I(p));
-            IValue = I(p);
         });
     }
 

@@ -341,9 +341,9 @@ public class Ass_JindDianPingBi_CtrNew : Ass_JindDianPingBi_CtrBase
         WoAniIn.Play("idle");
 
 
-        // Runs on every Reset, so each view change adds moveEvents to PlayWithElc one more time;
-        // later events then run it once per subscription.
+        // Runs on every Reset, so the handler is taken off before it is added again.
         MainEvent = MainCtr.GetComponent<Ass_JindDianPingBi_EventHandle>();
+        MainEvent.PlayWithElc -= moveEvents;
         MainEvent.PlayWithElc += moveEvents;
     }
 
