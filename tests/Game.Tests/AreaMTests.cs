@@ -60,10 +60,17 @@ namespace Game.Tests
             return s;
         }
 
+        // A fresh app; the data folder exists again, as on a device (the module's logger may still name a file in it).
+        static void Reset()
+        {
+            World.Reset();
+            System.IO.Directory.CreateDirectory(Application.persistentDataPath);
+        }
+
         [Fact]
         public void M1_ShellSwitchesLightAndViewsAndTheBackButtonLeavesTheLesson()
         {
-            World.Reset();
+            Reset();
             Shell s = null;
             Make<Ass_JindDianPingBi_CtrBase>("Ctr", c => s = MakeShell(c));
             Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
@@ -99,7 +106,7 @@ namespace Game.Tests
         [Fact]
         public void M2_ElectronDiffractionPlacesSpotsOnTheGridAtTheSliderRate()
         {
-            World.Reset();
+            Reset();
             var spots = Spots(Go("Spots"));
             var model = Make<Ass_DianZiYanShe_NewCtrModel>("Model", m => m.GbParent = spots[0].transform.parent.gameObject);
             var needle = Go("Needle");
@@ -155,7 +162,7 @@ namespace Game.Tests
         [Fact]
         public void M14_CartsMeetSwapTheirMotionAndShowTheirSpeeds()
         {
-            World.Reset();
+            Reset();
             DongLiangShouHengCarAI Car(string name, float x)
             {
                 var go = Go(name, null, typeof(BoxCollider), typeof(Rigidbody));
@@ -179,6 +186,180 @@ namespace Game.Tests
             Host.Step(10);
             Assert.Equal(x1, che1.transform.position.x);
             Assert.Equal(x2 + 0.12f, che2.transform.position.x, 4);
+        }
+        [Fact]
+        public void M3_HallEffectSwitchRunsTheCircuitAndTheNeedlesFollowItsEvents()
+        {
+            Reset();
+            Shell s = null;
+            var dianLu = Anim("DianLu");
+            var events = dianLu.gameObject.AddComponent<AssWuLiNew_AnimationEvent>();
+            var kaiguan = Go("KaiGuan", null, typeof(RectTransform));
+            Ass_HuoErXiaoYin_CtrBase ctr = null;
+            ctr = Make<Ass_HuoErXiaoYin_CtrBase>("Ctr", c =>
+            {
+                s = MakeShell(c);
+                c.YanShiUI = Go("YanShiUI"); c.DianLuM = dianLu; c.DianLuName = "dianlu"; c.myDlb = Anim("Dlb"); c.myDyb = Anim("Dyb"); c.myCiChang = Anim("CiChang");
+                c.myKaiGuan = Anim("KaiGuanAni"); c.mySource = Go("Sound", null, typeof(AudioSource)); c.playbtn = Go("Play"); c.pausebtn = Go("Pause"); c.hintClick = Go("Hint");
+                c.ClickCtr = Make<AssWuliNew_KaiGuanCtr>("", k => { k.my = c; k.hint = Go("KaiGuanHint"); }, kaiguan);
+            });
+            ctr.pausebtn.SetActive(false);
+            Host.Step();
+
+            Host.Click(kaiguan);
+            Assert.False(Playing(ctr.myKaiGuan, "kaiguanani"));
+            Host.Click(s.Views[0].gameObject);
+            Assert.True(ctr.YanShiUI.activeSelf && ctr.hintClick.activeSelf);
+            Host.Click(kaiguan);
+            Assert.True(Playing(ctr.myKaiGuan, "kaiguanani") && Playing(dianLu, "dianlu") && !ctr.mySource.activeSelf);
+            dianLu.SendMessage("EnterDLB");
+            Assert.True(Playing(ctr.myDlb, "dianliuzhizhenmove") && ctr.mySource.activeSelf);
+            dianLu.SendMessage("EnterDYB");
+            Assert.True(Playing(ctr.myDyb, "dianyabiaomove") && Playing(ctr.myCiChang, "cichang"));
+
+            ctr.playE();
+            Assert.Equal(1, Time.timeScale);
+            ctr.playE();
+            Assert.True(Time.timeScale == 0 && ctr.playbtn.activeSelf);
+            ctr.Replay();
+            Assert.True(Time.timeScale == 1 && Playing(dianLu, "dianlu"));
+
+            // The camera control starts at its normal field of view; a click on the switch hands over to the animation.
+            var cam = Go("Cam", null, typeof(Camera)).GetComponent<Camera>();
+            var move = Make<AssHuoErXiaoYing_CtrMove>("Move", c => { c.m_MainCamera = cam; c.CoreAni = Anim("Core"); c.RotateObj = Go("Rotate"); });
+            var ipoint = Make<AssHuoErXiaoYing_IpointCtr>("Point", c => { c.core = move; c.myDianLiuManager = Anim("M1"); c.myDianLiuManager2 = Anim("M2"); });
+            Host.Step();
+            Assert.Equal(49.1f, cam.fieldOfView, 3);
+            Host.Click(ipoint.gameObject);
+            Assert.True(!move.enabled && Playing(ipoint.myDianLiuManager, "kaiguanbihe") && Playing(ipoint.myDianLiuManager2, "HuoErDingLi"));
+        }
+
+        [Fact]
+        public void M4_AngularMomentumApplicationViewAndBackBringTheHandsHome()
+        {
+            Reset();
+            Shell s = null;
+            var game = Make<AssWuliNew_GameMain_GameControl>("Game", g => Go("Hand", g.gameObject).transform.localPosition = new Vector3(1, 0, 0));
+            var ctr = Make<Ass_JiaoDongLiang_CtrBase>("Ctr", c =>
+            {
+                s = MakeShell(c);
+                c.YanShiUI = Go("YanShiUI"); c.OBJ = new[] { Go("O0"), Go("O1"), Go("O2"), Go("O3") }; c.table = Go("Table"); c.myCtr = game;
+            });
+            Host.Step();
+            Assert.True(ctr.OBJ[0].activeSelf && !ctr.OBJ[2].activeSelf);
+
+            Host.Click(s.Views[3].gameObject);
+            Assert.True(ctr.OBJ[2].activeSelf && !ctr.OBJ[0].activeSelf && s.Win[2].activeSelf && s.Bg[1].activeSelf && !s.Light.gameObject.activeSelf && !ctr.table.activeSelf);
+            var hand = game.transform.Find("Hand");
+            hand.localPosition = new Vector3(0.2f, 0.5f, 0);
+            AssWuliNew_GameMain_GameControl.CanActive = true;
+            Host.Click(s.Back.gameObject);
+            Assert.False(AssWuliNew_GameMain_GameControl.CanActive);
+            Assert.Equal(new Vector3(1, 0, 0), hand.localPosition);
+            Assert.True(ctr.OBJ[0].activeSelf && s.Light.gameObject.activeSelf && s.Bg[0].activeSelf && ctr.table.activeSelf);
+            Assert.Equal(Ass_JiaoDongLiang_CtrBase.State.TheEmpty, Ass_JiaoDongLiang_CtrBase.GetState());
+
+            var ani = Make<AssJiaoDongLiangShouHeng_AddAniCtr>("Ani", a => { a.gameObject.AddComponent<Animator>(); a.AniName1 = "zhuan1"; });
+            Host.Step();
+            var animator = ani.GetComponent<Animator>();
+            ani.PlayAnimationOne();
+            ani.PauseAnimation();
+            Assert.Equal(0, animator.speed);
+            ani.PauseAnimation();
+            Assert.True(animator.speed == 1 && Playing(animator, "zhuan1"));
+        }
+
+        [Fact]
+        public void M5_ShieldingSwitchTurnsAndTheFigureOutsideFreezes()
+        {
+            Reset();
+            Shell s = null;
+            var main = Anim("MainCtr");
+            main.gameObject.AddComponent<Ass_JindDianPingBi_EventHandle>();
+            var ctr = Make<Ass_JindDianPingBi_CtrNew>("Ctr", c =>
+            {
+                s = MakeShell(c);
+                c.longziAni = Anim("Longzi"); c.ObjShow = new[] { Go("Show") }; c.dianyuanqidong = Get<Text>("Power"); c.KAIGUAN = Go("KAIGUAN"); c.AudioOne = Go("AudioOne");
+                c.mBtnParent = new[] { Get<Image>("B0") }; c.NewLight = Go("NewLight"); c.WoAniOut = Anim("Out"); c.WoAniIn = Anim("In");
+                c.e = Go("Figure").AddComponent<Ass_JindDianPingBi_EventHandle>(); c.MainCtr = main; c.hint = Go("Hint"); c.title = Go("Title"); c.moveCam = Go("MoveCam");
+            });
+            ctr.KAIGUAN.transform.localEulerAngles = new Vector3(45, 90, 0);
+            Host.Step();
+            Assert.True(Playing(ctr.longziAni, "longzi") && Playing(ctr.WoAniOut, "idle"));
+
+            // Views reset the figures each time; the current's event still reaches its handler once.
+            Host.Click(s.Views[1].gameObject);
+            Host.Click(s.Views[0].gameObject);
+            Assert.True(Playing(main, "start") && ctr.moveCam.activeSelf && !s.Cam.gameObject.activeSelf && ctr.ObjShow[0].activeSelf);
+            main.SendMessage("PlAYELC");
+            Assert.Single(Host.Log, l => l.EndsWith("events"));
+            Assert.True(ctr.hint.activeSelf);
+
+            Host.Tap(KeyCode.C);
+            Assert.True(Host.RunUntil(() => !ctr.hint.activeSelf, 10));
+            Assert.True(s.Cam.gameObject.activeSelf && !ctr.moveCam.activeSelf && ctr.AudioOne.activeSelf);
+            Host.RunSeconds(2.1f);
+            Assert.True(Playing(ctr.WoAniOut, "skill01"));
+            ctr.e.SendMessage("PlAYELC");
+            Assert.True(ctr.WoAniOut.speed == 0 && Playing(ctr.WoAniIn, "run") && ctr.NewLight.activeSelf);
+
+            ctr.IsTongDian();
+            Assert.Equal("电源启动", ctr.dianyuanqidong.text);
+            ctr.IsTongDian();
+            Assert.Equal("电源关闭", ctr.dianyuanqidong.text);
+
+            // A choice toggle shows its objects and loads its prefab; switched off it takes them away again.
+            var toggle = Get<Toggle>("Choice");
+            toggle.isOn = false;
+            var choice = Make<JingDianPingBi_ChoiceController>("", c => { c.showObjs = new[] { Go("Cage") }; c.m_Prefabpath = "JingDianPingBi/Ball"; c.DisappearObj = new[] { Go("Old") }; }, toggle.gameObject);
+            Host.Step();
+            toggle.isOn = true;
+            Host.Step();
+            Assert.True(choice.showObjs[0].activeSelf && !choice.DisappearObj[0].activeSelf && GameObject.Find("Ball(Clone)") != null);
+            toggle.isOn = false;
+            Host.Step();
+            Assert.True(!choice.showObjs[0].activeSelf && GameObject.Find("Ball(Clone)") == null);
+        }
+
+        [Fact]
+        public void M6_ThermodynamicsPressStartsThePistonAndTheStaggeredParticles()
+        {
+            Reset();
+            Shell s = null;
+            var parts = Go("Particles");
+            var pars = Enumerable.Range(0, 4).Select(i => Go("P" + i, parts, typeof(ParticleSystem)).GetComponent<ParticleSystem>()).ToArray();
+            var ctr = Make<Ass_ReLiXue_CtrBase>("Ctr", c =>
+            {
+                s = MakeShell(c);
+                c.gameObject.AddComponent<Animator>(); c.gameObject.AddComponent<AudioSource>();
+                c.YanShiUI = Go("YanShiUI"); c.mbtn1Open = Go("Open"); c.mbtn1Close = Go("Close"); c.ParticalParent = parts; c.San = pars[0]; c.Xi = pars[1]; c.WORD = Go("Word");
+                c.CLip1 = new[] { new AudioClip(), new AudioClip(), new AudioClip() }; c.MoveCam = Go("MoveCam", null, typeof(Camera)); c.pars2 = new ParticleSystem[0]; c.laymaskOne = 1; c.laymaskTwo = 256;
+            });
+            ctr.mbtn1Close.SetActive(false);
+            Host.Step();
+            var ani = ctr.GetComponent<Animator>();
+
+            Host.Click(s.Views[0].gameObject);
+            Assert.True(ctr.YanShiUI.activeSelf && parts.activeSelf && s.Cam.cullingMask == 256);
+            ctr.btnYaJi();
+            Assert.True(Playing(ani, "Yaji2") && ctr.MoveCam.activeSelf && !s.Cam.enabled && ctr.mbtn1Close.activeSelf);
+            Assert.Equal(new[] { 0f, 2f, 5f, 8f }, pars.Select(p => p.startDelay));
+            Assert.Same(ctr.CLip1[1], ctr.GetComponent<AudioSource>().clip);
+            ctr.btnYaJi();
+            Assert.True(Playing(ani, "Yaji1") && pars.All(p => p.gameObject.activeSelf) && s.Cam.cullingMask == 1);
+            Host.Click(s.Back.gameObject);
+            Assert.True(!ctr.MoveCam.activeSelf && s.Cam.enabled && !ctr.YanShiUI.activeSelf && !parts.activeSelf);
+
+            // A click on the model toggles its animators.
+            var cam = Go("Main Camera", null, typeof(Camera));
+            cam.tag = "MainCamera";
+            cam.transform.position = new Vector3(0, 0, -10);
+            Go("Model", null, typeof(BoxCollider));
+            var obj = Make<ReLiXue_ObjCtrl>("ObjCtrl", c => { c.m_NuoDunAnimator = new[] { Anim("Gas") }; c.m_AnimatorName = "move"; });
+            Host.MouseDown(new Vector3(640, 360, 0)); Host.MouseUp(); Host.Step();
+            Assert.True(obj.m_NuoDunAnimator[0].enabled && Playing(obj.m_NuoDunAnimator[0], "move"));
+            Host.MouseDown(new Vector3(640, 360, 0)); Host.MouseUp(); Host.Step();
+            Assert.False(obj.m_NuoDunAnimator[0].enabled);
         }
     }
 }
