@@ -33,13 +33,12 @@ namespace Game.Tests
         static void Set(object o, string field, object v) { o.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance).SetValue(o, v); }
         static bool Playing(Animator a, string state) { return a.GetCurrentAnimatorStateInfo(0).IsName(state); }
         static Animator Anim(string name, GameObject parent = null) { return Go(name, parent, typeof(Animator)).GetComponent<Animator>(); }
-        // One frame of a one-finger drag at a point, with the mouse axes Unity maps from it.
+        // Frames of a one-finger drag at a point, with the mouse axes Unity maps from it.
         static void Swipe(float x, float y, int frames = 1, float atX = 640, float atY = 400)
         {
             Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(atX, atY) });
-            Host.SetAxis("Mouse X", x); Host.SetAxis("Mouse Y", y);
-            Host.Step(frames);
-            Host.SetTouches(); Host.SetAxis("Mouse X", 0); Host.SetAxis("Mouse Y", 0);
+            for (int i = 0; i < frames; i++) { Host.SetAxis("Mouse X", x); Host.SetAxis("Mouse Y", y); Host.Step(); }
+            Host.SetTouches();
         }
 
         // The common lesson shell of the Ass_*_CtrBase classes: light switch, four view buttons, three windows, back.
@@ -360,6 +359,248 @@ namespace Game.Tests
             Assert.True(obj.m_NuoDunAnimator[0].enabled && Playing(obj.m_NuoDunAnimator[0], "move"));
             Host.MouseDown(new Vector3(640, 360, 0)); Host.MouseUp(); Host.Step();
             Assert.False(obj.m_NuoDunAnimator[0].enabled);
+        }
+        static void PointerDown(GameObject go) { ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { pointerEnter = go }, ExecuteEvents.pointerDownHandler); }
+        static void PointerUp(GameObject go) { ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { pointerEnter = go }, ExecuteEvents.pointerUpHandler); }
+
+        [Fact]
+        public void M7_SimultaneityTrainsPlayPauseAndTheViewPansOnALongPress()
+        {
+            Reset();
+            Shell s = null;
+            var bar = Go("DiBian", Go("DiBianAni", null, typeof(Animator)));
+            var camera = Go("PanCamera");
+            camera.transform.localPosition = new Vector3(-4.5f, 0, 0);
+            var ctr = Make<Ass_TongShiDeXiangDuiXing_CtrBase>("Ctr", c =>
+            {
+                s = MakeShell(c);
+                c.gameObject.AddComponent<Animator>(); c.gameObject.AddComponent<AudioSource>();
+                c.m_MaxLeftTwo = 6; c.m_MaxRightTwo = -6; c.moveSpeed = 0.5f; c.m_Camera = camera; c.Title = Go("Title"); c.MoveUI = Go("MoveUI");
+                c.All_Ctr = new[] { Go("Left").AddComponent<AssWuLiNew_MoveDirectionCtr>(), Go("Right").AddComponent<AssWuLiNew_MoveDirectionCtr>() };
+                c.clips = new[] { new AudioClip(), new AudioClip() }; c.TrainShort = Go("Short"); c.TrainLong = Go("Long");
+                c.YanShiUI = Make<AssWuLiNew_DiBianLanCtrTwo>("", d =>
+                {
+                    d.playOne = Go("p1"); d.pauseOne = Go("s1"); d.playTwo = Go("p2"); d.pauseTwo = Go("s2"); d.m_PlayOne = Btn("PlayOne"); d.m_PlayTwo = Btn("PlayTwo"); d.mybase = c;
+                }, bar);
+            });
+            ctr.YanShiUI.pauseOne.SetActive(false); ctr.YanShiUI.pauseTwo.SetActive(false);
+            Host.Step();
+            var ani = ctr.GetComponent<Animator>();
+            var audio = ctr.GetComponent<AudioSource>();
+            Assert.True(Playing(ani, "AniStart"));
+
+            Host.Click(s.Views[0].gameObject);
+            Assert.True(Playing(ani, "AniNone") && ctr.TrainLong.activeSelf && Playing(bar.GetComponentInParent<Animator>(), "DiBianStart") && !ctr.MoveUI.activeSelf);
+            Host.Click(ctr.YanShiUI.m_PlayOne.gameObject);
+            Assert.True(Playing(ani, "AniOneFirst") && ctr.TrainShort.activeSelf && audio.clip == ctr.clips[0] && audio.pitch == 1.2f && ctr.YanShiUI.pauseOne.activeSelf);
+            Host.Click(ctr.YanShiUI.m_PlayOne.gameObject);
+            Assert.Equal(0, ani.speed);
+            Host.Click(ctr.YanShiUI.m_PlayTwo.gameObject);
+            Assert.True(Playing(ani, "AniTwoFirst") && ani.speed == 1 && audio.clip == ctr.clips[1]);
+            Host.Click(s.Back.gameObject);
+            Assert.True(Playing(ani, "AniStart") && audio.pitch == 1 && camera.transform.localPosition.x == -4.5f);
+
+            // Held for the button's delay (1 s), the view pans left one step each 0.1 s.
+            PointerDown(ctr.All_Ctr[0].gameObject);
+            Host.RunSeconds(0.9f);
+            Assert.Equal(-4.5f, camera.transform.localPosition.x);
+            Host.RunSeconds(0.35f);
+            PointerUp(ctr.All_Ctr[0].gameObject);
+            Assert.Equal(-6f, camera.transform.localPosition.x, 3);
+            Host.Step(10);
+            Assert.Equal(-6f, camera.transform.localPosition.x, 3);
+
+            // Dragging the overview camera stops at its box; the beam reaches the first thing in front of it.
+            var cam = Go("Cam", null, typeof(Camera)).GetComponent<Camera>();
+            Make<AssTongShiDeXiangDuiXing_CameraCtr>("CamCtr", c => { c.m_MainCamera = cam; c.height = 5; });
+            Host.Step();
+            Swipe(-1, 0, 10);
+            Assert.Equal(5, cam.transform.position.x, 3);
+            Swipe(1, 0, 20);
+            Assert.Equal(-5, cam.transform.position.x, 3);
+            var line = Go("Line");
+            var xline = Make<AssTongShiDeXiangDuiXing_XLine>("Beam", c => { c.Line = line; c.FXef = Go("Fx"); c.x = c.y = 0.1f; });
+            var wall = Go("Wall", null, typeof(BoxCollider));
+            wall.transform.position = new Vector3(0, 0, 3.5f);
+            Host.Step();
+            Assert.Equal(3f, line.transform.localScale.y, 3);
+            Assert.True(xline.FXef.activeSelf && xline.FXef.transform.position == new Vector3(0, 0, 3));
+            UnityEngine.Object.Destroy(wall);
+            Host.Step(2);
+            Assert.True(line.transform.localScale.y == 500 && !xline.FXef.activeSelf);
+        }
+
+        [Fact]
+        public void M8_PolarisationValueFollowsTheAngleAndTheCameraFliesToTheBoard()
+        {
+            Reset();
+            Image Img(string n) { return Get<Image>(n); }
+            var ctr = Make<AssGuangDePianZhen_GameCtr>("Ctr", c =>
+            {
+                c.mytext = Get<Text>("Value"); c.xuanzhuan = Img("Turn"); c.quxian = Img("Curve"); c.XianGuangBan = Img("Linear"); c.BuFenGuangBan = Img("Partial");
+                c.ZiRanGuangBan = Img("Natural"); c.FenxiGuangBan = Img("Analyse");
+            });
+            Host.Step();
+            Swipe(0, -1, 45);
+            Assert.Equal("0.5", ctr.mytext.text);
+            Assert.Equal(0f, ctr.XianGuangBan.color.a, 4);
+            Assert.Equal(0.1f, ctr.BuFenGuangBan.color.a, 4);
+            Assert.Equal(0.05f, ctr.quxian.transform.localPosition.x, 4);
+            Swipe(0, 1, 60);
+            Assert.Equal((150f / 180).ToString(), ctr.mytext.text);
+            Assert.Equal(60f / 90, ctr.XianGuangBan.color.a, 4);
+
+            // The board flight: the concept button shows only at the board; the apply flight ends in the ball animation.
+            var cam = Go("Main", null, typeof(Camera)).GetComponent<Camera>();
+            GameObject At(string n, float x) { var g = Go(n); g.transform.position = new Vector3(x, 0, 0); return g; }
+            var core = Make<AssGuangDePianZhen_GameCore>("Core", c =>
+            {
+                c.myctr = ctr; c.main = cam; c.blackcamera = At("Black", 5); c.applycamera = At("Apply", -5); c.yanjingtarget = c.puke = c.maobi = c.jingjia1 = c.jingjia2 = Go("Parts");
+                c.MyapplyObj = Anim("Apply").gameObject; c.gainian = Go("GaiNian"); c.m_buttonGainian = Go("GaiNianBtn"); c.Inum = Go("Inum"); c.t = 1; c.applyObj = new[] { Go("Table") };
+            });
+            Host.Step();
+            Assert.False(core.m_buttonGainian.activeSelf);
+            core.moveToBlackBoard();
+            Host.RunSeconds(1.1f);
+            Assert.True(core.m_buttonGainian.activeSelf);
+            core.applyFinalCtr();
+            Host.RunSeconds(1.1f);
+            Assert.True(Playing(core.MyapplyObj.GetComponent<Animator>(), "pukeAnimation") && !core.m_buttonGainian.activeSelf && !core.applyObj[0].activeSelf);
+
+            // The concept text types in one letter each 0.2 s, then the next button shows.
+            core.canShouText = true;
+            var text = Get<Text>("Letters");
+            text.text = "光的偏振";
+            var letters = Make<AssGuangDePianZhen_letterCtr>("LetterCtr", l => { l.m_NShowText = text; l.m_Obj = Go("Next"); l.core = core; });
+            Host.Step();
+            Assert.Equal("光", text.text);
+            Host.RunSeconds(0.25f);
+            Assert.Equal("光的", text.text);
+            Host.RunSeconds(0.6f);
+            Assert.True(text.text == "光的偏振" && letters.m_Obj.activeSelf);
+
+            // The beam's hit effect goes when the beam no longer hits.
+            var fx = Go("Fx");
+            Make<AssGuangDePianZhen_XLine>("Beam", c => { c.Line = Go("Line"); c.FXef = fx; });
+            var wall = Go("Wall", null, typeof(BoxCollider));
+            wall.transform.position = new Vector3(0, 0, 3);
+            Host.Step();
+            Assert.True(fx.activeSelf);
+            UnityEngine.Object.Destroy(wall);
+            Host.Step(2);
+            Assert.False(fx.activeSelf);
+        }
+
+        [Fact]
+        public void M9_PolarisationWuLiNewSpotFollowsLightTypeAndRingAngle()
+        {
+            Reset();
+            var spot = Get<Image>("GuangBan");
+            var ring = Make<AssWuLiNew_XuanZhuanKongZhi>("Ring", r =>
+            {
+                r.neihuan = Go("NeiHuan").transform; r.Guangban = spot; r.mm = Get<Text>("mm"); r.t1 = Get<Text>("t1"); r.t2 = Get<Text>("t2"); r.t3 = Get<Text>("t3"); r.DuShuDetal = 9;
+            });
+            var main = Make<AssWuLiNew_GuangDePianZhenMainCtr>("Main", m =>
+            {
+                m.gameObject.AddComponent<Animator>();
+                m.mySlider = ring; m.GuangBan = spot; m.m_3Btn = new[] { Btn("Linear"), Btn("Partial"), Btn("Natural") }; m.threeLine = new[] { Go("L0"), Go("L1"), Go("L2") };
+                m.titleyanshi = Get<Text>("Title"); m.m_StartAniCtr = Anim("StartAni"); m.moveCam = Go("MoveCam"); m.CtrParent = Go("Ctrs");
+            });
+            Host.Step();
+            Host.Click(main.m_3Btn[0].gameObject);
+            Assert.True(ring.myChar == LineCharacter.XianPianZhenGuang && spot.color == Color.red && main.threeLine[0].activeSelf && !main.threeLine[1].activeSelf);
+            Assert.True(Playing(main.GetComponent<Animator>(), "NiuDunHuan_YanShi"));
+
+            // Upward drags on the left turn the ring 9 degrees a frame: 45 degrees lets half the linear light through, 90 none.
+            Swipe(0, 1, 5, 300);
+            Assert.Equal(0.5f, spot.color.a, 4);
+            Assert.Equal(45f, ring.neihuan.localEulerAngles.z, 3);
+            Swipe(0, 1, 5, 300);
+            Assert.Equal(0f, spot.color.a, 4);
+            Host.Click(main.m_3Btn[1].gameObject);
+            Swipe(0, 1, 1, 300);
+            Assert.True(spot.color.r == 1 && spot.color.g == 1 && spot.color.b == 0 && Mathf.Abs(spot.color.a - 0.5f) < 1e-4f);
+
+            // The scrollbar version: a quarter turn and a bit (0.3) leaves 0.2 of the partial light, on the same curve.
+            var bar = Get<Scrollbar>("Bar");
+            var needle = Go("Needle");
+            Make<AssWuLiNew_YangShiSlader>("", y => { y.Guangban = spot; y.myChar = LineCharacter.PianZhenGuang; y.RotateJingPian = Go("Plate"); y.zhenzhi = needle.transform; }, bar.gameObject);
+            Host.Step();
+            bar.value = 0.3f;
+            Assert.Equal(0.2f, spot.color.a, 4);
+            Assert.Equal(108f, needle.transform.localEulerAngles.z, 3);
+        }
+
+        [Fact]
+        public void M10_DoubleSlitStripeSpacingFollowsBothSliders()
+        {
+            Reset();
+            var screenBar = Get<Scrollbar>("PingMuBar");
+            var slitBar = Get<Scrollbar>("ShuangFengBar");
+            var grid = Get<GridLayoutGroup>("Stripes");
+            var screen = Go("PingMu");
+            var slit = Go("ShuangFeng");
+            var cam = Go("Cam", null, typeof(Camera)).GetComponent<Camera>();
+            AssWuLiNew_SliderChange Slider(string n, bool pingMu)
+            {
+                return Make<AssWuLiNew_SliderChange>(n, c =>
+                {
+                    c.isPingMuOrShuangFeng = pingMu; c.SliderPinMu = screenBar; c.SliderShuangFeng = slitBar; c.myGrid = grid; c.pinMu = screen.transform; c.ShuangFengPingMu = slit.transform;
+                    c.MaxDis = 2; c.MinDis = 1; c.guangDeDongXi = Go("Light"); c.HeiYingtrans = Go("Shadow").transform; c.PinnMuCtr = Make<AssWuLiNew_CameraCtrGai>("CamCtr", k => k.m_MainCamera = cam);
+                    c.shuangfengt = c.pinmut = c.shuangfengt2 = c.pinmut2 = Go(n + "Text", null, typeof(TextMesh)).GetComponent<TextMesh>();
+                });
+            }
+            var screenCtr = Slider("ScreenCtr", true);
+            var slitCtr = Slider("SlitCtr", false);
+            Host.Step();
+
+            screenBar.value = 0.5f;
+            Assert.Equal(1.5f, screen.transform.localPosition.x, 4);
+            Assert.Equal("90.00", screenCtr.pinmut2.text);
+            Assert.Equal(0.002f, grid.spacing.x, 5);
+            Assert.True(new Vector2(0.07f, 0.3f) == grid.cellSize);
+            slitBar.value = 0.5f;
+            Assert.Equal(1.5f, slit.transform.localScale.x, 4);
+            Assert.Equal("0.0345", slitCtr.shuangfengt2.text);
+            Assert.Equal(0.001f, grid.spacing.x, 5);
+            Assert.True(new Vector2(0.06f, 0.3f) == grid.cellSize);
+
+            // The demo view and its close button: the demo model goes again and taps come back.
+            GameObject[] Gos(string n, int k) { return Enumerable.Range(0, k).Select(i => Go(n + i)).ToArray(); }
+            var ui3d = Go("UI3D");
+            var main = Make<AssWuLiNew_YangShiShuangFengMainCtr>("Main", m =>
+            {
+                m.gameObject.AddComponent<Animator>();
+                m.m_4KuaiBtn = new[] { Btn("k0"), Btn("k1"), Btn("k2"), Btn("k3") }; m.m_CloseBtns = new[] { Btn("c0"), Btn("c1"), Btn("c2"), Btn("c3"), Btn("c4") };
+                m.FourModel = Gos("Model", 5); m.m_MainCtrlAnimator = Go("Rig"); m.m_CloseBtn = Go("Close", Go("Closes")); m.yanshiObj = Gos("Y", 1); m.yanshiNoObj = Gos("N", 2);
+                m.TiaoWen = Go("TiaoWen"); m.CoverBack = Go("Cover"); m.pmz = Go("pmz"); m.SheXian = Go("SheXian"); m.JiGuangBuDong1 = Go("JiGuang"); m.ui3dshow = ui3d; m.ctrs = new AssWuLiNew_OnClickRespond[0];
+            });
+            foreach (var m in main.FourModel) m.SetActive(false);
+            Host.Step();
+            Host.Click(main.m_4KuaiBtn[0].gameObject);
+            Assert.True(main.FourModel[4].activeSelf && !ui3d.activeSelf && Playing(main.GetComponent<Animator>(), "NiuDunHuan_YanShi"));
+            Host.Click(main.m_CloseBtns[4].gameObject);
+            Assert.True(!main.FourModel[4].activeSelf && ui3d.activeSelf && main.yanshiObj[0].activeSelf && !main.yanshiNoObj[1].activeSelf);
+
+            // The board flight calls back by name when it lands and shows that panel.
+            var thisCam = Go("ThisCam");
+            Go("Camera", thisCam, typeof(Camera));
+            var board = Go("Board");
+            board.transform.position = new Vector3(0, 2, 0);
+            var gan = Make<AssYangShiShuangFengGanShe_GameCtr>("GanShe", g =>
+            {
+                g.thisCam = thisCam; g.blackCam = board; g.t = 1; g.concerpt = Go("Concerpt"); g.apply = Go("ApplyPanel"); g.femxi = Go("FenXi");
+                thisCam.AddComponent<AssYangShiShuangFengGanShe_FingerCtrl3DModel>().target = thisCam.transform;
+            });
+            gan.concerpt.SetActive(false); gan.apply.SetActive(false); gan.femxi.SetActive(false);
+            Host.Step();
+            gan.ConCerptOrFenxiOrApplyCtr("active1");
+            Host.RunSeconds(0.5f);
+            Assert.False(gan.concerpt.activeSelf);
+            Host.RunSeconds(0.7f);
+            Assert.True(gan.concerpt.activeSelf && thisCam.transform.position == board.transform.position);
+            gan.ConCerptOrFenxiOrApplyCtr("active3");
+            Assert.True(gan.femxi.activeSelf && !gan.concerpt.activeSelf);
         }
     }
 }
