@@ -30,7 +30,7 @@ namespace Game.Tests
             go.SetActive(true);
             return c;
         }
-        static void Set(object o, string field, object v) { o.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance).SetValue(o, v); }
+        static void Set(object o, string field, object v) { o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, v); }
         static bool Playing(Animator a, string state) { return a.GetCurrentAnimatorStateInfo(0).IsName(state); }
         static Animator Anim(string name, GameObject parent = null) { return Go(name, parent, typeof(Animator)).GetComponent<Animator>(); }
         // Frames of a one-finger drag at a point, with the mouse axes Unity maps from it.
@@ -601,6 +601,230 @@ namespace Game.Tests
             Assert.True(gan.concerpt.activeSelf && thisCam.transform.position == board.transform.position);
             gan.ConCerptOrFenxiOrApplyCtr("active3");
             Assert.True(gan.femxi.activeSelf && !gan.concerpt.activeSelf);
+        }
+        [Fact]
+        public void M11_PlanetRunsTheEllipseFromItsStartPointAndWaitsAtTheStops()
+        {
+            Reset();
+            var ellipse = Make<AssWuLiNew_EarthEllipseGenerate>("Ellipse", e => e.indexStartPos = 3);
+            var points = ellipse.pointList;
+            Vector3 P(int k) { return new Vector3(-50 * Mathf.Cos(k * 0.2f * Mathf.PI), -30 * Mathf.Sin(k * 0.2f * Mathf.PI), 0); }
+            Assert.True(points[0].localPosition == P(3) && points[points.Count - 1].localPosition == P(2) && points[points.Count - 3].localPosition == P(0));
+
+            foreach (var n in new[] { "ShanXing1", "ShanXing2" }) { var g = Go(n); Go("a", g); Go("b", g); }
+            var earth = Go("Earth", null, typeof(AudioSource));
+            earth.transform.position = points[0].position;
+            var ctr = Make<AssWuLiNew_earthCtr>("", c =>
+            {
+                c.StopOne = 1; c.StopTwo = 2; c.StopThree = c.StopFour = 100; c.WaitTime = 1; c.moveSpeed = 60; c.moveEarthSpeed = 30;
+                c.S1 = Go("S1"); c.S2 = Go("S2"); c.S12 = Go("S12"); c.btn = new[] { Go("Resume"), Go("Pause") };
+            }, earth);
+            Host.Step(6);
+            Assert.Null(GameObject.Find("ShanXing1/a"));
+            var waiting = earth.transform.position;
+            Assert.Equal(354f, earth.transform.localEulerAngles.z, 2);
+            Host.Step(18);
+            Assert.Equal(waiting, earth.transform.position);
+            Assert.NotNull(GameObject.Find("ShanXing1/b"));
+            Host.Step(12);
+            Assert.True(earth.transform.position != waiting && ctr.index2 == 1);
+            Assert.True(Host.RunUntil(() => ctr.index2 == 2, 3) && ctr.S1.activeSelf);
+
+            ctr.GetBuTonUse();
+            var paused = earth.transform.position;
+            Host.Step(5);
+            Assert.True(Time.timeScale == 0 && earth.transform.position == paused && ctr.btn[0].activeSelf);
+            ctr.GetBuTonUse();
+            Assert.True(Time.timeScale == 1 && ctr.btn[1].activeSelf);
+        }
+
+        [Fact]
+        public void M12_DifferentiatorCircuitShowsEachModeAndTheMeasuringSteps()
+        {
+            Reset();
+            var cam = Go("MainCam", null, typeof(Camera)).GetComponent<Camera>();
+            cam.fieldOfView = 35;
+            var win = Go("Window");
+            win.transform.localScale = new Vector3(2, 2, 2);
+            var ctr = Make<AssWeiFenDianLu_MainCtr>("Ctr", c =>
+            {
+                c.gameObject.AddComponent<AudioSource>();
+                c.mBt_JiFenWeiFen = Btn("JiFenWeiFen"); c.mBt_KaiGuan = Btn("KaiGuan"); c.mbn11 = Get<Text>("11"); c.mbn12 = Get<Text>("12"); c.mbn21 = Get<Text>("21"); c.mbn22 = Get<Text>("22");
+                c.myAni = Anim("Scope"); c.myAni2 = Anim("Switch"); c.myText = Get<Text>("Say"); c.one = Go("one"); c.two = Go("two"); c.three = Go("three"); c.four = Go("four");
+                c.ZUOBIAO1 = Go("Z1"); c.ZUOBIAO2 = Go("Z2"); c.MainCam = cam; c.SingleWin = win;
+            });
+            Host.Step();
+            Assert.True(win.transform.localScale == new Vector3(2, 2, 2));
+            cam.fieldOfView = 60;
+            Host.Step();
+            Assert.Equal(2 * Mathf.Tan(Mathf.PI / 6) / Mathf.Tan(0.30543265f), win.transform.localScale.x, 4);
+
+            Host.Click(ctr.mBt_JiFenWeiFen.gameObject);
+            Assert.True(Playing(ctr.myAni, "fang1") && ctr.two.activeSelf && !ctr.one.activeSelf);
+            Assert.Equal("示波器输入是方波信号，输出信号是0,电路是微分电路。", ctr.myText.text);
+            Host.Click(ctr.mBt_KaiGuan.gameObject);
+            Assert.True(Playing(ctr.myAni2, "guan") && Playing(ctr.myAni, "bihe2") && ctr.ZUOBIAO2.activeSelf && !ctr.ZUOBIAO1.activeSelf);
+            Assert.Equal("示波器输入是方波信号，输出是尖脉冲信号,电路是微分电路。", ctr.myText.text);
+
+            // The measuring steps: the panel goes while the step's animation starts half a second later, then comes back.
+            Make<AssDianGongDianZi_CameraCtrGai>("MainCameraCtr", c => c.m_MainCamera = Go("OrbitCam", null, typeof(Camera)).GetComponent<Camera>());
+            Make<AssDianWeiDeDuoZhiXing_YinDaoCtr>("picHint", y => y.hands = new GameObject[0]);
+            var respond = Make<AssWeiFenDianLu_OnClickRespond>("Point", r => { r.CamTwo = Go("CamTwo", null, typeof(Camera)).GetComponent<Camera>(); Set(r, "CloseObj", new[] { Go("Hide") }); Set(r, "OpenObj", new[] { Go("Show") }); r.layerNum = 512; });
+            var two = Make<AssWeiFenDianLu_MainCtrTwo>("Two", c =>
+            {
+                c.gameObject.AddComponent<Animator>(); c.gameObject.AddComponent<AudioSource>();
+                c.CloseEvents = Make<AssDianWeiDeDuoZhiXing_OnCloseClick>("Close", o => { o.m_ObjShow = new GameObject[0]; o.m_ObjShowNot = new GameObject[0]; });
+                c.hand1 = Go("Hand"); c.myRespond = new[] { respond }; c.camTwo = respond.CamTwo; c.cam = cam; c.MainCtr = ctr.gameObject; c.myText = Get<Text>("Caption", Go("CaptionPanel")); c.MainCam = cam; c.SingleWin = Go("Win2");
+            });
+            Host.Step();
+            two.B1();
+            Assert.True(!ctr.gameObject.activeSelf && cam.fieldOfView == 35 && two.myText.text.StartsWith("将电压表的红表棒"));
+            Host.RunSeconds(0.6f);
+            Assert.True(ctr.gameObject.activeSelf && Playing(two.GetComponent<Animator>(), "jierudianyabiao"));
+            two.B2();
+            Assert.True(!respond.CanUse && respond.CamTwo.gameObject.activeSelf && respond.CamTwo.rect == new Rect(0.6f, 0, 1, 0.6f) && two.myText.text == "在开关断开时，电压表显示读数为5V。");
+            Host.Click(respond.gameObject);
+            Assert.True(GameObject.Find("Hide") != null);
+            two.SetInvisble();
+            Assert.True(respond.CanUse && !two.myText.transform.parent.gameObject.activeSelf);
+            Host.Click(respond.gameObject);
+            Assert.True(GameObject.Find("Hide") == null && GameObject.Find("Show") != null && respond.CamTwo.cullingMask == 512 && GameObject.Find("picHint") == null);
+        }
+
+        [Fact]
+        public void M13_MoDianSwitchStartsTheMagnetiserAndTheDialSetsTheCurve()
+        {
+            Reset();
+            var main = Go("Main Camera", null, typeof(Camera));
+            main.tag = "MainCamera";
+            main.transform.position = new Vector3(0, 0, -10);
+            Go("kaiguan", null, typeof(BoxCollider));
+            var ctr = Make<AssMoDian_AniCtr>("Ctr", c =>
+            {
+                c.myAni = Anim("ChongCiQi"); c.AniName = "chongci"; c.CamCtr = Go("CamCtr"); c.objs = new[] { Go("o1"), Go("o2") }; c.MainCam = Go("AniCam", null, typeof(Camera)).GetComponent<Camera>();
+                c.m_Back = Btn("Back"); c.kaiguan = Go("KaiGuanUI"); c.kaiguan2 = Go("KaiGuan2");
+            });
+            Host.Step();
+            ctr.Show();
+            Assert.True(ctr.isShow && ctr.kaiguan.activeSelf && !ctr.kaiguan2.activeSelf);
+            Host.MouseDown(new Vector3(640, 360, 0)); Host.MouseUp(); Host.Step(2);
+            Assert.True(Playing(ctr.myAni, "chongci") && !ctr.objs[0].activeSelf && ctr.MainCam.gameObject.activeSelf && !ctr.isShow);
+            Host.Click(ctr.m_Back.gameObject);
+            Assert.True(Playing(ctr.myAni, "New State") && ctr.objs[0].activeSelf && !ctr.kaiguan.activeSelf && Host.ActiveScene != "ARScanRestScene");
+
+            // Pressing the dial takes the camera's gestures; dragging at 45 degrees from its corner turns the pointer there.
+            var conductor = Go("DaoDian");
+            var dial = Make<AssMoDian_CirCleCtr>("xuanzhuan", c =>
+            {
+                c.zhizhen = Get<Image>("Pointer"); c.mytext = Get<Text>("t1"); c.mytext2 = Get<Text>("t2"); c.myCurve = Get<Image>("Curve"); c.DaoDianGouDao = conductor;
+            });
+            Host.Step();
+            PointerDown(dial.gameObject);
+            Assert.False(LookObjHelper_MoDian.m_CtrlCanDo);
+            Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(1620, 300) });
+            Host.Step(2);
+            Host.SetTouches();
+            float curve = (-Mathf.PI / 4 * 2 / 3 + 1) * 1.05f;
+            Assert.Equal(315f, dial.zhizhen.rectTransform.localEulerAngles.z, 2);
+            Assert.Equal(curve, dial.myCurve.fillAmount, 4);
+            Assert.Equal(0.08f * (1 - curve) + 0.01f, conductor.transform.localScale.x, 4);
+            PointerUp(dial.gameObject);
+            Assert.True(LookObjHelper_MoDian.m_CtrlCanDo);
+
+            // Charges fill the grid outside the conductor box; those inside the moving box are hidden; key S widens it.
+            Transform At(string n, float x, float y, float z) { var g = Go(n); g.transform.position = new Vector3(x, y, z); return g.transform; }
+            var markers = Go("Markers");
+            for (int i = 0; i < 40; i++) Go("m" + i, markers, typeof(AssMoDian_None)).transform.localPosition = new Vector3(i, 0, 0);
+            var pmove = Go("PMove");
+            var sort = Make<AssMoDian_RmSort>("Sort", r =>
+            {
+                r.parentzhenghao = markers.transform; r.RUP1 = At("RUP1", 0, 0, 0); r.LDP1 = At("LDP1", 4, 4, 3); r.LD = At("LD", 1.5f, 1.5f, 0.5f); r.RU = At("RU", 2.5f, 2.5f, 2.5f);
+                r.LDMOVE = At("LDMOVE", 0, 0, 0); r.RUMOVE = At("RUMOVE", 1.5f, 4, 4); r.Dianzifu = Go("Charge"); r.parent = Go("Charges").transform; r.pmove = pmove.transform; r.left1 = Go("Lamp");
+            });
+            Host.Step();
+            var charges = sort.parent.Cast<Transform>().ToList();
+            Assert.Equal(16, charges.Count);
+            Assert.Equal(6, charges.Count(c => !c.gameObject.activeSelf && c.position.x == 1));
+            Assert.InRange(sort.left1.transform.localPosition.x, 5, 19);
+            Host.Tap(KeyCode.S);
+            Assert.Equal(1.002f, pmove.transform.localScale.x, 4);
+        }
+
+        [Fact]
+        public void M15_WuLiNewWidgets()
+        {
+            Reset();
+            // The dial: upward drags on the left edge add 25 a frame, shown as degrees, wrapping at 100.
+            var q = Make<AssWuLiNew_QuXianShow>("QuXian", c => { c.quxian = Get<Image>("Fill").transform; c.dushu = Get<Text>("Deg"); c.handle = Go("Handle").transform; c.MoveDetal = 25; });
+            Host.Step();
+            Swipe(0, 1, 1, 200);
+            Assert.Equal(("90°", 0.25f), (q.dushu.text, q.quxian.GetComponent<Image>().fillAmount));
+            Swipe(0, 1, 1, 500);
+            Assert.Equal("90°", q.dushu.text);
+            Swipe(0, 1, 3, 200);
+            Assert.Equal("0°", q.dushu.text);
+
+            // The side bar opens and closes; a chosen entry is the only one marked.
+            var bg = Anim("CeBianLan");
+            Sprite no = Sprite.Create(null, default, default), yes = Sprite.Create(null, default, default);
+            var side = Make<AssWuLiNew_CeBianLanCtr>("Side", c => { c.m_Open = Btn("Open"); c.m_Close = Btn("CloseSide"); c.m_CeBianLanBG = bg.gameObject; c.btns = new[] { Btn("e0"), Btn("e1"), Btn("e2"), Btn("e3") }; c.NoClick = no; c.OnClick = yes; });
+            Host.Step();
+            Host.Click(side.m_Open.gameObject);
+            Assert.True(Playing(bg, "TheCeBianLanOpen") && !side.m_Open.gameObject.activeSelf && side.m_Close.gameObject.activeSelf);
+            Host.Click(side.btns[2].gameObject);
+            Assert.Equal(new[] { no, no, yes, no }, side.btns.Select(b => b.GetComponent<Image>().sprite));
+            Assert.True(Playing(bg, "TheCeBianLanClose") && side.m_Open.gameObject.activeSelf);
+
+            // A tap on a model opens its detail window; the close button brings the scene back.
+            var hidden = Go("Scene");
+            var respond = Make<AssWuLiNew_OnClickRespond>("Model", r => { r.SingleWindows = Go("Detail"); Set(r, "CloseObj", new[] { hidden }); Set(r, "OpenObj", new[] { Go("DetailCam") }); Set(r, "CamTwo", Go("Cam2", null, typeof(Camera)).GetComponent<Camera>()); r.layerNum = 256; });
+            respond.SingleWindows.SetActive(false);
+            var close = Make<AssWuliNew_OnCloseClick>("CloseDetail", c => { c.m_ObjShow = new[] { hidden }; c.m_ObjShowNot = new[] { respond.SingleWindows }; });
+            Host.Step();
+            GameObject.Find("DetailCam").SetActive(false);
+            Host.Click(respond.gameObject);
+            Assert.True(!hidden.activeSelf && respond.SingleWindows.activeSelf && GameObject.Find("DetailCam") == null);
+            Host.RunSeconds(1.1f);
+            Assert.NotNull(GameObject.Find("DetailCam"));
+            Host.Click(close.gameObject);
+            Assert.True(hidden.activeSelf && !respond.SingleWindows.activeSelf);
+
+            // Particles scale with the object; the window keeps its size on screen; a button plays its animation.
+            var ps = Make<AssNuoDunDingLi_ScaleParticles>("Smoke", c => { c.ScaleSize = 2; Go("Puff", c.gameObject, typeof(ParticleSystem), typeof(ParticleSystemRenderer)); });
+            var puff = ps.GetComponentInChildren<ParticleSystem>();
+            Host.Step();
+            Assert.True(puff.startSize == 2 && puff.GetComponent<ParticleSystemRenderer>().lengthScale == 4 && !puff.gameObject.activeSelf);
+            Host.RunSeconds(0.3f);
+            Assert.True(puff.gameObject.activeSelf);
+            var cam = Go("MaskCam", null, typeof(Camera)).GetComponent<Camera>();
+            cam.fieldOfView = 30;
+            var mask = Make<AssWuLiNew_SingMaskCtr>("Mask", c => { c.MainCam = cam; c.SingleWin = Go("Win"); c.FieldOfView = 60; });
+            Host.Step();
+            Assert.Equal(Mathf.Tan(Mathf.PI / 12) / Mathf.Tan(Mathf.PI / 6), mask.SingleWin.transform.localScale.x, 4);
+            var btnAni = Make<AssWuliNew_BtnAniTwo>("BtnAni", c => { c.gameObject.AddComponent<Animator>(); c.AniName = "press"; c.myBtn = Btn("Press"); });
+            Host.Step();
+            Host.Click(btnAni.myBtn.gameObject);
+            Assert.True(Playing(btnAni.GetComponent<Animator>(), "press") && btnAni.GetComponent<Animator>().updateMode == AnimatorUpdateMode.UnscaledTime);
+
+            // The orbit camera turns with a drag and keeps turning a little after the finger stops pushing.
+            var orbitCam = Go("OrbitCam", null, typeof(Camera)).GetComponent<Camera>();
+            var orbit = Make<AssWuLiNew_CameraCtrGai>("Orbit", c => { c.m_MainCamera = orbitCam; c.target = Go("Target").transform; });
+            Host.Step();
+            Host.KeyDown(KeyCode.Mouse0);
+            Swipe(1, 0);
+            Host.KeyUp(KeyCode.Mouse0);
+            Assert.Equal(1.5f, orbit.rotationYAxis, 4);
+            Swipe(0, 0);
+            Assert.InRange(orbit.rotationYAxis, 1.9f, 2f);
+            Assert.True(orbitCam.transform.position == Quaternion.Euler(orbit.rotationXAxis, orbit.rotationYAxis, 0) * new Vector3(0, 0, -5) + new Vector3(0, 2, 0));
+
+            // The lesson's own look rig turns with a swipe.
+            var rig = Go("Rig");
+            var look = Make<AssWuLiNew_LookObjHelper>("", l => { l.m_LeftRight = rig; l.m_Camera = Go("RigCam", rig, typeof(Camera)); l.m_FuDu = 3; l.m_MaxUp = 60; l.m_Mixjin = 20; l.m_MaxYuan = 60; }, rig);
+            AssWuLiNew_LookObjHelper.SetCanDo(true);
+            Host.Step();
+            Swipe(-1, 0, 2);
+            Assert.Equal(354f, rig.transform.localEulerAngles.y, 3);
         }
     }
 }
