@@ -156,6 +156,16 @@ namespace Game.Tests
             Assert.Equal(("50.00", "5.29"), (dial.dianya.text, dial.dianliu.text));
             Swipe(0, -1);
             Assert.Equal(("51.00", "5.08"), (dial.dianya.text, dial.dianliu.text));
+
+            // Its concept button hands the dial over and shows the concept panel once the camera is at the board.
+            s.Cam.tag = "MainCamera";
+            var board = Make<AssDianZiYanShe_MainCtr>("Board", m => { m.main = s.Cam; m.blackpos = Go("BlackPos"); m.Concerpt = Go("Concerpt"); m.Analyse = Go("Analyse"); m.Apply = Go("Apply"); });
+            var concept = Btn("ConceptBtn");
+            Make<AssDianZiYanSh_ToggleCtr>("", t => t.type = TYPE.Concerpt, concept.gameObject);
+            Host.Step();
+            Host.Click(concept.gameObject);
+            Host.Step();
+            Assert.True(!dial.enabled && s.Cam.fieldOfView == 60 && board.Concerpt.activeSelf && !board.Apply.activeSelf);
         }
 
         [Fact]
