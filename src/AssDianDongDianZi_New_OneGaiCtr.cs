@@ -65,6 +65,7 @@ public class AssDianDongDianZi_New_OneGaiCtr : MonoBehaviour
             // instead of resumed.
             if (info.IsName("start") && info.normalizedTime > 0.95f)
             {
+                mbt.sprite = On;
                 ReStartAni();
             }
             else

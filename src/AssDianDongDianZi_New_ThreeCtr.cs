@@ -46,6 +46,7 @@ public class AssDianDongDianZi_New_ThreeCtr : MonoBehaviour
 
     void Start()
     {
+        mainCtr = GetComponent<Animator>();
         AniStart();
     }
     /// <summary>

@@ -99,7 +99,7 @@ public class AssDianGongDianZi_CtrMove : MonoBehaviour,IEventSystemHandler, IPoi
         rectTransform = canvas.GetComponent<RectTransform>();
     }
 
-    private void Enable()
+    private void OnEnable()
     {
         size = normalSize;
         fillAmountValue = 0;
@@ -152,14 +152,12 @@ public class AssDianGongDianZi_CtrMove : MonoBehaviour,IEventSystemHandler, IPoi
                        GetValue(fillAmountValue);
                        DianYaZhiZhen.transform.localEulerAngles = new Vector3(0, 0, dianyazhizhenValue*150);
                     
-                        // The angle in radians is scaled by 60, not by 57.3. For example, with x
-                        // equal to y, Atan gives 0.785, which becomes 47.1, so the needle sits at
-                        // (-47.1-90)*float_pg-JiaoZhun.
-                        zhizhen.rectTransform.localEulerAngles = new Vector3(0, 0, (-Mathf.Atan(deltapos.x / deltapos.y) * 60 - 90) *float_pg- JiaoZhun);
-                        // With float_pg2 at 1 and float_pg3 at 0, the 45° case gives 1+47.1/90,
-                        // about 1.52. fillAmount itself is clamped to 0..1 by Unity, but
-                        // fillAmountValue is not.
-                        fillAmountValue = 1+ Mathf.Atan(deltapos.x / deltapos.y) * 60 / 90 *float_pg2+float_pg3;
+                        // The angle in degrees: with x equal to y the needle sits at
+                        // (-45-90)*float_pg-JiaoZhun.
+                        zhizhen.rectTransform.localEulerAngles = new Vector3(0, 0, (-Mathf.Atan(deltapos.x / deltapos.y) * Mathf.Rad2Deg - 90) *float_pg- JiaoZhun);
+                        // With float_pg2 at 1 and float_pg3 at 0, the 45° case gives 1+45/90 = 1.5.
+                        // fillAmount itself is clamped to 0..1 by Unity, but fillAmountValue is not.
+                        fillAmountValue = 1+ Mathf.Atan(deltapos.x / deltapos.y) * Mathf.Rad2Deg / 90 *float_pg2+float_pg3;
                         
                         Curve.fillAmount = fillAmountValue;
                     }

@@ -269,7 +269,7 @@ public class AssDianGongDianZi_XuanZhuanYouXianCtr : MonoBehaviour {
         dushuResult.text = (valueSlider_phase * 360).ToString("0") + "°";
         dushuResult2.text = (valueSlider_phase * 360).ToString("0") + "°";
         RightDushu.text = (valueSlider_phase * 360).ToString("0") + "°";
-        fuzhiDushu.text = (valueSlider_phase * 360).ToString("0") + "°";
+        fuzhiDushu.text = (valueSlider_amplitude * 0.5f + 1.0f).ToString("0.00");
     }
     void MakeBiaoZhuDespear()
     {
