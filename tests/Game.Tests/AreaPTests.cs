@@ -83,6 +83,43 @@ namespace Game.Tests
             Assert.Equal("000", Shown(p.m_DoBangFenXi));
         }
 
+        [Fact]
+        public void FiveDecisionsStepBySwipeWrapAndByButtons()
+        {
+            var p = Lesson(() =>
+            {
+                var c = Ui("Canvas", null).AddComponent<caiwuguanli2ban_ar_p2_wuzhongtouzijuece>();
+                c.m_Ani = c.gameObject.AddComponent<Animator>();
+                c.m_Data = Enumerable.Range(1, 5).Select(i => Ui("Data" + i, c.transform)).ToArray();
+                c.m_AllBtn = Ui("AllBtn", c.transform);
+                for (int i = 1; i <= 5; i++) Ui("Btn" + i, c.m_AllBtn.transform, typeof(Button));
+                return c;
+            });
+            string State() => Enumerable.Range(1, 5).Single(i => p.m_Ani.GetCurrentAnimatorStateInfo(0).IsName("Data_" + i))
+                + ":" + string.Concat(p.m_Data.Select(d => d.activeSelf ? "1" : "0"));
+            void Swipe(float dx)
+            {
+                Host.SetTouches(new Touch { position = new Vector2(600, 400), phase = TouchPhase.Moved });
+                for (int i = 0; i < 3; i++) { Host.SetAxis("Mouse X", dx); Host.Step(); }
+                Host.SetTouches(new Touch { position = new Vector2(600, 400), phase = TouchPhase.Ended });
+                Host.Step();
+                Host.SetTouches();
+            }
+            Assert.Equal("1:10000", State());
+            // One step per swipe, however many frames the finger moves.
+            Swipe(-5);
+            Assert.Equal("2:01000", State());
+            Swipe(5);
+            Swipe(5);
+            Assert.Equal("5:00001", State());
+            Swipe(-5);
+            Assert.Equal("1:10000", State());
+            Host.Click(p.m_AllBtn.transform.GetChild(3).gameObject);
+            Assert.Equal("4:00010", State());
+            Swipe(-5);
+            Assert.Equal("5:00001", State());
+        }
+
         static touzixue_britetia_ar_p1 Calculator()
         {
             return Lesson(() =>
