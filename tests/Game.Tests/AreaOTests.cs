@@ -44,10 +44,98 @@ namespace Game.Tests
         }
 
         static PointerEventData Pointer(GameObject go) { return new PointerEventData(EventSystem.current) { pointerEnter = go, pointerPress = go }; }
-        static void Down(GameObject go) { ExecuteEvents.Execute(go, Pointer(go), ExecuteEvents.pointerDownHandler); }
-        static void Up(GameObject go) { ExecuteEvents.Execute(go, Pointer(go), ExecuteEvents.pointerUpHandler); }
+        static void Down(GameObject go) { ExecuteEvents.ExecuteHierarchy(go, Pointer(go), ExecuteEvents.pointerDownHandler); }
+        static void Up(GameObject go) { ExecuteEvents.ExecuteHierarchy(go, Pointer(go), ExecuteEvents.pointerUpHandler); }
         static Touch Finger(float x, float y, TouchPhase phase = TouchPhase.Moved, int id = 0) { return new Touch { position = new Vector2(x, y), phase = phase, fingerId = id }; }
         static readonly Color Orange = new Color(1f, 0.51f, 0.03f), White = new Color(1, 1, 1);
+
+        // The lessons' camera rig: yaw object, pitch child "CameraCtr(UPDown)" and its "Main Camera".
+        static Camera Rig()
+        {
+            var rig = new GameObject("Rig").AddComponent<LookObjHelper_DianGong>();
+            rig.m_LeftRight = rig.gameObject;
+            rig.m_UpDown = new GameObject("CameraCtr(UPDown)");
+            rig.m_UpDown.transform.SetParent(rig.transform);
+            rig.m_Camera = new GameObject("Main Camera", typeof(Camera));
+            rig.m_Camera.transform.SetParent(rig.m_UpDown.transform);
+            return rig.m_Camera.GetComponent<Camera>();
+        }
+
+        [Fact]
+        public void MotorIntroHomesTheCameraPartsNarrateAndTheRotorTurns()
+        {
+            AssDianDongDianZi_New_FiveCtr c = null;
+            AssDianDongDianZi_New_ThreeCtr three = null;
+            Camera cam = null;
+            Lesson(() =>
+            {
+                cam = Rig();
+                c = Fill(Ui("Five").AddComponent<AssDianDongDianZi_New_FiveCtr>());
+                c.threeGS = Enumerable.Range(0, 4).Select(i => Ui("Part" + i)).ToArray();
+                c.clips = new[] { "one", "two", "three" }.Select(Resources.Load<AudioClip>).ToArray();
+                c.time = 2; c.guiweiY = 30; c.guiweiX = 10; c.guiweiF = 40;
+                three = Fill(Ui("Three", null, typeof(Animator)).AddComponent<AssDianDongDianZi_New_ThreeCtr>());
+                three.time = 5; three.rotateSpeed = 0.2f;
+                three.clips = c.clips;
+            });
+            Assert.True(c.mainCtr.GetCurrentAnimatorStateInfo(0).IsName("startAni"));
+            Assert.True(three.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("startAni"));
+            Host.RunSeconds(2.1f);
+            Assert.True(c.MainCam.activeSelf && !c.MoveCam.activeSelf);
+            Assert.Equal(40, cam.fieldOfView);
+            Assert.True(Vector3.Distance(new Vector3(10, 30, 0), GameObject.Find("Rig").transform.eulerAngles) < 1e-3f);
+
+            c.Two();
+            Host.Step();
+            Assert.True(c.Main.GetCurrentAnimatorStateInfo(0).IsName("mytwo"));
+            Assert.True(c.mySouce.isPlaying && c.mySouce.clip == c.clips[1]);
+            Assert.True(!c.startObj.activeSelf && c.CloseObj.activeSelf);
+            Assert.Equal(10, cam.fieldOfView);
+            c.UIthree();
+            Assert.Equal("1001", string.Concat(c.threeGS.Select(o => o.activeSelf ? "1" : "0")));
+            c.Close();
+            Host.Step();
+            Assert.Equal(40, cam.fieldOfView);
+            Assert.True(c.startObj.activeSelf && !c.threeGS[0].activeSelf);
+
+            // The speed is clamped to 1..5: 0.2 turns for 1 + 5/1 = 6 s.
+            three.Two();
+            Assert.True(three.mySouce.clip == c.clips[1]);
+            Host.RunSeconds(5.8f);
+            Assert.NotNull(three.DingZi.GetComponent<iTween>());
+            Host.RunSeconds(0.4f);
+            Assert.Null(three.DingZi.GetComponent<iTween>());
+            Assert.False(three.WaiKe.activeSelf);
+
+            c.BackMenu();
+            World.RunUntilScene("ARScanInitScene");
+        }
+
+        [Fact]
+        public void WaveViewOpensOnTheScopeAndSlidersScaleAmplitudeAndSpeed()
+        {
+            AssDianDongDianZi_New_FourCtr c = null;
+            Lesson(() =>
+            {
+                Rig().gameObject.tag = "MainCamera";
+                c = Fill(Ui("Four").AddComponent<AssDianDongDianZi_New_FourCtr>());
+                c.objShow = new[] { Ui("Wave") };
+                c.objShow[0].SetActive(false);
+                var scope = new GameObject("shiboqi", typeof(BoxCollider));
+                scope.transform.position = new Vector3(0, 0, 5);
+            });
+            Host.SetTouches(Finger(640, 360, TouchPhase.Began));
+            Host.Step();
+            Host.SetTouches();
+            Assert.True(c.objShow[0].activeSelf && !c.Title.activeSelf);
+            Assert.True(c.QuXianAni.GetCurrentAnimatorStateInfo(0).IsName("Start"));
+            c.FuZhi.value = 0.6f;
+            c.PinLv.value = 0.5f;
+            Assert.Equal(new Vector3(1, 1.3f, 1), c.SanJiaoBo.rectTransform.localScale);
+            Assert.Equal(1.6f, c.QuXianAni.speed, 4);
+            c.Close();
+            Assert.True(!c.objShow[0].activeSelf && c.Title.activeSelf);
+        }
 
         [Fact]
         public void MotorPlayButtonPausesResumesAndRestartsTheFinishedClip()
@@ -68,6 +156,73 @@ namespace Game.Tests
             // Past 95 % the clip starts over, showing the play sprite again.
             Assert.Same(c.On, c.mbt.sprite);
             Assert.Equal(0f, c.MainAni.GetCurrentAnimatorStateInfo(0).normalizedTime, 2);
+        }
+
+        [Fact]
+        public void CoilLessonDialTurnsTheNeedleAndTheMeterWindowsOpen()
+        {
+            AssDianGongDianZi_CtrMove c = null;
+            AssDianGongDianZi_MyDrag drag = null;
+            Lesson(() =>
+            {
+                c = Fill(Ui("Canvas", null, typeof(AudioSource)).AddComponent<AssDianGongDianZi_CtrMove>());
+                c.CurveWindows.AddComponent<Animator>();
+                c.XianQuanWindows.AddComponent<Animator>();
+                c.XianQuanWindows.SetActive(false);
+                c.handAni.SetActive(false);
+                c.MyCamTwo.gameObject.SetActive(false);
+                foreach (var part in new[] { ClickObj.DianYuan, ClickObj.XianQuan })
+                    Ui(part.ToString()).AddComponent<AssDianGongDianZi_WhenClickObj>().myClick = part;
+                drag = Ui("Drag", c.transform).AddComponent<AssDianGongDianZi_MyDrag>();
+                drag.Obj = drag.GetComponent<RectTransform>();
+                drag.canvas = c.GetComponent<RectTransform>();
+            });
+            Assert.Equal(49.1f, c.m_MainCamera.fieldOfView);
+            Assert.False(c.xuanzhuan.gameObject.activeSelf);
+            var source = GameObject.Find("DianYuan");
+            Host.Click(source);
+            Assert.True(c.handAni.activeSelf && !c.xuanzhuan.gameObject.activeSelf);
+            Host.Click(source);
+            Assert.True(c.xuanzhuan.gameObject.activeSelf);
+
+            // Turning the dial 45° from the corner (1920, 0): needle (45 - 90) - JiaoZhun 2, curve 1 - 45/90.
+            Down(c.xuanzhuan.gameObject);
+            Assert.True(c.CurveWindows.activeSelf);
+            Host.KeyDown(KeyCode.Mouse0);
+            Host.SetTouches(Finger(1620, 300));
+            Host.Step(2);
+            Assert.Equal(313f, c.zhizhen.rectTransform.localEulerAngles.z, 3);
+            Assert.Equal(0.5f, c.Curve.fillAmount, 4);
+            // The meter reads the curve: 0.2 + (1 - 0.5)·1.33, times 150.
+            Assert.Equal(129.75f, c.DianYaZhiZhen.transform.localEulerAngles.z, 3);
+            Up(c.xuanzhuan.gameObject);
+            Host.KeyUp(KeyCode.Mouse0);
+            Host.SetTouches();
+
+            Host.Click(GameObject.Find("XianQuan"));
+            Assert.True(c.XianQuanWindows.activeSelf && !c.MyCamTwo.gameObject.activeSelf);
+            Host.RunSeconds(0.6f);
+            Assert.True(c.MyCamTwo.gameObject.activeSelf);
+            Assert.Equal(40f, c.MyCamTwo.fieldOfView);
+            Host.SetTouches(Finger(500, 300), Finger(600, 300, TouchPhase.Moved, 1));
+            Host.Step();
+            Host.SetTouches(Finger(400, 300), Finger(700, 300, TouchPhase.Moved, 1));
+            Host.Step();
+            Host.SetTouches();
+            Assert.Equal(45 - 2 * 0.03f - 5, c.MyCamTwo.fieldOfView, 4);
+            c.CloseXianQuanWindows();
+            Assert.False(c.MyCamTwo.gameObject.activeSelf);
+            Host.RunSeconds(1.1f);
+            Assert.False(c.XianQuanWindows.activeSelf);
+
+            // A panel dragged past its bounds snaps back into x -300..300, y -60..60.
+            var data = new PointerEventData(EventSystem.current) { position = new Vector2(10, 10) };
+            drag.OnPointerDown(data);
+            data.position = new Vector2(510, 210);
+            drag.OnDrag(data);
+            Assert.Equal(new Vector2(500, 200), drag.Obj.anchoredPosition);
+            drag.OnEndDrag(data);
+            Assert.Equal(new Vector2(300, 60), drag.Obj.anchoredPosition);
         }
 
         static AssDianDongDianZi_New_TwoCtr Circuit()
