@@ -225,6 +225,118 @@ namespace Game.Tests
             Assert.Equal(new Vector2(300, 60), drag.Obj.anchoredPosition);
         }
 
+        [Fact]
+        public void OrbitCameraCirclesTheTargetClampsPitchAndRestoresItsPose()
+        {
+            AssDianGongDianZi_CameraCtrGai c = null;
+            AssDianGongDianZi_AddCompomentReset r = null;
+            Lesson(() =>
+            {
+                c = Fill(new GameObject("MainCameraCtr").AddComponent<AssDianGongDianZi_CameraCtrGai>());
+                c.target.position = new Vector3(1, 0, 0);
+                c.xMoveBond = 0.2f; c.size = 40; c.normalSize = 50; c.rotationYAxisRetset = 30; c.CanResetDis = true;
+                r = Ui("ResetBtn").AddComponent<AssDianGongDianZi_AddCompomentReset>();
+                r.Obj = c.m_MainCamera.gameObject; r.Mcam = c.m_MainCamera; r.isClick = r.isCanField = true;
+            });
+            var cam = c.m_MainCamera.transform;
+            var start = cam.position;
+            bool OnOrbit() => Vector3.Distance(cam.position, cam.rotation * new Vector3(0, 0, -5) + new Vector3(1.2f, 2, 0)) < 1e-4f;
+            Assert.True(OnOrbit());
+            Assert.Equal(30f, cam.eulerAngles.y, 3);
+            Assert.Equal(40f, c.m_MainCamera.fieldOfView);
+
+            Host.KeyDown(KeyCode.Mouse0);
+            Host.SetTouches(Finger(600, 300));
+            for (int i = 0; i < 10; i++) { Host.SetAxis("Mouse X", 1); Host.SetAxis("Mouse Y", 5); Host.Step(); }
+            Host.KeyUp(KeyCode.Mouse0);
+            Host.SetTouches();
+            Assert.True(OnOrbit());
+            Assert.True(cam.eulerAngles.y > 35);
+            Assert.Equal(340f, cam.eulerAngles.x, 3);
+            Assert.Equal(new Rect(0.2f, 0, 1, 1), c.m_MainCamera.rect);
+
+            // Switched off and on, the rig keeps the pose it had.
+            float yaw = c.rotationYAxis;
+            c.gameObject.SetActive(false);
+            c.gameObject.SetActive(true);
+            Assert.Equal((-20f, yaw), (c.rotationXAxis, c.rotationYAxis));
+            Host.Click(r.gameObject);
+            Assert.Equal(start, cam.position);
+            Assert.Equal(60f, c.m_MainCamera.fieldOfView);
+            c.Reset();
+            Host.Step();
+            Assert.Equal(50f, c.m_MainCamera.fieldOfView);
+        }
+
+        [Fact]
+        public void ElectronsRunThroughTheirPointsAndButtonsCloseTheCircuit()
+        {
+            AssDianGongDianZi_DianLuCtr ctr = null;
+            GameObject Node(string name, Vector3 at, float speed)
+            {
+                var node = new GameObject(name).AddComponent<AssDianGongDianZi_wayPointsGenerate>();
+                node.transform.position = at;
+                var e = new GameObject("e", typeof(SphereCollider), typeof(Rigidbody)).AddComponent<AssDianGongDianZi_DoMovement>();
+                e.transform.SetParent(node.transform, false);
+                e.myEG = node; e.moveSpeed = speed;
+                return node.gameObject;
+            }
+            Lesson(() =>
+            {
+                Node("Fast", Vector3.zero, 300);
+                Node("InLamp", new Vector3(10, 0, 0), 0);
+                Node("Later", new Vector3(20, 0, 0), 0);
+                var lamp = new GameObject("N1").AddComponent<BoxCollider>();
+                lamp.isTrigger = true;
+                lamp.transform.position = new Vector3(10, 0, 0);
+                ctr = Fill(Ui("Canvas").AddComponent<AssDianGongDianZi_DianLuCtr>());
+                ctr.HuiLu = Enumerable.Range(0, 4).Select(i => new GameObject("HuiLu" + i).transform).ToArray();
+                ctr.yindao5.SetActive(false);
+                ctr.DiDi.clip = Resources.Load<AudioClip>("didi");
+                var choice = new[] { DianluChoice.HuiluThree, DianluChoice.HuiluOneShang, DianluChoice.HuiluOneShang, DianluChoice.HuiluTwo };
+                for (int i = 0; i < 4; i++)
+                {
+                    var sb = new GameObject("SB" + (i + 1), typeof(Animator)).AddComponent<AssDianGongDianZi_WhenClick>();
+                    sb.myChoice = choice[i];
+                    sb.isChangKai = i > 0;
+                }
+            });
+            var fast = GameObject.Find("Fast").GetComponent<AssDianGongDianZi_wayPointsGenerate>();
+            Assert.Equal(10, fast.pointList.Count);
+            Assert.All(fast.pointList, t => Assert.True(Mathf.Abs(t.localPosition.x) <= 1 && Mathf.Abs(t.localPosition.z) <= 1));
+            Host.Step(3);
+            var e = fast.GetComponentInChildren<AssDianGongDianZi_DoMovement>();
+            Assert.Equal(3, e.index);
+            Assert.Equal(fast.pointList[3].position, e.transform.position);
+            // Born inside a lamp the electron goes with its node; a lamp reached later leaves it alone.
+            Assert.Null(GameObject.Find("InLamp"));
+            Host.RunSeconds(0.3f);
+            GameObject.Find("N1").transform.position = new Vector3(20, 0, 0);
+            Host.Step(3);
+            Assert.NotNull(GameObject.Find("Later"));
+
+            GameObject SB(int i) => GameObject.Find("SB" + i);
+            Assert.False(ctr.DianZi.activeSelf);
+            Host.Click(SB(2));
+            Assert.True(ctr.Sb2Click);
+            Assert.Equal(ctr.HuiLu[0], ctr.DianZi.transform.parent);
+            Assert.Equal("SB2OPEN", ctr.DianLuOneShang["SB2"]);
+            Assert.Equal("CLOSE", ctr.myDic["SB2"]);
+            Assert.False(ctr.DianZi.activeSelf);
+            Host.RunSeconds(1.1f);
+            Assert.True(ctr.yindao5.activeSelf);
+            Host.Click(SB(3));
+            Assert.True(ctr.DianZi.activeSelf);
+            Assert.Equal(2, ctr.indexyinDao);
+            // The normally closed SB1 opens its circuit; pressed again it beeps.
+            Host.Click(SB(1));
+            Assert.Equal(ctr.HuiLu[3], ctr.DianZi.transform.parent);
+            Assert.False(ctr.DianZi.activeSelf);
+            Assert.False(ctr.DiDi.isPlaying);
+            Host.Click(SB(1));
+            Assert.True(ctr.DiDi.isPlaying);
+        }
+
         static AssDianDongDianZi_New_TwoCtr Circuit()
         {
             AssDianDongDianZi_New_TwoCtr c = null;
