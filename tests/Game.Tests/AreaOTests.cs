@@ -30,9 +30,11 @@ namespace Game.Tests
         // The scene's references that a test does not look at: a fresh object for each unset public field.
         static T Fill<T>(T c) where T : Component
         {
-            foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
             {
-                if (f.GetValue(c) is UnityEngine.Object o && o != null) continue;
+                if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || f.GetValue(c) is UnityEngine.Object o && o != null) continue;
+                // Serialised arrays are empty, never null.
+                if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
                 if (f.FieldType == typeof(GameObject)) f.SetValue(c, Ui(f.Name, c.transform));
                 else if (typeof(Component).IsAssignableFrom(f.FieldType))
                 {
@@ -337,6 +339,102 @@ namespace Game.Tests
             Assert.True(ctr.DiDi.isPlaying);
         }
 
+        [Fact]
+        public void PhasorLabelsFollowTheSlidersAndThePlayRunStopsAfterThePhase()
+        {
+            AssDianGongDianZi_XuanZhuanYouXianCtr c = null;
+            Lesson(() => c = Fill(Ui("Canvas").AddComponent<AssDianGongDianZi_XuanZhuanYouXianCtr>()));
+            c.mSlider_phase.value = 0.25f;
+            c.mSlider_amplitude.value = 0.5f;
+            Host.Step();
+            Assert.Equal("90°", c.dushuResult.text);
+            Assert.Equal("1.25", c.fuzhiDushu.text);
+            Assert.Equal(0.25f, c.ratioDegree.fillAmount);
+
+            Host.Click(c.PlayBtn.gameObject);
+            Assert.True(c.AniCtr.GetCurrentAnimatorStateInfo(0).IsName("PlayAni"));
+            Assert.False(c.Coverbtn.gameObject.activeSelf);
+            // The bar shows normalizedTime·1.3 − phase; the run ends once normalizedTime·2.6 passes phase + 1.
+            Host.RunSeconds(0.3f);
+            float t = c.AniCtr.GetCurrentAnimatorStateInfo(0).normalizedTime;
+            Assert.Equal(t * 1.3f - 0.25f, c.progressImg.fillAmount, 1);
+            Host.RunSeconds(0.15f);
+            Assert.Equal(1f, c.AniCtr.speed);
+            Host.RunSeconds(0.1f);
+            Assert.Equal(0f, c.AniCtr.speed);
+            Assert.True(c.Coverbtn.gameObject.activeSelf);
+            Assert.Equal(0f, c.progressImg.fillAmount);
+
+            Host.Click(c.PlayBtn.gameObject);
+            Assert.Equal((1f, 0f), (c.AniCtr.speed, c.AniCtr.GetCurrentAnimatorStateInfo(0).normalizedTime));
+            c.mSlider_phase.value = 0.5f;
+            Assert.True(c.AniCtr.GetCurrentAnimatorStateInfo(0).IsName("New State"));
+        }
+
+        [Fact]
+        public void PotentialReadingsAlternateAndTheWindowKeepsItsSize()
+        {
+            AssDianWeiDeDuoZhiXing_MainCtr c = null;
+            AssDianGongDianZi_OnClickRespond part = null;
+            Lesson(() =>
+            {
+                var rig = Fill(new GameObject("MainCameraCtr").AddComponent<AssDianGongDianZi_CameraCtrGai>());
+                var hint = new GameObject("picHint").AddComponent<AssDianWeiDeDuoZhiXing_YinDaoCtr>();
+                hint.hands = new[] { new GameObject("h1"), new GameObject("h2") };
+                c = Fill(Ui("Canvas", null, typeof(AudioSource), typeof(Animator)).AddComponent<AssDianWeiDeDuoZhiXing_MainCtr>());
+                c.myText.transform.SetParent(Ui("TextBG").transform);
+                c.CloseEvents.m_ObjShow = new GameObject[0];
+                c.CloseEvents.m_ObjShowNot = new[] { Ui("Detail") };
+                part = Ui("Part").AddComponent<AssDianGongDianZi_OnClickRespond>();
+                part.myCam = rig; part.CamTwo = c.camTwo; part.layerNum = 512;
+                Fill(part);
+                c.myRespond = new[] { part };
+                c.MainCam.fieldOfView = 60;
+            });
+            var hands = GameObject.Find("picHint").GetComponent<AssDianWeiDeDuoZhiXing_YinDaoCtr>().hands;
+            Assert.True(hands[0].activeSelf && !hands[1].activeSelf);
+            // scale = tan(60°/2) / tan(15°)
+            Assert.Equal(2.1547f, c.SingleWin.transform.localScale.x, 3);
+
+            Host.Click(c.mBtn_KaiGuan.gameObject);
+            Assert.Equal("在开关断开时，电压表显示读数为5V。", c.myText.text);
+            Assert.True(c.text2.gameObject.activeSelf && !c.text1.gameObject.activeSelf);
+            Assert.Equal(256, c.camTwo.cullingMask);
+            Assert.Equal(new Rect(0.6f, 0, 1, 0.6f), c.camTwo.rect);
+            Assert.False(GameObject.Find("Detail"));
+            Host.RunSeconds(0.2f);
+            Assert.True(c.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("kaiguanOpen"));
+            // Taps on the model wait while a reading is told.
+            Host.Click(part.gameObject);
+            Assert.Equal(256, c.camTwo.cullingMask);
+            Host.Click(c.mBtn_KaiGuan.gameObject);
+            Assert.Equal("在开关闭合时，电压表显示读数为-2.5V。", c.myText.text);
+            Assert.True(c.text1.gameObject.activeSelf);
+
+            c.dianlutu();
+            Assert.False(c.myText.transform.parent.gameObject.activeSelf);
+            Assert.True(hands[0].activeSelf);
+            Host.Click(part.gameObject);
+            Assert.Equal(512, c.camTwo.cullingMask);
+            Assert.Null(GameObject.Find("picHint"));
+            c.MainCam.fieldOfView = 30;
+            Host.Step();
+            Assert.Equal(1f, c.SingleWin.transform.localScale.x, 4);
+            foreach (var l in Host.Log.Where(l => l.Contains("xception"))) Assert.Fail(l);
+        }
+
+        [Fact]
+        public void GuideHandsShowThreeSecondsEach()
+        {
+            Lesson(() => new GameObject("picHint").AddComponent<AssDianWeiDeDuoZhiXing_YinDaoCtr>().hands = new[] { new GameObject("h1"), new GameObject("h2") });
+            var hint = GameObject.Find("picHint");
+            var hands = hint.GetComponent<AssDianWeiDeDuoZhiXing_YinDaoCtr>().hands;
+            Host.RunSeconds(3.1f);
+            Assert.True(!hands[0].activeSelf && hands[1].activeSelf);
+            Host.RunSeconds(3);
+            Assert.False(hint.activeSelf || hands[1].activeSelf);
+        }
+
         static AssDianDongDianZi_New_TwoCtr Circuit()
         {
             AssDianDongDianZi_New_TwoCtr c = null;
@@ -389,6 +487,32 @@ namespace Game.Tests
             Host.Tap(KeyCode.A);
             Assert.True(c.Line_Three.activeSelf && c.ResultLight.activeSelf);
             Assert.False(c.LineTwo[0].activeSelf);
+        }
+
+        [Fact]
+        public void PauseButtonStopsTimeAndTappedPartsShowTheirObjects()
+        {
+            AssDianDongDianZi_New_SixLinShiCtr c = null;
+            AssDianDongDianZi_New_SixLinShiTwoCtr part = null;
+            Lesson(() =>
+            {
+                c = Fill(Ui("Canvas").AddComponent<AssDianDongDianZi_New_SixLinShiCtr>());
+                c.on = Sprite.Create(null, default, default); c.stop = Sprite.Create(null, default, default);
+                c.btns.sprite = c.on; c.isPLayStart = true;
+                part = Ui("Part").AddComponent<AssDianDongDianZi_New_SixLinShiTwoCtr>();
+                part.name = "2"; part.objShows = new[] { Ui("Show") }; part.objNotShows = new[] { Ui("Hide") };
+                part.objShows[0].SetActive(false);
+            });
+            Assert.True(c.main.GetCurrentAnimatorStateInfo(0).IsName("start"));
+            c.btn();
+            Assert.Equal((0f, c.stop), (Time.timeScale, c.btns.sprite));
+            c.btn();
+            Assert.Equal((1f, c.on), (Time.timeScale, c.btns.sprite));
+            // Only a tapped object whose name ends in the part's character counts.
+            Host.Click(Ui("Lamp1", part.transform));
+            Assert.False(part.objShows[0].activeSelf);
+            Host.Click(Ui("Lamp2", part.transform));
+            Assert.True(part.objShows[0].activeSelf && !part.objNotShows[0].activeSelf);
         }
 
         static AssDiangGongDianZi_Core7421 Counter()
