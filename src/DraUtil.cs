@@ -84,7 +84,7 @@ public class DraUtil
             }
             else if (Application.platform == RuntimePlatform.Android)
             {
-                return new Uri("jar:file//" + p + "!/assets/");
+                return new Uri("jar:file://" + p + "!/assets/");
             }
             else
             {

@@ -9,7 +9,8 @@ public class WxlBGManager : MonoBehaviour
     public void Awake()
     {
         WxlDebug.Debu.Log("背景管理器初始化");
-        changeSceneBtn = GameObject.Find("GameLoop/UIManager/UI/CanvasMenuCtr/Buttonbg/ChangeScene/Button (1)").GetComponent<Button>();
+        GameObject changeScene = GameObject.Find("GameLoop/UIManager/UI/CanvasMenuCtr/Buttonbg/ChangeScene/Button (1)");
+        changeSceneBtn = changeScene != null ? changeScene.GetComponent<Button>() : null;
         allBgChild=new GameObject[gameObject.transform.childCount];
         int i = 0;
         foreach (Transform tran in gameObject.transform)

@@ -71,14 +71,14 @@ public class WxlClassStateManager
         if (runingState != null)
         {
             runingState.OnExit();                                   //执行上一个状态的结束方法
+            runingState = null;
         }
-        // Calling with null only exits the current state, but runingState still points to it, so
-        // the next call runs OnExit on it again.
+        // Calling with null only exits the current state.
         if (stateName == null)
         {
             return;
         }
-        // On an unknown name the previous state has already exited and the old reference is kept.
+        // On an unknown name the previous state has already exited and none is running.
         if (allClassState.ContainsKey(stateName))
         {
             //记录状态名

@@ -36,7 +36,8 @@ public class WxlTip2 : MonoBehaviour
     }
     private Button m_Clsoe;
     private bool m_IsInit = false;
-    public void ShowTip(string data)
+    /// <param name="hang">每行字数</param>
+    public void ShowTip(string data, int hang = 21)
     {
         // One-time setup runs lazily on the first ShowTip call, not in Awake.
         if (m_IsInit == false)
@@ -67,8 +68,8 @@ public class WxlTip2 : MonoBehaviour
                 {
                     WxlManagerCtrl.TipManager.CloseRuningTip();
                 }
-                // Text is laid out by WxlHelper.PaiBanText with the argument 21 before display.
-                tipText.text = WxlHelper.PaiBanText(data, 21);
+                // Text is laid out by WxlHelper.PaiBanText, hang characters a line (21 by default).
+                tipText.text = WxlHelper.PaiBanText(data, hang);
                 Tip.SetActive(true);
             }
         }
@@ -98,7 +99,8 @@ public class WxlTip2 : MonoBehaviour
     public void CloseRuningTip()
     {
         // Once CloseTip has been called, this no longer hides a popup that is already showing.
-        if (isTipShow)
+        // Before the first ShowTip there is no popup to hide.
+        if (isTipShow && m_IsInit)
         {
             Tip.SetActive(false);
         }

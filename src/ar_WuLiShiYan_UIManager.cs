@@ -343,7 +343,7 @@ public class ar_WuLiShiYan_UIManager : MonoBehaviour {
         }
         else
         {
-            iTween.ColorTo(Scale.gameObject, iTween.Hash("a", 255, "time", 0.25f));
+            iTween.ColorTo(Scale.gameObject, iTween.Hash("a", 1, "time", 0.25f));
             OpenEvent();
         }
     }

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using EventTriggerListener = WxlHelper.EventTriggerListener;
 using MouseMoveObj = WxlHelper.MouseMoveObj;
-using WxlManagerCtrl;
+using static WxlManagerCtrl;
 
 public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 {

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using WxlAR.Tools;                 //AR相关
 using MouseMoveObj = WxlHelper.MouseMoveObj;
-using WxlManagerCtrl;
+using static WxlManagerCtrl;
 
 public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
 {
@@ -620,25 +620,25 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
         switch (obj.name)
         {
             case "btn_1":
-                SoundManager.Play("B(1)", () =>
+                WxlManagerCtrl.SoundManager.Play("B(1)", () =>
                 {
-                    SoundManager.Play("Main (1)");
+                    WxlManagerCtrl.SoundManager.Play("Main (1)");
                 });
                 WxlClassStateManager.Instance.ChangeState();
                 TipManager.ShowTip("点击“按钮”显示对应模型，再次点击可以单独显示模型。");
 
                 break;
             case "btn_2":
-                SoundManager.Play("B(2)", () =>
+                WxlManagerCtrl.SoundManager.Play("B(2)", () =>
                 {
-                    SoundManager.Play("Main (2)");
+                    WxlManagerCtrl.SoundManager.Play("Main (2)");
                 });
                 WxlClassStateManager.Instance.ChangeState();
                 break;
             case "btn_3":
-                SoundManager.Play("B(3)", () =>
+                WxlManagerCtrl.SoundManager.Play("B(3)", () =>
                 {
-                    SoundManager.Play("Main (3)");
+                    WxlManagerCtrl.SoundManager.Play("Main (3)");
                 });
                 // Only this button enters the measuring state, and the other buttons switch to the
                 // default state.
@@ -646,9 +646,9 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
                 TipManager.ShowTip("拖动托盘里的小钢球到测量圆筒上，使其掉入圆筒中");
                 break;
             case "btn_4":
-                SoundManager.Play("B(4)", () =>
+                WxlManagerCtrl.SoundManager.Play("B(4)", () =>
                 {
-                    SoundManager.Play("Main (4)");
+                    WxlManagerCtrl.SoundManager.Play("Main (4)");
                 });
                 WxlClassStateManager.Instance.ChangeState();
                 break;

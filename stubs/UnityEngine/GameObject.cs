@@ -124,8 +124,9 @@ namespace UnityEngine
         {
             if (name.Contains("/"))
             {
+                // "/a/b" starts at a root; "a/b" may start at any object named a, as in Unity.
                 var parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-                foreach (var root in Engine.SceneObjects().Where(g => g.transform.parent == null && g.name == parts[0]))
+                foreach (var root in Engine.SceneObjects().Where(g => (g.transform.parent == null || !name.StartsWith("/")) && g.name == parts[0]))
                 {
                     var found = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
                     if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
