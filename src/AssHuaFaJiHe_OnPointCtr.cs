@@ -3,22 +3,22 @@ using UnityEngine.EventSystems;
 using System.Collections;
 public class AssHuaFaJiHe_OnPointCtr : MonoBehaviour,IPointerClickHandler{
 	AudioSource myAudio;
-    AssHuaFaJiHe_MyGameCtr core;
+    AssXiDaoTou_MyGameCtr core;
     int i;
     public bool isSprite = true;
     void Start()
     {
         myAudio = GetComponent<AudioSource>();
-        core = GetComponentInParent<AssHuaFaJiHe_MyGameCtr>();
+        core = GetComponentInParent<AssXiDaoTou_MyGameCtr>();
     }
     /// <summary>
     /// 点击发生器图标的时候播放
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        // Each click appends the name of the object under the pointer, so NameList grows by one
+        // Each click appends the name of the object under the pointer, so myList grows by one
         // per click.
-        core.NameList.Add(eventData.pointerEnter.name);
+        core.myList.Add(eventData.pointerEnter.name);
 
         if (core.checkNum())
         {
@@ -29,7 +29,7 @@ public class AssHuaFaJiHe_OnPointCtr : MonoBehaviour,IPointerClickHandler{
         {
             // Compares the last two clicks and reports a mismatch only on an even count, that is,
             // after the second click of each pair.
-            if (core.NameList[core.NameList.Count - 1] != core.NameList[core.NameList.Count - 2] && core.NameList.Count % 2 == 0)
+            if (core.myList.Count % 2 == 0 && core.myList[core.myList.Count - 1] != core.myList[core.myList.Count - 2])
             {
                 core.DesappearError();
                 print("butong");
