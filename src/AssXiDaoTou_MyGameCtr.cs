@@ -120,6 +120,8 @@ public class AssXiDaoTou_MyGameCtr : MonoBehaviour
     /// </summary>
     void targetResort()
     {
+		// Emptied first so a reshuffle's Add does not throw on keys already present.
+		mySpriteObj3.Clear ();
 		for(int i = 0; i < myList2.Count; i++)
         {
 			if(i < 12)
@@ -138,8 +140,6 @@ public class AssXiDaoTou_MyGameCtr : MonoBehaviour
             }
 
         }
-		// Emptied so the next call's Add does not throw on keys already present.
-		mySpriteObj3.Clear ();
     }
 		
 
@@ -319,14 +319,12 @@ public class AssXiDaoTou_MyGameCtr : MonoBehaviour
     /// </summary>
     void collectGameObject()
     {
-		// Each AssXiDaoTou_None holder may carry at most one Image, since every image is added
-		// under the same key j.
 		for (int j = 0; j < this.GetComponentsInChildren<AssXiDaoTou_None>().Length; j++) 
 		{
 			mySpriteObj.Add (j, this.GetComponentsInChildren<AssXiDaoTou_None>()[j].gameObject);
 			Image[] testimg= mySpriteObj [j].GetComponentsInChildren <Image>();
 			foreach (Image img in  testimg) {
-				mySpriteObj2.Add (j, img.gameObject);
+				mySpriteObj2[j] = img.gameObject;
 				img.gameObject.SetActive (false);
 			}
 		}
@@ -348,11 +346,11 @@ public class AssXiDaoTou_MyGameCtr : MonoBehaviour
     /// </summary>
     IEnumerator itweenmove2(GameObject myobj)
     {
-		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (myobj.gameObject.name + "word"))
+		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (NameChange[myobj.gameObject.name] + "word"))
         {
 			SpriteObj[NameChange[myobj.gameObject.name] + "word"].SetActive(true);
         }
-		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (myobj.gameObject.name)) 
+		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (NameChange[myobj.gameObject.name])) 
 		{
 			SpriteObj [NameChange [myobj.gameObject.name]].SetActive (true);
         }
@@ -375,11 +373,11 @@ public class AssXiDaoTou_MyGameCtr : MonoBehaviour
     /// </summary>
     IEnumerator itweenmove3(GameObject myobj)
     {
-		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (myobj.gameObject.name + "word"))
+		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (NameChange[myobj.gameObject.name] + "word"))
         {
 			SpriteObj[NameChange[myobj.gameObject.name] + "word"].SetActive(true);
         }
-		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (myobj.gameObject.name)) 
+		if (NameChange.ContainsKey (myobj.gameObject.name) && SpriteObj.ContainsKey (NameChange[myobj.gameObject.name])) 
 		{
 			SpriteObj [NameChange [myobj.gameObject.name]].SetActive (true);
         }

@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Area N: the Ass* engineering-drawing lessons. Their scenes come out of bundles; each test builds the objects that
+    // the lesson's scripts look up and plays it through the host side.
+    public class AreaNTests
+    {
+        static T Add<T>(string name, Transform parent = null) where T : Component
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            if (parent != null) go.transform.SetParent(parent, false);
+            return go.GetComponent<T>() ?? go.AddComponent<T>();
+        }
+
+        static void Swipe(string axis, float value, int frames)
+        {
+            Host.SetTouches(new Touch { phase = TouchPhase.Moved });
+            Host.SetAxis(axis, value);
+            Host.Step(frames);
+            Host.SetTouches();
+            Host.SetAxis(axis, 0);
+        }
+
+        // 铣刀头 pairing game: 24 cards under the game object, pair k ("kNN_part") and 12+k ("kNN_partword").
+        static AssXiDaoTou_MyGameCtr CardGame()
+        {
+            World.Reset();
+            var root = new GameObject("Game");
+            root.SetActive(false);
+            for (int i = 0; i < 24; i++)
+            {
+                var card = new GameObject("k" + (i % 12).ToString("00") + "_part" + (i < 12 ? "" : "word"));
+                card.transform.SetParent(root.transform, false);
+                card.AddComponent<LineRenderer>();
+                card.AddComponent<AssXiDaoTou_OnPointClickGameCtr>();
+            }
+            // a holder of part pictures (two images), hidden when the game starts
+            var holder = new GameObject("pics").AddComponent<AssXiDaoTou_None>();
+            holder.transform.SetParent(root.transform, false);
+            Add<Image>("a", holder.transform); Add<Image>("b", holder.transform);
+            var game = root.AddComponent<AssXiDaoTou_MyGameCtr>();
+            game.core = game;
+            game.myList = new List<string>();
+            game.myaudio = root.AddComponent<AudioSource>();
+            game.myclip = Enumerable.Range(0, 4).Select(i => Resources.Load<AudioClip>("clip" + i)).ToArray();
+            game.spriteWordBg = Enumerable.Range(0, 12).Select(i => new GameObject("word" + i)).ToArray();
+            game.Right = new GameObject("Right");
+            game.error = new GameObject("error");
+            game.desppearTime = 2;
+            root.SetActive(true);
+            Host.Step();
+            return game;
+        }
+
+        [Fact]
+        public void CardGameJudgesRightAndWrongPairs()
+        {
+            var game = CardGame();
+            var cards = game.GetComponentsInChildren<AssXiDaoTou_OnPointClickGameCtr>().Select(c => c.gameObject).ToArray();
+            Assert.False(game.GetComponentInChildren<AssXiDaoTou_None>().transform.GetChild(1).gameObject.activeSelf);
+            // card 3 lies in the middle rows, its partner 15 in row 0, at the slots of (−6.5+2.8j, 0, −3+2.4i)
+            Assert.InRange(cards[3].transform.localPosition.z, -0.7f, 1.9f);
+            Assert.Equal(-3f, cards[15].transform.localPosition.z, 3);
+
+            // wrong pair: red line between the two cards, the error mark, which goes again; the cards stay
+            Host.Click(cards[3]);
+            Host.Click(cards[5]);
+            Host.Step();
+            var line = cards[3].GetComponent<LineRenderer>();
+            Assert.Equal(Color.red, line.material.color);
+            Assert.Equal(cards[5].transform.position, line.GetPosition(1));
+            Assert.True(game.error.activeSelf);
+            // each judged card shows the label over its partner's slot (row 0 for cards 0..5)
+            System.Func<GameObject, int> col = c => Mathf.RoundToInt((c.transform.localPosition.x + 6.5f) / 2.8f);
+            Assert.True(game.spriteWordBg[col(cards[15])].activeSelf && game.spriteWordBg[col(cards[17])].activeSelf);
+            Assert.Equal(2, game.spriteWordBg.Count(w => w.activeSelf));
+            Assert.Equal(col(cards[17]), game.ReflectNum(cards[17]));
+            Host.RunSeconds(3f);
+            Assert.False(game.error.activeSelf);
+            Assert.True(cards[3].activeSelf && cards[5].activeSelf);
+
+            // right pair: green line, "Right" halfway, both cards go at 2.5 s
+            Host.Click(cards[3]);
+            Host.Click(cards[15]);
+            Host.Step();
+            Assert.Equal(Color.green, line.material.color);
+            Assert.Equal(cards[15].transform.position, line.GetPosition(1));
+            Assert.True(game.Right.activeSelf);
+            Assert.Equal((cards[3].transform.position + cards[15].transform.position) / 2, game.Right.transform.position);
+            Host.RunSeconds(3f);
+            Assert.False(cards[3].activeSelf || cards[15].activeSelf || game.Right.activeSelf);
+
+            game.buttonReset();
+            Assert.True(cards[3].activeSelf && cards[15].activeSelf);
+            Assert.Empty(game.myList);
+            // 画法几何's icons judge on the same game: a first click is not judged, the icon grows to 3
+            var icon = Add<AssHuaFaJiHe_OnPointCtr>("icon", game.transform);
+            Host.Step();
+            Host.Click(icon.gameObject);
+            Host.RunSeconds(0.3f);
+            Assert.Equal(new[] { "icon" }, game.myList);
+            Assert.Equal(3f, icon.transform.localScale.x, 2);
+            Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+        }
+    }
+}
