@@ -96,17 +96,16 @@ public class AssXiDaoTou_CtrlCamera_3DToole : MonoBehaviour
                         target.RotateAround(target2.position, Vector3.up, -m_Right);
                         break;
                     case "up":
-                        // The limit tests world x, while Translate moves along the target's local
-                        // axes by default.
-                        if (target.transform.position.x > targettf.x - height)
+                        // Moves along world x, the axis the limit tests.
+                        if (target.transform.position.x < targettf.x + height)
                         {
-                            target.Translate(new Vector3(0.03f * moveradio, 0));
+                            target.Translate(new Vector3(0.03f * moveradio, 0), Space.World);
                         }
                         break;
                     case "down":
-                        if (target.transform.position.x < targettf.x + height)
+                        if (target.transform.position.x > targettf.x - height)
                         {
-                            target.Translate(new Vector3(-0.03f * moveradio, 0));
+                            target.Translate(new Vector3(-0.03f * moveradio, 0), Space.World);
                         }
                         break;
                 }

@@ -20,11 +20,21 @@ namespace Game.Tests
 
         static void Swipe(string axis, float value, int frames)
         {
+            // the mouse axes are this frame's movement
             Host.SetTouches(new Touch { phase = TouchPhase.Moved });
-            Host.SetAxis(axis, value);
-            Host.Step(frames);
+            for (int i = 0; i < frames; i++) { Host.SetAxis(axis, value); Host.Step(); }
             Host.SetTouches();
-            Host.SetAxis(axis, 0);
+        }
+
+        // two fingers `apart` pixels apart, moving by `step` a frame
+        static void Pinch(float apart, float step, int frames)
+        {
+            for (int i = 0; i < frames; i++, apart += step)
+            {
+                Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(640 - apart / 2, 360) }, new Touch { phase = TouchPhase.Moved, position = new Vector2(640 + apart / 2, 360) });
+                Host.Step();
+            }
+            Host.SetTouches();
         }
 
         // 铣刀头 pairing game: 24 cards under the game object, pair k ("kNN_part") and 12+k ("kNN_partword").
@@ -107,6 +117,64 @@ namespace Game.Tests
             Assert.Equal(new[] { "icon" }, game.myList);
             Assert.Equal(3f, icon.transform.localScale.x, 2);
             Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+        }
+
+        [Fact]
+        public void CutterHeadPartTapShowsItsNameAndTurnsIt()
+        {
+            World.Reset();
+            var light = new GameObject("Directional Light");
+            light.SetActive(false);
+            var names = light.AddComponent<AssXiDaoTou_NameManager>();
+            names.back = Add<Button>("Back");
+            light.SetActive(true);
+            var model = new GameObject("xidaotou").AddComponent<Animator>();
+            var text = Add<Text>("Name");
+            var ima = new GameObject("ima");
+            AssXiDaoTou_OnPointClickCtr Part(string name)
+            {
+                var p = new GameObject(name).AddComponent<AssXiDaoTou_OnPointClickCtr>();
+                p.transform.SetParent(model.transform, false);
+                p.transform.position = new Vector3(1, 0, 0);
+                p.mytext = text; p.ima = ima; p.ratio = 2;
+                return p;
+            }
+            var dailun = Part("dailun");
+            var zuoti = Part("zuoti");
+            Host.Step();
+            Host.Click(dailun.gameObject);
+            Assert.Equal("皮带轮", text.text);
+            Assert.False(model.enabled);
+            Host.RunSeconds(1.7f);
+            Assert.True(ima.activeSelf);
+            Assert.Equal(2f, dailun.transform.localScale.x, 1);
+            // a tap while a tween runs only names the part
+            Host.Click(zuoti.gameObject);
+            Assert.Equal("座体", text.text);
+            Host.RunSeconds(6f);
+            Assert.Equal(new Vector3(1, 0, 0), zuoti.transform.position);
+            Assert.Equal(new Vector3(1, 0, 0), dailun.transform.position);
+            Assert.Equal(1f, dailun.transform.localScale.x, 3);
+            Assert.True(model.enabled && !ima.activeSelf);
+
+            // the camera rig: up/down swipes shift the model along x, at most `height` from its start; pinch FOV 25..50
+            var cam = new GameObject("Main Camera").AddComponent<Camera>();
+            var rig = cam.gameObject.AddComponent<AssXiDaoTou_CtrlCamera_3DToole>();
+            rig.target = model.transform; rig.target2 = light.transform; rig.m_MainCamera = cam;
+            rig.height = 0.3f; rig.moveradio = 1;
+            Host.Step();
+            Swipe("Mouse Y", 1, 30);
+            Assert.InRange(model.transform.position.x, 0.29f, 0.33f);
+            Swipe("Mouse Y", -1, 60);
+            Assert.InRange(model.transform.position.x, -0.33f, -0.29f);
+            Pinch(100, 5, 40);
+            Assert.Equal(24f, cam.fieldOfView);
+            Pinch(300, -5, 40);
+            Assert.Equal(51f, cam.fieldOfView);
+
+            // back on the first page closes the lesson: to the AR module's start
+            Host.Click(names.back.gameObject);
+            World.RunUntilScene("ARScanInitScene");
         }
     }
 }
