@@ -28,7 +28,7 @@ public class AssHuaFaJiHe_QiuFaYuYin : MonoBehaviour {
     }
     void OnDisable()
     {
-        StopCoroutine(playsound(myclip1));
+        StopAllCoroutines();
         myaudio.clip = null;
     }
     void OnEnable()

@@ -176,5 +176,65 @@ namespace Game.Tests
             Host.Click(names.back.gameObject);
             World.RunUntilScene("ARScanInitScene");
         }
+
+        [Fact]
+        public void BallValvePlayButtonPlaysPausesAndReplays()
+        {
+            World.Reset();
+            Animator.StateLengths["qiufa"] = 4;
+            var model = new GameObject("BallValve").AddComponent<Animator>();
+            var btn = Add<AssHuaFaJiHe_AnimatorPlayBtn>("Play");
+            btn.gameObject.AddComponent<Image>();
+            btn.gameObject.AddComponent<Button>();
+            btn.ani = model; btn.AniName = "qiufa";
+            btn.obj = new[] { new GameObject("Tip") };
+            btn.progressImg = Add<Image>("Progress");
+            btn.playImg = Resources.Load<Sprite>("play"); btn.pauseImg = Resources.Load<Sprite>("pause"); btn.replayImg = Resources.Load<Sprite>("replay");
+            var img = btn.GetComponent<Image>();
+            Host.Step();
+            Host.Click(btn.gameObject);
+            Assert.False(btn.obj[0].activeSelf);
+            Assert.Same(btn.playImg, img.sprite);
+            Host.RunSeconds(1f);
+            Assert.Equal(0.25f, btn.progressImg.fillAmount, 2);
+            Host.Click(btn.gameObject);
+            Assert.Same(btn.pauseImg, img.sprite);
+            Assert.True(AssHuaFaJiHe_AnimatorPlayBtn.isMusicPause);
+            Host.RunSeconds(1f);
+            Assert.Equal(0.25f, btn.progressImg.fillAmount, 2);
+            Host.Click(btn.gameObject);
+            Assert.False(AssHuaFaJiHe_AnimatorPlayBtn.isMusicPause);
+            Host.RunSeconds(3.2f);
+            // at the end the state freezes and the button offers a replay: back to the start, paused
+            Assert.Same(btn.replayImg, img.sprite);
+            Assert.InRange(btn.progressImg.fillAmount, 0.999f, 1f);
+            Host.Click(btn.gameObject);
+            Host.Step();
+            Assert.Same(btn.pauseImg, img.sprite);
+            Assert.Equal(0f, btn.progressImg.fillAmount);
+            Host.Click(btn.gameObject);
+            Host.RunSeconds(1f);
+            Assert.Same(btn.playImg, img.sprite);
+            Assert.Equal(0.25f, btn.progressImg.fillAmount, 2);
+        }
+
+        [Fact]
+        public void BallValveNarrationStartsAgainWhenReEnabled()
+        {
+            World.Reset();
+            var voice = new GameObject("YuYin");
+            voice.AddComponent<AudioSource>();
+            voice.SetActive(false);
+            var narration = voice.AddComponent<AssHuaFaJiHe_QiuFaYuYin>();
+            narration.myclip1 = new[] { Resources.Load<AudioClip>("v0"), Resources.Load<AudioClip>("v1") };
+            voice.SetActive(true);
+            Host.RunSeconds(1.5f);
+            Assert.Same(narration.myclip1[0], voice.GetComponent<AudioSource>().clip);
+            narration.enabled = false;
+            narration.enabled = true;
+            // the new sequence is at its first clip (1.5..4.5 s); the old one would have moved on at 3 s
+            Host.RunSeconds(1.7f);
+            Assert.Same(narration.myclip1[0], voice.GetComponent<AudioSource>().clip);
+        }
     }
 }
