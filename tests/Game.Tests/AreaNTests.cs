@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
@@ -235,6 +236,140 @@ namespace Game.Tests
             // the new sequence is at its first clip (1.5..4.5 s); the old one would have moved on at 3 s
             Host.RunSeconds(1.7f);
             Assert.Same(narration.myclip1[0], voice.GetComponent<AudioSource>().clip);
+        }
+
+        [Fact]
+        public void AssemblyDrawingSectionShowsItsPanelAndModel()
+        {
+            World.Reset();
+            var cam = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            cam.transform.position = new Vector3(0, 0, -10);
+            cam.gameObject.AddComponent<AssDuZhuangPeiTu_ActiveCtr>().Camtg = new GameObject("CamTarget");
+            var menu = new GameObject("Canvas");
+            var canvas2 = Add<AssDuZhuangPeiTu_clickmove>("CanvasScend");
+            var model = new GameObject("bengti");
+            model.SetActive(false);
+            model.AddComponent<BoxCollider>();
+            model.AddComponent<AssDuZhuangPeiTu_clickmove>().is3dModel = true;
+            model.GetComponent<AssDuZhuangPeiTu_clickmove>().canDispear = true;
+            model.AddComponent<AssDuZhuangPeiTu_CtrlModel_3DTool>().target = model.transform;
+            var panels = Enumerable.Range(0, 9).Select(i => new GameObject("panel" + i)).ToArray();
+            var choose = Add<AssDuZhuangPeiTu_ButtonCtr>("three_1", canvas2.transform);
+            choose.gameObject.AddComponent<Button>();
+            choose.obj = panels; choose.mychoice = AssDuZhuangPeiTu_ButtonCtr.Choice.three_1;
+            var main = new GameObject("Main").AddComponent<AssDuZhuangPeiTu_MainCtr>();
+            var none = new GameObject[0];
+            main.obj1 = main.obj2 = main.obj4 = main.objcommn = main.objNoShow3 = none;
+            main.obj3 = new[] { model };
+            main.OtherObjNoShow = new[] { new GameObject("Tip") };
+            main.canvas2 = canvas2.gameObject; main.canvasOrigin = menu;
+            main.otherAni = new GameObject("Ani").AddComponent<Animator>();
+            main.cebianlan = Add<Image>("CeBianLan", canvas2.transform);
+            main.size3 = 640;
+            var three = Add<Button>("Three", menu.transform);
+            three.onClick.AddListener(main.m_ButtonThree);
+            var back = Add<Button>("Back", canvas2.transform);
+            back.onClick.AddListener(main.ReturnMenu);
+            Host.Step();
+            Assert.False(canvas2.gameObject.activeSelf || main.OtherObjNoShow[0].activeSelf);
+
+            Host.Click(three.gameObject);
+            Host.Step();
+            Assert.True(canvas2.gameObject.activeSelf && model.activeSelf && !menu.activeSelf);
+            Assert.Equal(new Vector2(226, 640), main.cebianlan.rectTransform.sizeDelta);
+            Assert.False(canvas2.canMove);
+            Host.Click(choose.gameObject);
+            Assert.Equal(new[] { false, false, false, false, true, false, false, false, false }, panels.Select(p => p.activeSelf));
+
+            // a swipe turns the model 5° a frame; a drag moves it under the pointer at its depth
+            Swipe("Mouse X", -1, 3);
+            Assert.Equal(15f, model.transform.eulerAngles.y, 3);
+            Host.MouseDown(new Vector3(640, 360));
+            Host.MousePosition = new Vector3(640 + 360, 360);
+            Host.Step(3);
+            Host.MouseUp();
+            Assert.Equal(10 * Mathf.Tan(30 * Mathf.Deg2Rad), model.transform.position.x, 3);
+            // a double tap within 0.5 s puts the model away, turned back
+            Host.RunSeconds(1f);
+            Host.Click(model);
+            Host.RunSeconds(0.4f);
+            Assert.True(model.activeSelf);
+            Host.Click(model);
+            Assert.False(model.activeSelf);
+            Assert.Equal(0f, model.transform.eulerAngles.y, 3);
+
+            Host.Click(back.gameObject);
+            Assert.True(menu.activeSelf && !canvas2.gameObject.activeSelf && canvas2.canMove);
+            Assert.True(main.otherAni.GetCurrentAnimatorStateInfo(0).IsName("none"));
+        }
+
+        [Fact]
+        public void DrawingPanelDragIsClampedWhenItEnds()
+        {
+            World.Reset();
+            var canvas = new GameObject("Canvas", typeof(RectTransform)).GetComponent<RectTransform>();
+            var drag = Add<AssXianDaiGongChengTuXue_MyDrag>("DragPanel", canvas);
+            drag.canvas = canvas; drag.Obj = drag.GetComponent<RectTransform>();
+            drag.Obj.anchoredPosition = new Vector2(-83, 244);
+            var model = new GameObject("QiuZuo");
+            var gesture = Add<AssQiuZuoYuanZhu_BallValveGesture>("Gesture", drag.transform);
+            gesture.target = model.transform; gesture.isQiuFa = true;
+            Host.Step();
+            void Send<T>(float x, float y, ExecuteEvents.EventFunction<T> f) where T : IEventSystemHandler
+                => ExecuteEvents.Execute(drag.gameObject, new PointerEventData(null) { position = new Vector2(x, y) }, f);
+            Send(100, 100, ExecuteEvents.pointerDownHandler);
+            // while the panel is held, a swipe does not turn the model
+            Swipe("Mouse X", -1, 2);
+            Assert.Equal(0f, model.transform.eulerAngles.y);
+            Send(900, -200, ExecuteEvents.dragHandler);
+            Assert.Equal(new Vector2(717, -56), drag.Obj.anchoredPosition);
+            Send(900, -200, ExecuteEvents.endDragHandler);
+            Assert.Equal(new Vector2(600, 20), drag.Obj.anchoredPosition);
+            Swipe("Mouse X", -1, 2);
+            Assert.Equal(10f, model.transform.eulerAngles.y, 3);
+            Send(600, 20, ExecuteEvents.pointerDownHandler);
+            Send(-800, 600, ExecuteEvents.dragHandler);
+            Send(-800, 600, ExecuteEvents.endDragHandler);
+            Assert.Equal(new Vector2(-600, 390), drag.Obj.anchoredPosition);
+        }
+
+        [Fact]
+        public void PumpBodyButtonAlternatesCoverAndState()
+        {
+            World.Reset();
+            var ctrl = Add<AssZhuSaiBengBengTi_AnimatorCtrl>("CoverBtn");
+            ctrl.gameObject.AddComponent<Button>();
+            ctrl.myAni = new GameObject("BengTi").AddComponent<Animator>();
+            ctrl.name1 = "open"; ctrl.name2 = "close";
+            ctrl.cover = Add<Image>("Cover");
+            ctrl.cover.gameObject.SetActive(false);
+            Host.Step();
+            foreach (var (state, shown) in new[] { ("close", true), ("open", false), ("close", true) })
+            {
+                Host.Click(ctrl.gameObject);
+                Assert.True(ctrl.myAni.GetCurrentAnimatorStateInfo(0).IsName(state));
+                Assert.Equal(shown, ctrl.cover.gameObject.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void BallValveSectionButtonsGoBackToTheirFirstSprite()
+        {
+            World.Reset();
+            var btn = Add<Button>("ShowParts");
+            var img = btn.gameObject.AddComponent<Image>();
+            var show = btn.gameObject.AddComponent<AssHuaFaJiHe_ObjShowConceal>();
+            show.FirstItem = new[] { btn.gameObject }; show.btn = btn;
+            show.expanOne = Resources.Load<Sprite>("expand"); show.backOne = Resources.Load<Sprite>("back");
+            var box = new GameObject("Containers").AddComponent<AssHuaFaJiHe_GameObjContainers>();
+            box.ObjShow = new[] { show };
+            Host.Step();
+            Host.Click(btn.gameObject);
+            Assert.Same(show.expanOne, img.sprite);
+            box.ObjShowSpriteBack();
+            Assert.Same(show.backOne, img.sprite);
+            Host.Click(btn.gameObject);
+            Assert.Same(show.expanOne, img.sprite);
         }
     }
 }
