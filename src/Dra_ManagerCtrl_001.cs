@@ -25,6 +25,6 @@ public class Dra_ManagerCtrl_001 {
     public static void End()
     {
         Dra_SoundManager_001.End();
-        Dra_SoundManager_001.End();
+        Dra_CameraManager_001.End();
     }
 }

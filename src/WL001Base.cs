@@ -4,6 +4,7 @@ using WXLLibs;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using EventTriggerListener = RenvozaHelper.EventTriggerListener;
 
 /// <summary>
 /// Base screen: four buttons switch the demo, concept, analysis and application content, and the
@@ -349,15 +350,15 @@ public class WL001Base : BaseFingerHelper
 
 
 
-    void Awake()
+    protected void Awake()
     {
         Debug.Log("大学物理重做版，基础代码运行成功");
 
         AutoRotationHelper.Left();
     }
 
-    // Use this for initialization
-    void Start()
+    // Use this for initialization; subclasses with their own Start call base.Start().
+    protected void Start()
     {
         // Each of these adds listeners, so Start must run only once per instance or each click
         // would fire its handler twice.

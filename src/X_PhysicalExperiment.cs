@@ -24,6 +24,6 @@ public class X_PhysicalExperiment {
     public static void End()
     {
         Dra_SoundManager_001.End();
-        Dra_SoundManager_001.End();
+        Dra_CameraManager_001.End();
     }
 }

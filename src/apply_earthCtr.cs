@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 
 /// <summary>
-/// Moves this object along the waypoint list of apply_EarthEllipseGenerate, and uses index2
+/// Moves this object along the waypoint list of AssWuLiNew_EarthEllipseGenerate, and uses index2
 /// (waypoints reached, never wrapped) to run the lesson in stages with pauses, guide lines, trails
 /// and captions.
 /// </summary>
@@ -48,7 +48,7 @@ public class apply_earthCtr : MonoBehaviour
         myaudio = this.GetComponent<AudioSource>();
         // Taken once in Start, so the list must already be filled by then; later steps index it up
         // to 443, so it needs at least 444 points.
-        wayPoints = FindObjectOfType<apply_EarthEllipseGenerate>().pointList;
+        wayPoints = FindObjectOfType<AssWuLiNew_EarthEllipseGenerate>().pointList;
 
         ini();
     }

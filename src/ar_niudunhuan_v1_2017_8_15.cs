@@ -7,7 +7,7 @@ using UnityEngine;
 public class ar_niudunhuan_v1_2017_8_15 : MonoBehaviour
 {
     public float sizeTime = 0.03f;
-    public float size = 1;
+    public float size = 1.3f;
     /// <summary>
     /// The names are swapped: maxSize is the lower bound and minSize the upper bound of the field
     /// of view.
@@ -23,8 +23,7 @@ public class ar_niudunhuan_v1_2017_8_15 : MonoBehaviour
         Vector3 _temp = transform.eulerAngles;
         x = _temp.y;
         y = _temp.x;
-        // The field of view starts at size (1), which is below maxSize (1.3). Spreading the
-        // fingers is then blocked until pinching in raises it above 1.3.
+        // The field of view starts at size, the closest view the pinch allows (maxSize, 1.3).
         Camera.main.fieldOfView = size;
     }
 	

@@ -89,6 +89,7 @@ public class ar_particlemove_v1_s1_c1_2017_8_31 : WL001Base
         InitNewBtn();
         Init();
         InitPlane();
+        base.Start();
     }
 
     public GameObject m_PlaneParent;

@@ -22,6 +22,7 @@ public class ar_xunhuanguocheng_v1_s1_c1_2017_8_31 : WL001Base
     public Button m_NewBack;
     void Awake()
     {
+        base.Awake();
         WXLLibs.Debuger.Log("循环过程动画");
     }
     public void NewBtn3DDo()
@@ -107,6 +108,7 @@ public class ar_xunhuanguocheng_v1_s1_c1_2017_8_31 : WL001Base
         // Sets the upper scene before the listeners exist, so the view starts there.
         SceneOpen();
         InitNewBtn();
+        base.Start();
     }
 
     void Update()
