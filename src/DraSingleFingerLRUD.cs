@@ -22,7 +22,8 @@ public class DraSingleFingerLRUD : MonoBehaviour
 
     void Update()
     {
-        if (isCanDo)
+        // Two fingers are left to DraTwoFingerZoom: FingerDo's pinch branch would take their last positions first.
+        if (isCanDo && Input.touchCount < 2)
         {
             WxlHelper.FingerDo(left, right, up, down);
         }

@@ -64,12 +64,14 @@ public class Dra_AnimatorCtrl_001 : MonoBehaviour
                     progress.value = stateinfo.normalizedTime;
                     bgLine.fillAmount = stateinfo.normalizedTime;
                 }
-                // Near the end, speed 0 freezes the last frame and the sound is stopped.
+                // Near the end, speed 0 freezes the last frame, the sound is stopped and the play
+                // button offers a replay.
                 if (m_ThisProgressImg.fillAmount > 0.999f)
                 {
                     if (WxlManagerCtrl.SoundManager != null)
                         WxlManagerCtrl.SoundManager.Stop();
                     m_ThisTimeAni.speed = 0;
+                    m_ThisPlayBtn.GetComponent<Image>().sprite = m_ThisReplayImg;
                 }
             }
         }

@@ -202,6 +202,77 @@ namespace Game.Tests
             Assert.Equal(new Vector3(-2.142f, 0.025f, 0), earthGo.transform.localPosition);
         }
 
+        static void Swipe(float x, float y)
+        {
+            Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(640, 400) });
+            Host.SetAxis("Mouse X", x); Host.SetAxis("Mouse Y", y);
+            Host.Step();
+            Host.SetTouches();
+        }
+
+        // The animation player's objects: a model's animator, play and replay buttons, fill image and scrub bar.
+        static Dra_AnimatorCtrl_001 Player(GameObject parent, string state = "Show")
+        {
+            var go = Child(parent, "Player");
+            go.SetActive(false);
+            var c = go.AddComponent<Dra_AnimatorCtrl_001>();
+            c.m_ThisTimeAni = Child(go, "Model", typeof(Animator)).GetComponent<Animator>();
+            c.m_ThisTimeAniName = state;
+            c.m_ThisPlayImg = Sprite.Create(null, new Rect(), Vector2.zero); c.m_ThisPauseImg = Sprite.Create(null, new Rect(), Vector2.zero);
+            c.m_ThisReplayImg = Sprite.Create(null, new Rect(), Vector2.zero);
+            c.m_ThisProgressImg = Child(go, "Fill", typeof(Image)).GetComponent<Image>();
+            c.m_ThisPlayBtn = Btn(go, "Play"); c.m_ThisRePlayBtn = Btn(go, "RePlay");
+            c.progress = Child(go, "Progress", typeof(Scrollbar)).GetComponent<Scrollbar>();
+            c.bgLine = Child(go, "Line", typeof(Image)).GetComponent<Image>();
+            go.SetActive(true);
+            return c;
+        }
+        static void Press(Component c, bool down)
+        {
+            var data = new UnityEngine.EventSystems.PointerEventData(null);
+            if (down) UnityEngine.EventSystems.ExecuteEvents.Execute(c.gameObject, data, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+            else UnityEngine.EventSystems.ExecuteEvents.Execute(c.gameObject, data, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+        }
+
+        [Fact]
+        public void L3_MagnetisationPansAndZoomsThePictureAndResets()
+        {
+            World.Reset();
+            var root = new GameObject("Lesson", typeof(DraSingleFingerLRUD), typeof(DraTwoFingerZoom));
+            root.SetActive(false);
+            var m = root.AddComponent<ar_daxuewuli_citiezhidecihua_201894>();
+            m.imagePanel = Child(root, "Image", typeof(RectTransform));
+            m.imagePanel.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(10, 20, 0);
+            m.reshImageBtn = Btn(root, "Reset"); m.backBtn = Child(root, "Back"); m.title = Child(root, "Title");
+            m.aniCtrl = Player(root);
+            root.SetActive(true);
+            Host.Step();
+            Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
+            var rect = m.imagePanel.GetComponent<RectTransform>();
+
+            Swipe(-1, 0.2f); Swipe(0, 1);
+            Assert.Equal(new Vector3(5, 25, 0), rect.anchoredPosition3D);
+            Assert.False(On(m.backBtn) || On(m.title));
+            Pinch(100); // compared with the fingers of an earlier pinch
+            float at = rect.localScale.x;
+            Pinch(300);
+            Assert.Equal(at + 0.02f, rect.localScale.x, 4);
+            Pinch(200);
+            Assert.Equal(at, rect.localScale.x, 4);
+            // Holding the player's scrub bar stops the panning.
+            Press(m.aniCtrl.progress, true);
+            Swipe(1, 0);
+            Assert.Equal(5f, rect.anchoredPosition3D.x);
+            Press(m.aniCtrl.progress, false);
+            Swipe(1, 0);
+            Assert.Equal(10f, rect.anchoredPosition3D.x);
+
+            Host.Click(m.reshImageBtn.gameObject);
+            Assert.Equal(new Vector3(10, 20, 0), rect.anchoredPosition3D);
+            Assert.Equal(0.7f, rect.localScale.x, 4);
+            Assert.True(On(m.backBtn) && On(m.title));
+        }
+
         [Fact]
         public void L4_NewtonRingsPinchStaysBetweenItsLimits()
         {
@@ -359,6 +430,51 @@ namespace Game.Tests
             s.loadanim0103();
             Host.Step(2);
             Assert.Equal("anim0103", SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void L8_AnimationPlayerPausesScrubsAndReplaysWithItsNarration()
+        {
+            World.Reset();
+            var sound = Child(new GameObject("GameLoop"), "SoundManager");
+            var talk = Child(sound, "Main (1)", typeof(AudioSource)).GetComponent<AudioSource>();
+            talk.clip = Resources.Load<AudioClip>("talk");
+            WxlManagerCtrl.SoundManager = sound.AddComponent<WxlSoundManager>();
+            Animator.StateLengths["Demo"] = 2f;
+            var c = Player(new GameObject("Canvas"), "Demo");
+            var ani = c.m_ThisTimeAni;
+            var img = c.m_ThisPlayBtn.GetComponent<Image>();
+            Host.Step();
+            Assert.True(ani.speed == 0 && img.sprite == c.m_ThisPlayImg);
+
+            WxlManagerCtrl.SoundManager.Play("Main (1)");
+            Host.Click(c.m_ThisPlayBtn.gameObject);
+            Host.RunSeconds(0.5f);
+            Assert.True(ani.speed == 1 && img.sprite == c.m_ThisPauseImg);
+            Assert.Equal(0.25f, c.progress.value, 2);
+            Host.Click(c.m_ThisPlayBtn.gameObject);
+            Host.RunSeconds(0.5f);
+            Assert.True(ani.speed == 0 && img.sprite == c.m_ThisPlayImg && !talk.isPlaying);
+            Assert.Equal(0.25f, c.m_ThisProgressImg.fillAmount, 2);
+            Host.Click(c.m_ThisPlayBtn.gameObject);
+            Assert.True(ani.speed == 1 && talk.isPlaying);
+
+            // Scrubbing: held, the animation stops; released, it plays on from the bar's place.
+            Press(c.progress, true);
+            Assert.Equal(0f, ani.speed);
+            c.progress.value = 0.8f;
+            Press(c.progress, false);
+            Assert.Equal(0.8f, ani.GetCurrentAnimatorStateInfo(0).normalizedTime, 3);
+            Host.RunSeconds(0.5f);
+            // At the end: frozen, narration stopped, and the button offers a replay.
+            Assert.True(ani.speed == 0 && !talk.isPlaying && img.sprite == c.m_ThisReplayImg);
+            Host.Click(c.m_ThisPlayBtn.gameObject);
+            Host.Step();
+            Assert.True(ani.speed == 0 && img.sprite == c.m_ThisPlayImg && c.progress.value == 0);
+            Host.Click(c.m_ThisPlayBtn.gameObject);
+            Host.RunSeconds(0.5f);
+            Host.Click(c.m_ThisRePlayBtn.gameObject);
+            Assert.Equal(0f, ani.GetCurrentAnimatorStateInfo(0).normalizedTime);
         }
 
         [Fact]
