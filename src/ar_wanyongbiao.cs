@@ -295,8 +295,10 @@ public class ar_wanyongbiao : MonoBehaviour
     //还原滑块与转盘的情况
     private void HuaKuaiIni()
     {
-        // Position 0.2 matches the "50Ω" label. The needle at -45° is the zero reading (see
-        // ToRotate).
+        // Position 0.2 matches the "50Ω" label and the resistance. The needle at -45° is the zero
+        // reading (see ToRotate).
+        baseValue = 0.2f;
+        HuaDongDianYa = 50;
         huaKuaiObj.transform.localPosition = new Vector3(0.2f, 0, 0);
         huaKuaiText.text = "50Ω";
         rotate = -45;

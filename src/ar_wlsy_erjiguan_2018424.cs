@@ -708,7 +708,8 @@ public class ar_wlsy_erjiguan_2018424 : MonoBehaviour
                                 mData2 = 18.1f;
                                 break;
                         }
-                        Btn1Roation(mData2);
+                        Btn2Roation(mData2);
+                        SetTex2(mData2);
                         Debu.Log("点击按钮2", mIndex2, mData2);
                         MessageCenter.msgInstance.SendMessage("Btn2_20187301034581", mIndex2);
 
@@ -905,6 +906,7 @@ public class ar_wlsy_erjiguan_2018424 : MonoBehaviour
                     mIsZheng = !mIsZheng;
                     //这里把正反状态告诉其他的脚本
                     MessageCenter.msgInstance.SendMessage("2018871500132", mIsZheng);
+                    SetZhengFuShow(mIsZheng ? 0 : 1);
                     
 
                     if (mIsZheng)

@@ -388,7 +388,7 @@ public class ar_wlsy_fenguangji_2018424 : MonoBehaviour
 
     public void LightMove(float value)
     {
-        lightMove.anchoredPosition3D = new Vector3(value, lightMove.anchoredPosition3D.y, lightMove.anchoredPosition3D.y);
+        lightMove.anchoredPosition3D = new Vector3(value, lightMove.anchoredPosition3D.y, lightMove.anchoredPosition3D.z);
     }
 
     public void ShowData(bool _IsShow = true)

@@ -624,6 +624,9 @@ public class ar_wlsy_huisidengdianqiao_2018424 : MonoBehaviour
         {
             m_Data = 0;
             m_Roation_y = 246f;
+            // The knob stands still at the reset angle and can be clicked again.
+            m_TempY = m_Roation_y;
+            m_IsCanClick = true;
             InitKonb();
         }
 

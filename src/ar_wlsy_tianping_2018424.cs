@@ -150,7 +150,7 @@ public class ar_wlsy_tianping_2018424 : MonoBehaviour {
 
     private void OnDestroy()
     {
-        WxlStateManager.CleanInstance();
+        WxlClassStateManager.CleanInstance();
     }
 
     /// <summary>

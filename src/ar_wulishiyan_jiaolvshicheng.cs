@@ -111,7 +111,7 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			}
 		}
 
-		public wodetanhuang()
+		private void Awake()
 		{
 			_mass = 0.78f;
 			tempZ = base.transform.localScale.z;
@@ -264,7 +264,7 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			}
 		}
 
-		public wodefama()
+		private void Awake()
 		{
 			basePos = base.transform.position;
 			_name = base.transform.GetChild(0).GetComponent<TextMesh>();
@@ -446,7 +446,7 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			}
 		}
 
-		public inputClass()
+		private void Awake()
 		{
 			errorMark = base.transform.GetChild(2).GetComponent<Image>();
 			rightMark = base.transform.GetChild(3).GetComponent<Image>();
@@ -1017,9 +1017,9 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			// the sums are 54 and 36, giving deltaX = 18 * 0.33333 ≈ 6.0.
 			deltaX = (sixResults[3] + sixResults[4] + sixResults[5] - sixResults[0] - sixResults[1] - sixResults[2]) * 0.33333f;
 			temp = 1f / deltaX;
-			// deltaX is in millimetres, so the extra 0.001 factor turns it into metres. With
-			// deltaX = 6.0 this gives 0.00588 / 6 * 0.001 ≈ 9.8e-7.
-			Kvalue = 0.0058800005f * temp * 0.001f;
+			// deltaX is in millimetres, so dividing by 0.001 turns it into metres. With deltaX =
+			// 6.0 this gives 0.00588 / 6 / 0.001 = 0.98 (N/m).
+			Kvalue = 0.0058800005f * temp / 0.001f;
 			myText[0].text = deltaX.ToString("f2") + "mm";
 			myText[1].text = deltaX.ToString("f2");
 			myText[2].text = Kvalue.ToString();

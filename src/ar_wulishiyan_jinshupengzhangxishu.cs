@@ -160,9 +160,9 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
 
     void caculate() {
         MetelBar.transform.localScale = new Vector3(1,1,1+ delatZeng);
-        // This converts the arctangent from radians using 170/π, not 180/π. Example: delatZeng
-        // 0.01 with ratio 8 gives atan(0.08) ≈ 0.0798 rad, about 4.32°.
-        Q = Mathf.Atan(delatZeng * ratio)*170/3.1415926f;
+        // This converts the arctangent from radians to degrees. Example: delatZeng 0.01 with ratio
+        // 8 gives atan(0.08) ≈ 0.0798 rad, about 4.57°.
+        Q = Mathf.Atan(delatZeng * ratio)*180/3.1415926f;
         // This is the squared hypotenuse, with 0.01625 as the fixed squared base. At delatZeng 0
         // the root is about 0.1275, so the Shenchang x scale is about 1.02.
         hengdaopinfang = 0.01625f+delatZeng*delatZeng;
@@ -258,8 +258,8 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
 
     public Text[] allText;
     void WenDuShow() {
-        StartInt2++;
         StartInt2 = StartInt2 % 9;
+        StartInt2++;
         float DomoveNum;
         if (StartInt == 0)
         {
@@ -267,8 +267,8 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
             DomoveNum = 29.6f;
         }
         else {
-            // StartInt2 is incremented before this, and taken mod 9, so it lies in 0..8. After
-            // nine readings it becomes 0, and index -1 would be out of range.
+            // StartInt2 is taken mod 9 and then incremented, so it lies in 1..9 and the ninth
+            // reading shows allWenDuNums[8].
             DomoveNum = allWenDuNums[StartInt2 - 1];
         }
         DOTween.To(() => wenduNum, (x) => wenduNum = x, DomoveNum, 1);
@@ -344,11 +344,9 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
         allClass = new inputClass[allFields.Length];
         for (int i = 0; i <allFields.Length; i++)
         {
-            // IniData runs from Start, OnEnter and OnExit, so each call adds one more inputClass
-            // to every field. GetComponent then returns whichever copy comes first, not
-            // necessarily the new one.
-            allFields[i].gameObject.AddComponent<inputClass>();
-            allClass[i] = allFields[i].gameObject.GetComponent<inputClass>();
+            // IniData runs from Start, OnEnter and OnExit; each call gives every field a fresh
+            // inputClass in place of the old one.
+            allClass[i] = DraUtil.AddComponent<inputClass>(allFields[i].gameObject);
         }
         for (int i = 0; i < allWenDu.Length; i++)
         {
@@ -409,10 +407,10 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
         public Image rightMark;
 
         /// <summary>
-        /// This runs in a MonoBehaviour constructor, before the component is attached to a scene
-        /// object. It expects child 2 to be the error mark and child 3 the right mark.
+        /// This runs when the component is added to its field. It expects child 2 to be the error
+        /// mark and child 3 the right mark.
         /// </summary>
-        public inputClass()
+        void Awake()
         {
             errorMark = transform.GetChild(2).GetComponent<Image>();
             rightMark = transform.GetChild(3).GetComponent<Image>();

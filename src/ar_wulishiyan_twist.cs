@@ -130,7 +130,7 @@ public class ar_wulishiyan_twist : MonoBehaviour
         // Coarse mode: each event moves the value by 10, and it only decreases while it is above
         // 0. Any value strictly between 480 and 520 snaps to 498.58; for example, 490 shows as
         // 498.58.
-        if (wodetiaojie == tiaojie.Default)
+        if (wodetiaojie == tiaojie.cuotiao)
         {
             if (gesture.twistAngle > 0)
             {

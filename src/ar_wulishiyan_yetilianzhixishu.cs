@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using WxlAR.Tools;                 //AR相关
 using MouseMoveObj = WxlHelper.MouseMoveObj;
 using static WxlManagerCtrl;
 

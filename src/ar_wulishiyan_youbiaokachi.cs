@@ -313,15 +313,14 @@ public class ar_wulishiyan_youbiaokachi : MonoBehaviour
     {
         canani = false;
         coin.GetComponent<coinClass>().ini();
-        // Returns the slider to x = -3 but resets baseValue to 0. The first drag therefore jumps
-        // the slider to around ±0.05.
+        // Returns the slider to x = -3, and baseValue with it.
         huadongkuai.transform.localPosition = new Vector3(-3, 0, 0);
         input.text = string.Empty;
         suoDingAni.Play("none");
         CoinCanMoveIni(true);
        WxlManagerCtrl.CameraManager.CameraMove(42);
        WxlManagerCtrl.CameraManager.ReshGuiWei();
-        baseValue = 0;
+        baseValue = -3;
     }
 
 

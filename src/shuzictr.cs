@@ -24,13 +24,15 @@ public class shuzictr : MonoBehaviour {
     }
     public void CharToIntArray(float neirongs)
     {
+        // The six slots show zuixiao..zuida (0..999.99); values outside are held at the limits.
+        neirongs = Mathf.Clamp(neirongs, zuixiao, zuida);
         // The invariant culture forces '.' as the separator; under a comma-decimal culture the dot
         // search would fail.
         string temp = neirongs.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
         temp = temp.PadLeft(6, '0');//小于6个的用0填充
-        // Only the last six characters are kept. For example, 498.58 gives "498.58", 5 gives
-        // "005.00", and 1234.5 gives "234.50", dropping its leading digit.
+        // Only the last six characters are kept. For example, 498.58 gives "498.58" and 5 gives
+        // "005.00".
         temp = temp.Substring(temp.Length - 6, 6);//字符串以后六位为准
 
 
