@@ -369,8 +369,9 @@ public class ar_wlsy_erjiguan_2018424 : MonoBehaviour
             // The measuring state switches to model 1 and shows the function buttons; leaving
             // switches back to model 0 and hides them.
             WxlManagerCtrl.ModelManager.ChangeModel(1);
-            Instance.OnEnter();
+            // The buttons are shown first: OnEnter finds the UI under them by path (active objects only).
             Instance.UIParent.SetActive(true);
+            Instance.OnEnter();
         }
 
         public void OnExit()

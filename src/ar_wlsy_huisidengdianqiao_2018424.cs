@@ -414,8 +414,9 @@ public class ar_wlsy_huisidengdianqiao_2018424 : MonoBehaviour
             WxlManagerCtrl.ModelManager.ChangeModel(1);
             // Entering the CeLiang state reuses the singleton's OnEnter, which initialises
             // everything on the first entry and resets state on each entry after that.
-            Instance.OnEnter();
+            // The buttons are shown first: OnEnter finds the UI under them by path (active objects only).
             Instance.UIParent.SetActive(true);
+            Instance.OnEnter();
         }
 
         public void OnExit()

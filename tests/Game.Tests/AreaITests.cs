@@ -14,20 +14,21 @@ namespace Game.Tests
         const string D3 = "ModelManager/BaseModel/MoveObj/ModelDo/", D2 = "UIManager/UI/CanvasMenuCtr/";
         static GameObject Loop;
 
-        // The object at this path under the parent (made on the way), with these components.
+        // The object at this path under the parent (made on the way, UI ones with a RectTransform), with these components.
         static GameObject O(GameObject parent, string path, params Type[] types)
         {
             var t = parent.transform;
             foreach (var n in path.Split('/'))
             {
                 var c = t.Find(n);
-                if (c == null) { c = new GameObject(n).transform; c.SetParent(t, false); }
+                if (c == null) { c = (path.StartsWith("UI") ? new GameObject(n, typeof(RectTransform)) : new GameObject(n)).transform; c.SetParent(t, false); }
                 t = c;
             }
             foreach (var type in types) if (t.GetComponent(type) == null) t.gameObject.AddComponent(type);
             return t.gameObject;
         }
         static GameObject O(string path, params Type[] types) { return O(Loop, path, types); }
+        static GameObject F(string path) { return Loop.transform.Find(path).gameObject; }
         static T C<T>(string path) where T : Component { return O(path, typeof(T)).GetComponent<T>(); }
         static GameObject At(string path, float x, float y = 0, float z = 0, params Type[] types)
         {
@@ -94,6 +95,25 @@ namespace Game.Tests
         {
             ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { pointerPress = go }, ExecuteEvents.pointerUpHandler);
         }
+
+        // A mouse drag of a part (its MouseMoveObj follows the mouse at its depth) between the EventSystem's pointer
+        // down and up on it: dx, dy world units across the view.
+        static void Drag(GameObject go, float dx, float dy = 0)
+        {
+            var cam = Camera.main;
+            var to = go.transform.position + cam.transform.right * dx + cam.transform.up * dy;
+            Down(go);
+            Host.MouseDown(cam.WorldToScreenPoint(go.transform.position));
+            Host.Step();
+            Host.MousePosition = cam.WorldToScreenPoint(to);
+            Host.Step(2);
+            Host.MouseUp();
+            Up(go);
+            Host.Step();
+        }
+        // A point dx world units across the view from a part.
+        static Vector3 Beside(GameObject go, float dx) { return go.transform.position + Camera.main.transform.right * dx; }
+        static void Clean() { Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception")); }
 
         // One frame of a one-finger swipe (Unity maps it to the mouse axes).
         static void Swipe(float x, float y, int frames = 1)
@@ -163,7 +183,7 @@ namespace Game.Tests
             Assert.True(wires[0].activeSelf && wires[1].activeSelf);
             Assert.Equal(27f, lab.zhizhen.localEulerAngles.z, 2);
 
-            var check = GameObject.Find("GameLoop/" + D2 + "GongNengBtn/Check");
+            var check = F(D2 + "GongNengBtn/Check");
             lab.field.text = "11.5";
             Host.Click(check);
             Assert.Equal("读数正确", lab.resultText.text);
@@ -176,6 +196,113 @@ namespace Game.Tests
             Host.Click(check);
             Assert.Contains(Host.Log, l => l.Contains("FormatException"));
             Assert.False(lab.resultText.transform.parent.gameObject.activeSelf);
+        }
+
+        // I2: the lens dragged onto "EndPosition" snaps there and gives the fingers to the ring image; one left swipe
+        // moves the pivot to 0.83 (window 0.815..0.84): "ShowObjResult" and ruler preset 2; answers from the table.
+        [Fact]
+        public void I2_ReadingMicroscopeFindsTheRingWindow()
+        {
+            var lab = Lab<ar_wlsy_dushuxianweijing_2018425>(l =>
+            {
+                Loop.AddComponent<DraSingleFingerLRUD>();
+                Loop.AddComponent<DraTwoFingerZoom>();
+                l.mUiObj = O("UIManager/UI/CanvasMenuCtr");
+                l.m_DataPanelUI = l.mUiObj.AddComponent<WxlDataPanelUI>();
+                O(D2 + "GongNengBtn/NiuDunHuanMaskBgImage");
+                O(D2 + "GongNengBtn/Back/Button", typeof(Button));
+                O(D2 + "GongNengBtn/Button/ShowObjResult", typeof(Button));
+                O(D2 + "GongNengBtn/Button/ShowData/Text", typeof(Text));
+                O(D2 + "GongNengBtn/Button/ShowData", typeof(Button));
+                O(D2 + "GongNengBtn/Button/CheckData", typeof(Button));
+                for (int i = 0; i < 11; i++) Field(D2 + "GongNengBtn/ShowData/ShowWindow/Data/" + i);
+                O(D3 + "NiuDunHuanYi", typeof(BoxCollider));
+                O(D3 + "EndPosition");
+                l.m_MainNiuDunHuan = C<Image>(D2 + "GongNengBtn/NiuDunHuanMaskBgImage/Ring");
+                l.m_NiuDunHuanFuDu = 0.33f;
+                l.mainAnimator = C<Animator>(D3 + "Main");
+                l.ruler = O(D3 + "Ruler");
+                l.xuanNiu = O(D3 + "XuanNiu");
+                l.showObjResultCamera = O("CameraManager/ResultCamera");
+                l.mainCamera = O("CameraManager/CameraFinger");
+            });
+            Menu(3);
+            var lens = F(D3 + "NiuDunHuanYi");
+            var end = F(D3 + "EndPosition");
+            var result = F(D2 + "GongNengBtn/Button/ShowObjResult");
+            end.transform.position = Beside(lens, 2.5f);
+            Assert.False(result.activeSelf);
+
+            Drag(lens, 2.5f);
+            Host.RunSeconds(0.3f);
+            Assert.Equal(end.transform.localPosition, lens.transform.localPosition);
+            Assert.False(lens.GetComponent<BoxCollider>().enabled);
+            Swipe(-1, 0);
+            Assert.Equal(0.83f, lab.m_MainNiuDunHuan.rectTransform.pivot.x, 4);
+            Assert.True(result.activeSelf);
+            Assert.Equal(-0.16f, lab.ruler.transform.localPosition.z, 4);
+            Assert.Equal(71.6f, lab.xuanNiu.transform.localEulerAngles.z, 3);
+            Host.Click(result);
+            Assert.True(lab.showObjResultCamera.activeSelf && !lab.mainCamera.activeSelf);
+
+            var data = Enumerable.Range(0, 3).Select(i => F(D2 + "GongNengBtn/ShowData/ShowWindow/Data/" + i).GetComponent<InputField>()).ToArray();
+            data[0].text = "22.821"; data[1].text = "27.45";
+            Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
+            Assert.True(Mark(data[0], "Right") && Mark(data[1], "Wrong"));
+            Assert.False(Mark(data[2], "Right") || Mark(data[2], "Wrong"));
+            Clean();
+        }
+
+        // I3: switch on (the supply unlocks 1 s later), three supply steps = row 3: 0.60 V / 1.20 mA; "ZhengFuBtn" turns
+        // to reverse (meters cleared, switch off, the reverse table shown), two steps = −5 V / 0.001 mA; exact strings.
+        [Fact]
+        public void I3_DiodeCurveStepsTheSupply()
+        {
+            var lab = Lab<ar_wlsy_erjiguan_2018424>(l =>
+            {
+                l.mZhengLine = O(D3 + "Zheng");
+                l.mFanLine = O(D3 + "Fan");
+                O(D3 + "Toggle", typeof(Animator), typeof(BoxCollider));
+                foreach (var m in new[] { "Monitor1/", "Monitor2/", "Ammeter/" }) { O(D3 + m + "Text", typeof(TextMesh)); O(D3 + m + "TextBig", typeof(TextMesh)); }
+                O(D3 + "Ammeter", typeof(BoxCollider));
+                foreach (var b in new[] { "Btn1", "Btn2" }) O(D3 + "Ammeter/" + b, typeof(BoxCollider));
+                foreach (var t in new[] { "Text1", "Text2" }) O(D3 + "Ammeter/" + t, typeof(TextMesh));
+                foreach (var b in new[] { "ShowData", "ZhengFuBtn" }) O(D2 + "GongNengBtn/Button/" + b + "/Text", typeof(Text));
+                foreach (var b in new[] { "Button/ShowData", "Button/ZhengFuBtn", "Button/CheckData", "Back/Button" }) O(D2 + "GongNengBtn/" + b, typeof(Button));
+                for (int i = 0; i < 28; i++) Field(D2 + "GongNengBtn/DataPanel/" + (i < 14 ? "Zheng" : "Fu") + "/Inout/" + i);
+            });
+            Menu(3);
+            string Meter(int n) { return F(D3 + "Monitor" + n + "/TextBig").GetComponent<TextMesh>().text; }
+            var supply = F(D3 + "Ammeter");
+            Assert.Equal("0.00mA", Meter(1));
+            Assert.False(supply.GetComponent<BoxCollider>().enabled);
+            Host.Click(F(D3 + "Toggle"));
+            Host.RunSeconds(1.1f);
+            Assert.True(supply.GetComponent<BoxCollider>().enabled);
+            for (int i = 0; i < 3; i++) { Host.Click(supply); Host.RunSeconds(1.1f); }
+            Assert.Equal("0.60V", Meter(2));
+            Assert.Equal("1.20mA", Meter(1));
+            Assert.Equal("电源调整第3次", F(D3 + "Ammeter/TextBig").GetComponent<TextMesh>().text);
+
+            Host.Click(F(D2 + "GongNengBtn/Button/ZhengFuBtn"));
+            Assert.Equal("当前电压：反向电压", F(D2 + "GongNengBtn/Button/ZhengFuBtn/Text").GetComponent<Text>().text);
+            Assert.Equal("0.00V", Meter(2));
+            Assert.True(lab.mFanLine.activeSelf && !lab.mZhengLine.activeSelf);
+            Assert.False(F(D2 + "GongNengBtn/DataPanel/Zheng").activeSelf);
+            Host.RunSeconds(1.1f);
+            Assert.False(supply.GetComponent<BoxCollider>().enabled);
+            Host.Click(F(D3 + "Toggle"));
+            Host.RunSeconds(1.1f);
+            for (int i = 0; i < 2; i++) { Host.Click(supply); Host.RunSeconds(1.1f); }
+            Assert.Equal("-5V", Meter(2));
+            Assert.Equal("0.001mA", Meter(1));
+
+            InputField In(int i) { return F(D2 + "GongNengBtn/DataPanel/" + (i < 14 ? "Zheng" : "Fu") + "/Inout/" + i).GetComponent<InputField>(); }
+            In(2).text = "0.60"; In(9).text = "1.2"; In(15).text = "-5";
+            Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
+            Assert.True(Mark(In(2), "Right") && Mark(In(9), "Wrong") && Mark(In(15), "Right"));
+            Assert.False(Mark(In(3), "Right") || Mark(In(3), "Wrong"));
+            Clean();
         }
     }
 }
