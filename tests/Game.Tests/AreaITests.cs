@@ -304,5 +304,111 @@ namespace Game.Tests
             Assert.False(Mark(In(3), "Right") || Mark(In(3), "Wrong"));
             Clean();
         }
+
+        // I4: the prism dragged onto the platform opens the eyepiece; holding the platform, 23 swipes right turn it to
+        // −23° and move the spot 1000 → 770, which shows "Data (2)"; the angle answer is 119° 58′.
+        [Fact]
+        public void I4_SpectrometerSpotReachesTheReading()
+        {
+            var lab = Lab<ar_wlsy_fenguangji_2018424>(l =>
+            {
+                l.windowUI = O(D2 + "GongNengBtn/Window");
+                l.dataUI = O(D2 + "GongNengBtn/Data");
+                foreach (var d in new[] { "Data (1)/Right", "Data (1)/Wrong", "Data (2)", "Data (3)" }) O(D2 + "GongNengBtn/Data/ShowWindow/Data/" + d);
+                l.endPosition = O(D3 + "Platform/End");
+                l.trigonometric = O(D3 + "Prism", typeof(BoxCollider));
+                l.upObj = O(D3 + "Platform/Up");
+                O(D2 + "GongNengBtn/CloseData/Text", typeof(Text));
+                l.closeDataBtn = C<Button>(D2 + "GongNengBtn/CloseData");
+                l.checkDataBtn = C<Button>(D2 + "GongNengBtn/Check");
+                l.lightMove = (RectTransform)O(D2 + "GongNengBtn/Window/Spot").transform;
+                l.lightMove.anchoredPosition3D = new Vector3(0, 5, 0);
+                l.ge = C<InputField>(D2 + "GongNengBtn/Ge");
+                l.fen = C<InputField>(D2 + "GongNengBtn/Fen");
+            });
+            Menu(3);
+            Host.Step();
+            lab.endPosition.transform.position = Beside(lab.trigonometric, -2);
+            Drag(lab.trigonometric, -2);
+            Host.RunSeconds(0.3f);
+            Assert.True(lab.windowUI.activeSelf);
+            Assert.Equal(lab.endPosition.transform.localPosition, lab.trigonometric.transform.localPosition);
+
+            Turn(lab.upObj, 1, 0, 23);
+            Assert.Equal(337f, lab.upObj.transform.eulerAngles.y, 3);
+            Assert.Equal(new Vector3(770, 5, 0), lab.lightMove.anchoredPosition3D);
+            Assert.True(lab.dataUI.activeSelf && F(D2 + "GongNengBtn/Data/ShowWindow/Data/Data (2)").activeSelf);
+            Assert.False(F(D2 + "GongNengBtn/Data/ShowWindow/Data/Data (3)").activeSelf);
+            Assert.Equal("关闭数据", lab.closeDataBtn.GetComponentInChildren<Text>().text);
+
+            var right = F(D2 + "GongNengBtn/Data/ShowWindow/Data/Data (1)/Right");
+            var wrong = F(D2 + "GongNengBtn/Data/ShowWindow/Data/Data (1)/Wrong");
+            lab.ge.text = "119"; lab.fen.text = "59";
+            Host.Click(lab.checkDataBtn.gameObject);
+            Assert.True(wrong.activeSelf && !right.activeSelf);
+            lab.fen.text = "58";
+            Host.Click(lab.checkDataBtn.gameObject);
+            Assert.True(right.activeSelf && !wrong.activeSelf);
+            lab.ge.text = lab.fen.text = "";
+            Host.Click(lab.checkDataBtn.gameObject);
+            Assert.False(right.activeSelf || wrong.activeSelf);
+            Clean();
+        }
+
+        // I5: the meter dropped on the board gives the rough value, then the bridge; box 3 opens the pointer view; two
+        // range presses enable knob 2 and swing the pointer to 297°, each knob click takes 3° off and sets one digit:
+        // Konb3 ×2 + Konb6 = 2001, pointer 288°; zero resets knobs to 246° at once; answers "5555" … "14969.6".
+        [Fact]
+        public void I5_WheatstoneBridgeSumsTheKnobs()
+        {
+            const string B1 = D3 + "huisideng 1/", UI = D2 + "GongNengBtn/";
+            Lab<ar_wlsy_huisidengdianqiao_2018424>(l =>
+            {
+                foreach (var c in new[] { "Base", "Show", "Explain" }) O(D3 + "huisideng 2/Biao/" + c);
+                O(D3 + "huisideng 2/Biao", typeof(BoxCollider));
+                O(D3 + "huisideng 2/Di/EndPosition");
+                for (int i = 1; i <= 6; i++) O(B1 + "Konb" + i, typeof(BoxCollider));
+                for (int i = 1; i <= 3; i++) O(B1 + "Box_" + i, typeof(BoxCollider));
+                foreach (var c in new[] { "Point", "Change", "ChangeZero" }) O(B1 + "PointBox/" + c);
+                O(B1 + "OnOff_1"); O(B1 + "OnOff_2");
+                for (int i = 0; i < 5; i++) Field(UI + "DataPanel/DataImage/" + i);
+                O(UI + "Button/ShowData/Text", typeof(Text));
+                foreach (var b in new[] { "Button/ShowData", "Button/CheckData", "Back/Button", "PointerShowUI/RoationButton", "PointerShowUI/Zero" }) O(UI + b, typeof(Button));
+                O("CameraManager/PointerCamera");
+            });
+            Menu(3);
+            var meter = F(D3 + "huisideng 2/Biao");
+            F(D3 + "huisideng 2/Di/EndPosition").transform.position = Beside(meter, 2);
+            Drag(meter, 2);
+            Assert.True(F(D3 + "huisideng 2/Biao/Show").activeSelf);
+            Host.RunSeconds(3.1f);
+            Assert.True(F(B1.TrimEnd('/')).activeSelf && !F(D3 + "huisideng 2").activeSelf);
+            Assert.Equal("点击电阻箱，查看电阻值，写入数据，验证是否正确！", Tip());
+
+            Host.Click(F(B1 + "Box_3"));
+            Assert.True(F(UI + "PointerShowUI").activeSelf && F("CameraManager/PointerCamera").activeSelf);
+            for (int i = 0; i < 2; i++) Host.Click(F(UI + "PointerShowUI/RoationButton"));
+            Assert.True(F(B1 + "Konb2").GetComponent<BoxCollider>().enabled && !F(B1 + "Konb1").GetComponent<BoxCollider>().enabled);
+            var pointer = F(B1 + "PointBox/Point").transform;
+            Host.RunSeconds(5);
+            Assert.Equal(297f, pointer.localEulerAngles.x, 0);
+            foreach (var k in new[] { "Konb3", "Konb3", "Konb6" }) { Host.Click(F(B1 + k)); Host.RunSeconds(2.5f); }
+            Assert.Contains("得到旋钮的总数：2001", Host.Log);
+            Assert.Equal(318f, F(B1 + "Konb3").transform.localEulerAngles.y, 3);
+            Host.RunSeconds(5);
+            Assert.Equal(288f, pointer.localEulerAngles.x, 0);
+
+            Host.Click(F(UI + "PointerShowUI/Zero"));
+            Host.Step();
+            Assert.Equal(246f, F(B1 + "Konb3").transform.localEulerAngles.y, 3);
+            Host.RunSeconds(5);
+            Assert.Equal(270f, pointer.localEulerAngles.x, 0);
+
+            var f = Enumerable.Range(0, 3).Select(i => F(UI + "DataPanel/DataImage/" + i).GetComponent<InputField>()).ToArray();
+            f[0].text = "5555"; f[2].text = "14969.6";
+            Host.Click(F(UI + "Button/CheckData"));
+            Assert.True(Mark(f[0], "Right") && Mark(f[2], "Wrong") && !Mark(f[1], "Wrong"));
+            Clean();
+        }
     }
 }
