@@ -42,6 +42,21 @@ namespace Game.Tests
             O(path + "/Right"); O(path + "/Wrong");
             return C<InputField>(path);
         }
+        static Sprite Sprite(string name)
+        {
+            var t = new Texture2D(1, 1) { name = name };
+            return UnityEngine.Sprite.Create(t, new Rect(0, 0, 1, 1), Vector2.zero);
+        }
+        // The data panel of WxlDataPanelUI under CanvasMenuCtr: "ShowData" toggle, "CheckData", answer fields.
+        static WxlDataPanelUI DataPanel(int fields)
+        {
+            O(D2 + "GongNengBtn/Button/ShowData/Text", typeof(Text));
+            O(D2 + "GongNengBtn/Button/ShowData", typeof(Button));
+            O(D2 + "GongNengBtn/Button/CheckData", typeof(Button));
+            for (int i = 0; i < fields; i++) Field(D2 + "GongNengBtn/ShowData/ShowWindow/Data/" + i);
+            return O("UIManager/UI/CanvasMenuCtr", typeof(WxlDataPanelUI)).GetComponent<WxlDataPanelUI>();
+        }
+        static InputField Data(int i) { return F(D2 + "GongNengBtn/ShowData/ShowWindow/Data/" + i).GetComponent<InputField>(); }
         static bool Mark(InputField f, string mark) { return f.transform.Find(mark).gameObject.activeSelf; }
         // A button wired (as in the scene) to a public method of the lab.
         static Button Wired(string path, UnityEngine.Events.UnityAction action)
@@ -208,14 +223,10 @@ namespace Game.Tests
                 Loop.AddComponent<DraSingleFingerLRUD>();
                 Loop.AddComponent<DraTwoFingerZoom>();
                 l.mUiObj = O("UIManager/UI/CanvasMenuCtr");
-                l.m_DataPanelUI = l.mUiObj.AddComponent<WxlDataPanelUI>();
+                l.m_DataPanelUI = DataPanel(11);
                 O(D2 + "GongNengBtn/NiuDunHuanMaskBgImage");
                 O(D2 + "GongNengBtn/Back/Button", typeof(Button));
                 O(D2 + "GongNengBtn/Button/ShowObjResult", typeof(Button));
-                O(D2 + "GongNengBtn/Button/ShowData/Text", typeof(Text));
-                O(D2 + "GongNengBtn/Button/ShowData", typeof(Button));
-                O(D2 + "GongNengBtn/Button/CheckData", typeof(Button));
-                for (int i = 0; i < 11; i++) Field(D2 + "GongNengBtn/ShowData/ShowWindow/Data/" + i);
                 O(D3 + "NiuDunHuanYi", typeof(BoxCollider));
                 O(D3 + "EndPosition");
                 l.m_MainNiuDunHuan = C<Image>(D2 + "GongNengBtn/NiuDunHuanMaskBgImage/Ring");
@@ -245,7 +256,7 @@ namespace Game.Tests
             Host.Click(result);
             Assert.True(lab.showObjResultCamera.activeSelf && !lab.mainCamera.activeSelf);
 
-            var data = Enumerable.Range(0, 3).Select(i => F(D2 + "GongNengBtn/ShowData/ShowWindow/Data/" + i).GetComponent<InputField>()).ToArray();
+            var data = Enumerable.Range(0, 3).Select(Data).ToArray();
             data[0].text = "22.821"; data[1].text = "27.45";
             Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
             Assert.True(Mark(data[0], "Right") && Mark(data[1], "Wrong"));
@@ -408,6 +419,52 @@ namespace Game.Tests
             f[0].text = "5555"; f[2].text = "14969.6";
             Host.Click(F(UI + "Button/CheckData"));
             Assert.True(Mark(f[0], "Right") && Mark(f[2], "Wrong") && !Mark(f[1], "Wrong"));
+            Clean();
+        }
+
+        // I6: each stopwatch press counts ten rings, 2 s apart (19 s before the next press); at count 50 the counter
+        // shows "050", the ruler of count 50 and the result panel; "清零" goes back to count 0.
+        [Fact]
+        public void I6_MichelsonCountsRingsToTheRuler()
+        {
+            var lab = Lab<ar_wlsy_maikeerxungansheyi_2018424>(l =>
+            {
+                l.m_DataPanelUI = DataPanel(11);
+                l.jiShu = O(D2 + "GongNengBtn/JiShu").AddComponent<WxlNumberShow>();
+                l.jiShu.showData = Enumerable.Range(0, 3).Select(i => O(D2 + "GongNengBtn/JiShu/Show" + i, typeof(Image), typeof(Animator)).GetComponent<Image>()).ToArray();
+                l.jiShu.numberParent = O(D2 + "GongNengBtn/JiShu/Numbers");
+                for (int i = 0; i < 10; i++) C<Image>(D2 + "GongNengBtn/JiShu/Numbers/" + i).sprite = Sprite(i.ToString());
+                l.jiShu.onClick = O(D2 + "GongNengBtn/JiShu/Click", typeof(Button), typeof(Animator)).GetComponent<Button>();
+                l.jiShu.rectMask2D = C<RectMask2D>(D2 + "GongNengBtn/JiShu");
+                l.ApertureCtrlUI = O(D2 + "GongNengBtn/Rings/All");
+                O(D2 + "GongNengBtn/Rings/All/Base", typeof(Image)); O(D2 + "GongNengBtn/Rings/OLD");
+                l.showResultPanel = O(D2 + "GongNengBtn/Result");
+                l.allCamera = new[] { O("CameraManager/RulerCamera") };
+                l.dongShouBackBtn = C<Button>(D2 + "GongNengBtn/Back");
+                l.qingLing = C<Button>(D2 + "GongNengBtn/QingLing");
+                l.ruler1 = Enumerable.Range(0, 6).Select(i => O(D3 + "Ruler1/" + i)).ToArray();
+                l.ruler2 = Enumerable.Range(0, 6).Select(i => O(D3 + "Ruler2/" + i)).ToArray();
+            });
+            Menu(3);
+            string Count() { return string.Concat(lab.jiShu.showData.Select(i => i.sprite.name)); }
+            Assert.Equal("000", Count());
+            Assert.True(lab.ruler1[0].activeSelf && lab.showResultPanel.activeSelf);
+            Assert.Equal(7, F(D2 + "GongNengBtn/Rings/All").transform.childCount);   // "Base" + six rings
+            Host.Click(lab.jiShu.onClick.gameObject);
+            Host.RunSeconds(1);
+            Assert.Equal("001", Count());
+            Assert.False(lab.showResultPanel.activeSelf);
+            for (int i = 0; i < 4; i++) { Host.RunSeconds(19.5f); Host.Click(lab.jiShu.onClick.gameObject); }
+            Host.RunSeconds(19.5f);
+            Assert.Equal("050", Count());
+            Assert.True(lab.ruler1[1].activeSelf && lab.ruler2[1].activeSelf && !lab.ruler1[0].activeSelf);
+            Assert.True(lab.showResultPanel.activeSelf && lab.allCamera[0].activeSelf);
+
+            Host.Click(lab.qingLing.gameObject);
+            Assert.True(lab.ruler1[0].activeSelf && !lab.ruler1[1].activeSelf);
+            Data(0).text = "52.63135";
+            Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
+            Assert.True(Mark(Data(0), "Right"));
             Clean();
         }
     }
