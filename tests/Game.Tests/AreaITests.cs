@@ -93,7 +93,7 @@ namespace Game.Tests
             var lab = Loop.AddComponent<T>();
             scene?.Invoke(lab);
             Loop.SetActive(true);
-            Host.Step();
+            Host.Step(2);
             return lab;
         }
 
@@ -465,6 +465,67 @@ namespace Game.Tests
             Data(0).text = "52.63135";
             Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
             Assert.True(Mark(Data(0), "Right"));
+            Clean();
+        }
+
+        // I7: the tray dragged onto the base, "StartCeLiang": it swings ±90° at 4.1° a fixed step; its "Line" passing the
+        // photogate at its rest angle starts the timer (pass 1) and stops it (pass 10); the timer holds at 10 × 0.723 =
+        // 7.230 s, the panel shows the period 0.723; the answer 6.021.
+        [Fact]
+        public void I7_TorsionPendulumTimesTenPasses()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            var lab = Lab<ar_wlsy_niubai_2018424>(l =>
+            {
+                foreach (var b in new[] { "StartCeLiang", "ReCeLiang", "YanZhengJieGuo", "CloseTip" }) O(UI + b, typeof(Button));
+                O(UI + "ShowData/Text", typeof(Text)); O(UI + "ShowData", typeof(Button));
+                O(D2 + "ShowData/Surface");
+                O(D3 + "GuangDianMen/Line/TextShow", typeof(TextMesh));
+                O(D3 + "GuangDianMen/Line", typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+                O(D3 + "XianShiQi/TextShow", typeof(TextMesh)); O(D3 + "XianShiQi/BigText", typeof(TextMesh));
+                O(D3 + "Pan", typeof(BoxCollider), typeof(Rigidbody));
+                O(D3 + "Pan/Line", typeof(BoxCollider)).transform.localPosition = new Vector3(2, 0, 0);
+                F(D3 + "Pan/Line").GetComponent<BoxCollider>().size = Vector3.one * 0.2f;
+                F(D3 + "GuangDianMen/Line").GetComponent<BoxCollider>().size = Vector3.one * 0.2f;
+                O(D3 + "Jin/KongXinYuanZhuTi/Pan");
+                O(D3 + "DownInterface");
+                l.cameraMoveObj = O("CameraManager/Near");
+                l.mDSoundParent = O(D2 + "Sound");
+                var ui = l.mNiuBaiUI = O(D2 + "Data").AddComponent<WlsyNiuBaiDataItem>();
+                ui.mPanShowText = Enumerable.Range(0, 4).Select(i => C<Text>(D2 + "Data/Pan" + i)).ToArray();
+                ui.mJinShowText = Enumerable.Range(0, 4).Select(i => C<Text>(D2 + "Data/Jin" + i)).ToArray();
+                ui.mJinResult = O(D2 + "Data/Result");
+                ui.mJinInput = Field(D2 + "Data/Input");
+                ui.mRight = F(D2 + "Data/Input/Right"); ui.mWrong = F(D2 + "Data/Input/Wrong");
+            });
+            Menu(3);
+            Host.Step();
+            var pan = F(D3 + "Pan");
+            var down = F(D3 + "DownInterface");
+            down.transform.position = Beside(pan, 2.5f);
+            F(D3 + "GuangDianMen/Line").transform.position = down.transform.position + new Vector3(2, 0, 0);   // at rest
+            Drag(pan, 2.5f);
+            Assert.Equal(down.transform.position, pan.transform.position);
+            Assert.True(F(D3 + "Jin").activeSelf);                  // the other body may be chosen now
+
+            Host.Click(F(UI + "StartCeLiang"));
+            Assert.False(F(D3 + "Jin").activeSelf);
+            var gate = F(D3 + "GuangDianMen/Line/TextShow").GetComponent<TextMesh>();
+            Assert.True(Host.RunUntil(() => gate.text == "1次", 3));
+            Host.RunSeconds(7.5f);
+            Assert.Equal("7.230 S", F(D3 + "XianShiQi/TextShow").GetComponent<TextMesh>().text);
+            Assert.True(F(D2 + "ShowData").activeSelf);
+            Assert.True(Host.RunUntil(() => gate.text == "10次", 5));
+            Host.RunSeconds(2);
+            Assert.Equal("10次", gate.text);
+            Assert.Equal("0.723", lab.mNiuBaiUI.mPanShowText[0].text);
+
+            lab.mNiuBaiUI.mJinInput.text = "6.02";
+            Host.Click(F(UI + "YanZhengJieGuo"));
+            Assert.True(lab.mNiuBaiUI.mWrong.activeSelf && !lab.mNiuBaiUI.mJinResult.activeSelf);
+            lab.mNiuBaiUI.mJinInput.text = "6.021";
+            Host.Click(F(UI + "YanZhengJieGuo"));
+            Assert.True(lab.mNiuBaiUI.mRight.activeSelf && lab.mNiuBaiUI.mJinResult.activeSelf);
             Clean();
         }
     }
