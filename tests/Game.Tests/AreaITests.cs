@@ -528,5 +528,82 @@ namespace Game.Tests
             Assert.True(lab.mNiuBaiUI.mRight.activeSelf && lab.mNiuBaiUI.mJinResult.activeSelf);
             Clean();
         }
+
+        // I8: the gold piece (12.5 g) on the left pan tips the beam left; a 10 g weight on the right pan keeps it left;
+        // the rider swiped 50 steps (1.59 → −0.07, half the scale = 2.5 g) brings it to the middle (±0.15); answers
+        // within 12.5 ± 0.15.
+        [Fact]
+        public void I8_BalanceWeighsWithWeightsAndRider()
+        {
+            var m = default(TianPingManager);
+            var lab = Lab<ar_wlsy_tianping_2018424>(l =>
+            {
+                Loop.AddComponent<DraSingleFingerLRUD>();
+                m = Loop.AddComponent<TianPingManager>();
+                l.showText = O(D2 + "ShowText");
+                l.text = C<Text>(D2 + "ShowText/Text");
+                m.balanceAnimator = C<Animator>(D3 + "Balance");
+                m.balanceOpen = C<Animator>(D3 + "Balance/Open");
+                m.CeObj = new[] { "jin", "MianHua", "Mu" }.Select(n => O(D3 + n, typeof(BoxCollider)).AddComponent<TianPingItem>()).ToArray();
+                m.CeObj[0].quality = 12.5f;
+                for (int i = 0; i < 3; i++) m.CeObj[i].transform.position = new Vector3(-1.5f, 3 * i, 0);
+                m.ObjEnd = O(D3 + "Balance/ObjEnd");
+                m.leftPan = O(D3 + "Balance/Left");
+                m.RightPan = O(D3 + "Balance/Right");
+                m.youMa = O(D3 + "Balance/YouMa");
+                m.youMa.transform.localPosition = new Vector3(1.59f, 0, 0);
+                m.faMaParent = O(D3 + "FaMa");
+                O(D3 + "FaMa/10/NieZi"); O(D3 + "FaMa/10/Text", typeof(TextMesh));
+                var w = O(D3 + "FaMa/10", typeof(BoxCollider)).AddComponent<TianPingItem>();
+                w.isFama = true; w.quality = 10; w.endPosition = O(D3 + "Balance/Right/At");
+                w.transform.position = new Vector3(1.5f, 0, 0);
+                m.faMa = new[] { w };
+                m.faMaEnd = O(D3 + "Balance/FaMaEnd");
+                m.ctrlYouMan = C<Scrollbar>(D2 + "YouMaBar");
+                m.answer = C<InputField>(D2 + "Answer");
+                m.yanZheng = C<Button>(D2 + "Check");
+                m.ShowResultPosition = O(D2 + "Result");
+                m.showBtn = C<Button>(D2 + "ShowResult");
+                m.ResultTip = O(D2 + "Tip");
+                m.ResultTipText = C<Text>(D2 + "Tip/Text");
+                m.bg = O(D2 + "Bg");
+                m.fangDaFama = C<Button>(D2 + "FangDa");
+                m.CameraMain = F("CameraManager/CameraFinger");
+                m.famaPosition = O(D3 + "FaMaView");
+                m.mCtrlYouMa = C<Button>(D2 + "CtrlYouMa");
+                m.mCameraBack = C<Button>(D2 + "Back/Button");
+                m.rightButton = C<Button>(D2 + "RightBtn");
+                m.chaneSenButton = C<Button>(D2 + "SceneBtn");
+            });
+            Menu(3);
+            Assert.Equal("选择任意一个被测物体，放置到天平的左面托盘。", Tip());
+            bool Beam(string state) { return m.balanceAnimator.GetCurrentAnimatorStateInfo(0).IsName(state); }
+            var gold = m.CeObj[0].gameObject;
+            m.ObjEnd.transform.position = Beside(gold, 2);
+            Drag(gold, 2);
+            Assert.True(Beam("TianPing_BaseToLeft"));
+            Assert.False(m.CeObj[1].gameObject.activeSelf);
+            var weight = m.faMa[0].gameObject;
+            m.faMaEnd.transform.position = Beside(weight, -2);
+            Drag(weight, -2);
+            Host.RunSeconds(0.3f);
+            Assert.Equal(m.faMa[0].endPosition.transform.position, weight.transform.position);
+            Assert.Equal("10g", weight.transform.Find("Text").GetComponent<TextMesh>().text);
+            Assert.True(Beam("TianPing_BaseToLeft"));
+
+            Turn(m.youMa, 1, 0, 50);
+            Assert.Equal(-0.07f, m.youMa.transform.localPosition.x, 3);
+            Assert.True(Beam("TianPing_LeftToBase"));
+
+            m.answer.text = "12.7";
+            Host.Click(m.yanZheng.gameObject);
+            Assert.Equal("输入错误！再试试吧！", m.ResultTipText.text);
+            m.answer.text = "12.4";
+            Host.Click(m.yanZheng.gameObject);
+            Assert.Equal("恭喜！输入正确！", m.ResultTipText.text);
+            Host.RunSeconds(2.1f);
+            Assert.False(m.ResultTip.activeSelf);
+            Clean();
+        }
     }
 }
