@@ -112,11 +112,11 @@ namespace Game.Tests
         }
 
         // A mouse drag of a part (its MouseMoveObj follows the mouse at its depth) between the EventSystem's pointer
-        // down and up on it: dx, dy world units across the view.
-        static void Drag(GameObject go, float dx, float dy = 0)
+        // down and up on it: dx world units across the view, or to a point.
+        static void Drag(GameObject go, float dx) { Drag(go, Beside(go, dx)); }
+        static void Drag(GameObject go, Vector3 to)
         {
             var cam = Camera.main;
-            var to = go.transform.position + cam.transform.right * dx + cam.transform.up * dy;
             Down(go);
             Host.MouseDown(cam.WorldToScreenPoint(go.transform.position));
             Host.Step();
@@ -128,6 +128,8 @@ namespace Game.Tests
         }
         // A point dx world units across the view from a part.
         static Vector3 Beside(GameObject go, float dx) { return go.transform.position + Camera.main.transform.right * dx; }
+        // A point x, y world units across the view from the origin.
+        static Vector3 View(float x, float y) { return Camera.main.transform.right * x + Camera.main.transform.up * y; }
         static void Clean() { Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception")); }
 
         // One frame of a one-finger swipe (Unity maps it to the mouse axes).
@@ -603,6 +605,45 @@ namespace Game.Tests
             Assert.Equal("恭喜！输入正确！", m.ResultTipText.text);
             Host.RunSeconds(2.1f);
             Assert.False(m.ResultTip.activeSelf);
+            Clean();
+        }
+
+        // I9: two 10 g weights dragged onto the hook (each 0.25 below the last): the ruler image eases to
+        // 50040 − 64382 = −14342 for two weights; typed readings checked as exact strings ("4.03" …).
+        [Fact]
+        public void I9_YoungsModulusRulerFollowsTheWeights()
+        {
+            var lab = Lab<ar_wlsy_yangshimoliang_2018424>(l =>
+            {
+                l.endPosition = O(D3 + "Hook");
+                for (int i = 0; i < 3; i++) { O(D3 + "AllFaMa/" + i + "/Text", typeof(TextMesh)); O(D3 + "AllFaMa/" + i + "/NieZi"); O(D3 + "AllFaMa/" + i, typeof(BoxCollider)); }
+                l.ruler = (RectTransform)O(D2 + "GongNengBtn/Window/RulerWin/Ruler").transform;
+                l.windowShow = O(D2 + "GongNengBtn/Window");
+                O(D2 + "GongNengBtn/Window/RulerWin", typeof(RectMask2D));
+                l.dataWindow = O(D2 + "GongNengBtn/Data/ShowWindow", typeof(RectMask2D)).transform.parent.gameObject;
+                l.inputData = Enumerable.Range(0, 8).Select(i => Field(D2 + "GongNengBtn/Data/ShowWindow/" + i)).ToArray();
+                O(D2 + "GongNengBtn/CloseData/Text", typeof(Text));
+                l.closeDataBtn = C<Button>(D2 + "GongNengBtn/CloseData");
+                l.checkDataBtn = C<Button>(D2 + "GongNengBtn/Check");
+            });
+            Menu(3);
+            Host.Step();
+            var w = Enumerable.Range(0, 3).Select(i => F(D3 + "AllFaMa/" + i)).ToArray();
+            for (int i = 0; i < 3; i++) w[i].transform.position = View(-3, 2 * i);
+            lab.endPosition.transform.position = View(1, 0);
+            Drag(w[0], lab.endPosition.transform.position);
+            Assert.True(lab.dataWindow.activeSelf);
+            Drag(w[1], lab.endPosition.transform.position);
+            Host.RunSeconds(0.3f);
+            Assert.Equal(lab.endPosition.transform.position + new Vector3(0, -0.5f, 0), w[1].transform.position);
+            Assert.Equal("10g", w[1].transform.Find("Text").GetComponent<TextMesh>().text);
+            Host.RunSeconds(20);
+            Assert.Equal(-14342f, lab.ruler.anchoredPosition3D.y);
+
+            lab.inputData[0].text = "4.03"; lab.inputData[1].text = "4.8";
+            Host.Click(lab.checkDataBtn.gameObject);
+            Assert.True(Mark(lab.inputData[0], "Right") && Mark(lab.inputData[1], "Wrong"));
+            Assert.False(Mark(lab.inputData[2], "Right") || Mark(lab.inputData[2], "Wrong"));
             Clean();
         }
     }
