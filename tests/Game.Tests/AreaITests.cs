@@ -646,5 +646,75 @@ namespace Game.Tests
             Assert.False(Mark(lab.inputData[2], "Right") || Mark(lab.inputData[2], "Wrong"));
             Clean();
         }
+
+        // I10: the spring dragged onto the hanger starts the scale at 3185; a weight dropped into the hanger counts 1:
+        // spring to 0.92, sight to its first stop, scale to 1618; readings 10 … 20 inside their bounds give
+        // deltaX = (16+18+20−10−12−14)·0.33333 = 6.00 mm and K = 0.00588/deltaX/0.001 = 0.98 N/m; one outside, no result.
+        [Fact]
+        public void I10_JollyBalanceSpringConstant()
+        {
+            var lab = Lab<ar_wulishiyan_jiaolvshicheng>(l =>
+            {
+                l.tanhuang = At(D3 + "modelw/tanghuang", 0, 5, 0, typeof(BoxCollider));   // away from the hanger
+                O(D3 + "modelw/fama/Text", typeof(TextMesh)); O(D3 + "modelw/fama/NieZi");
+                l.fama = new[] { At(D3 + "modelw/fama", 0, -5, 0, typeof(BoxCollider)) };
+                l.beiPengZhuangWu = O(D3 + "Hanger", typeof(BoxCollider), typeof(Rigidbody));
+                l.beiPengZhuangWu.GetComponent<BoxCollider>().isTrigger = true;
+                O(D3 + "TangHuangGua");
+                l.Pos6 = Enumerable.Range(0, 6).Select(i => O(D3 + "Hanger/Pos/" + i).transform).ToArray();
+                l.moveToBack = O(D3 + "Back").transform;
+                l.moveObj = O(D3 + "Sight");
+                l.movePos = Enumerable.Range(0, 5).Select(i => At(D3 + "SightPos/" + i, 5, i).transform).ToArray();
+                l.diSanXian = O(D3 + "Sight/Line3");
+                l.gongnengBtn = O(D2 + "GongNengBtn");
+                l.renderCam = O("CameraManager/RenderCam");
+                l.t2 = C<Text>(D2 + "GongNengBtn/Window/Text");
+                l.ShowData = O(D2 + "GongNengBtn/Data");
+                l.AniWindows = O(D2 + "GongNengBtn/Ani");
+                l.duibiao = O(D2 + "GongNengBtn/Ani/Scale").transform;
+                l.myText = Enumerable.Range(0, 3).Select(i => C<Text>(D2 + "GongNengBtn/Data/Result" + i)).ToArray();
+                l.myObjs = new[] { O(D2 + "GongNengBtn/Data/Obj0"), O(D2 + "GongNengBtn/Data/Obj1") };
+                l.input = Enumerable.Range(0, 6).Select(i =>
+                {
+                    foreach (var c in new[] { "Placeholder", "Text", "Error", "Right" }) O(D2 + "GongNengBtn/Data/In" + i + "/" + c, typeof(Image));
+                    return O(D2 + "GongNengBtn/Data/In" + i, typeof(InputField));
+                }).ToArray();
+                l.MinArray = new float[] { 9, 11, 13, 15, 17, 19 };
+                l.MaxArray = new float[] { 11, 13, 15, 17, 19, 21 };
+                Wired(D2 + "GongNengBtn/Check", l.CheckData);
+            });
+            Menu(3);
+            var spring = lab.tanhuang;
+            spring.transform.position = View(-3, 0);
+            lab.fama[0].transform.position = View(-3, -2.5f);
+            Drag(spring, lab.beiPengZhuangWu.transform.position);
+            Assert.Equal(new Vector3(0, 0, 2.108f), spring.transform.localPosition);
+            Assert.True(lab.renderCam.activeSelf);
+            Host.RunSeconds(3);
+            Assert.Equal(3185f, lab.duibiao.localPosition.y, 2);
+            Assert.True(lab.ShowData.activeSelf);
+
+            Drag(lab.fama[0], lab.beiPengZhuangWu.transform.position);
+            Assert.Equal(1, lab.HintCounts);
+            Assert.Equal(lab.movePos[0].position, lab.moveObj.transform.position);
+            Host.RunSeconds(3);
+            Assert.Equal(0.92f, spring.transform.localScale.z, 3);
+            Assert.Equal(lab.Pos6[1].position, lab.fama[0].transform.position);
+            Assert.Equal(1618f, lab.duibiao.localPosition.y, 2);
+
+            var readings = new[] { "10", "12", "14", "16", "18", "22" };
+            var fields = lab.input.Select(i => i.GetComponent<InputField>()).ToArray();
+            for (int i = 0; i < 6; i++) fields[i].text = readings[i];
+            var check = F(D2 + "GongNengBtn/Check");
+            Host.Click(check);
+            Assert.True(fields[5].transform.Find("Error").gameObject.activeSelf && fields[0].transform.Find("Right").gameObject.activeSelf);
+            Assert.False(lab.myObjs[0].activeSelf);
+            fields[5].text = "20";
+            Host.Click(check);
+            Assert.True(lab.myObjs[0].activeSelf);
+            Assert.Equal("6.00mm", lab.myText[0].text);
+            Assert.Equal(0.98, double.Parse(lab.myText[2].text, System.Globalization.CultureInfo.InvariantCulture), 4);
+            Clean();
+        }
     }
 }
