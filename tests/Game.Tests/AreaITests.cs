@@ -716,5 +716,61 @@ namespace Game.Tests
             Assert.Equal(0.98, double.Parse(lab.myText[2].text, System.Globalization.CultureInfo.InvariantCulture), 4);
             Clean();
         }
+
+        // I11: each "开始测试" lengthens the rod by 0.001 and tilts the lever by atan(8·ΔL)·180/π (0.458°, then
+        // 0.917°), heats it and shows the next temperature (29.6°, then 30.9°); a reading inside its bounds moves on.
+        [Fact]
+        public void I11_LinearExpansionTiltsTheLever()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            var lab = Lab<ar_wulishiyan_jinshupengzhangxishu>(l =>
+            {
+                l.MetelBar = O(D3 + "Bar");
+                l.Mechine = O(D3 + "Lever").transform;
+                l.Shenchang = O(D3 + "Lever/Arm");
+                l.hot = C<MeshRenderer>(D3 + "Bar/Hot");
+                l.guang1 = O(D3 + "Light1"); l.guang2 = O(D3 + "Light2");
+                l.wendu = C<TextMesh>(D3 + "Thermo");
+                l.FuncFrame = O(UI + "Func");
+                l.ShowData = O(UI + "Data");
+                l.Fangdajing = O(UI + "Lens");
+                l.ShowDataText = C<Text>(UI + "Func/DataText");
+                l.WindowShow = O(UI + "Window");
+                l.rules1 = O(UI + "Window/Rule1"); l.rules2 = O(UI + "Window/Rule2");
+                l.allRulePos = Enumerable.Range(0, 9).Select(i => O(UI + "Window/Pos" + i).transform).ToArray();
+                l.allWenDu = Enumerable.Range(0, 9).Select(i => C<Text>(UI + "Data/T" + i)).ToArray();
+                l.allFields = Enumerable.Range(0, 9).Select(i =>
+                {
+                    foreach (var c in new[] { "Placeholder", "Text", "Error", "Right" }) O(UI + "Data/In" + i + "/" + c, typeof(Image));
+                    return C<InputField>(UI + "Data/In" + i);
+                }).ToArray();
+                l.MinArray = new[] { 29.5f, 30.8f }; l.MaxArray = new[] { 29.7f, 31f };
+                l.startCeShi = Wired(UI + "Func/Start", l.StartExperimemt);
+                Wired(UI + "Func/Check", l.CheckOne);
+            });
+            Menu(3);
+            var start = lab.startCeShi.gameObject;
+            Host.Click(start);
+            Assert.Equal(0.4584f, lab.Mechine.localEulerAngles.x, 3);
+            Assert.Equal("29.6", lab.allWenDu[0].text);
+            Assert.False(lab.startCeShi.enabled);
+            Host.RunSeconds(3);
+            Assert.Equal("29.6°", lab.wendu.text);
+            Assert.True(lab.startCeShi.enabled && lab.WindowShow.activeSelf && lab.rules1.activeSelf);
+            var check = F(UI + "Func/Check");
+            lab.allFields[0].text = "29.6";
+            Host.Click(check);
+            Assert.True(lab.allFields[0].transform.Find("Right").gameObject.activeSelf);
+
+            Host.Click(start);
+            Assert.Equal(0.9167f, lab.Mechine.localEulerAngles.x, 3);
+            Assert.Equal("30.9", lab.allWenDu[1].text);
+            Host.RunSeconds(3);
+            Assert.Equal("30.9°", lab.wendu.text);
+            lab.allFields[1].text = "31";
+            Host.Click(check);
+            Assert.True(lab.allFields[1].transform.Find("Error").gameObject.activeSelf);
+            Clean();
+        }
     }
 }
