@@ -772,5 +772,53 @@ namespace Game.Tests
             Assert.True(lab.allFields[1].transform.Find("Error").gameObject.activeSelf);
             Clean();
         }
+
+        // I12: "线偏振光" shows its machine, tip and (after 0.5 s) its image; each P1 press turns the polarizer −90°
+        // over 2 s, odd presses dim the image to 0.1 (extinction), even ones restore it; circular light never dims.
+        [Fact]
+        public void I12_PolarisedLightExtinctionEveryQuarterTurn()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            var lab = Lab<ar_wulishiyan_pianzhenguang>(l =>
+            {
+                l.fiveMachine = Enumerable.Range(0, 5).Select(i => O(D3 + "Machine" + i)).ToArray();
+                l.fiveGongBtn = Enumerable.Range(0, 5).Select(i => O(UI + "Gong" + i)).ToArray();
+                l.fiveIma = Enumerable.Range(0, 5).Select(i => C<Image>(UI + "Ima" + i)).ToArray();
+                l.xianPzp = O(D3 + "Machine0/P1");
+                l.YuanPzp = O(D3 + "Machine1/P1"); l.boPian1 = O(D3 + "Machine1/BoPian", typeof(BoxCollider));
+                l.ZiRanPzp = O(D3 + "Machine2/P1"); l.boPian2 = O(D3 + "Machine2/BoPian", typeof(BoxCollider));
+                l.buFenP1 = O(D3 + "Machine3/P1", typeof(BoxCollider)); l.buFenP2 = O(D3 + "Machine3/P2", typeof(BoxCollider));
+                l.buFenBoPian = O(D3 + "Machine3/BoPian", typeof(BoxCollider));
+                l.tuoYuanP1 = O(D3 + "Machine4/P1", typeof(BoxCollider)); l.tuoYuanP2 = O(D3 + "Machine4/P2", typeof(BoxCollider));
+                l.tuoYuanBoPian = O(D3 + "Machine4/BoPian", typeof(BoxCollider));
+                for (int i = 0; i < 5; i++) { int k = i; Wired(UI + "Type" + k, () => l.IniActive(k)); }
+                Wired(UI + "Gong0/Rotate", l.XianRotate);
+                Wired(UI + "Gong1/Rotate", l.YuanPianRotate);
+            });
+            Menu(3);
+            Assert.False(lab.fiveMachine.Any(m => m.activeSelf));
+            Host.Click(F(UI + "Type0"));
+            Assert.True(lab.fiveMachine[0].activeSelf && lab.fiveGongBtn[0].activeSelf);
+            Assert.Equal("旋转偏振片P1,有消光现象,即为线偏振光.", Tip());
+            Host.RunSeconds(0.6f);
+            Assert.True(lab.fiveIma[0].gameObject.activeSelf);
+            var p1 = F(UI + "Gong0/Rotate");
+            Host.Click(p1);
+            Host.RunSeconds(2.1f);
+            Assert.Equal(270f, lab.xianPzp.transform.localEulerAngles.z, 2);
+            Assert.Equal(0.1f, lab.fiveIma[0].color.a, 3);
+            Host.Click(p1);
+            Host.RunSeconds(2.1f);
+            Assert.Equal(180f, lab.xianPzp.transform.localEulerAngles.z, 2);
+            Assert.Equal(1f, lab.fiveIma[0].color.a, 3);
+
+            Host.Click(F(UI + "Type1"));
+            Assert.True(lab.fiveMachine[1].activeSelf && !lab.fiveMachine[0].activeSelf);
+            Assert.Equal(0f, lab.xianPzp.transform.localEulerAngles.z);
+            Host.Click(F(UI + "Gong1/Rotate"));
+            Host.RunSeconds(2.1f);
+            Assert.Equal(1f, lab.fiveIma[1].color.a, 3);
+            Clean();
+        }
     }
 }
