@@ -820,5 +820,59 @@ namespace Game.Tests
             Assert.Equal(1f, lab.fiveIma[1].color.a, 3);
             Clean();
         }
+
+        // I13: the wire dragged to the anvil ("HintObj") snaps to "tongsiTopos" and frees the thimble; each downward
+        // swipe turns it 0.2° (travel angle·0.1): 25 swipes = 5°, travel 0.5; in the end window 717..720 the coarse turn
+        // stops and the reading is asked for; answers strictly inside (5.066, 5.07).
+        [Fact]
+        public void I13_MicrometerThimbleTravel()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            var lab = Lab<ar_wulishiyan_qianfenchi>(l =>
+            {
+                Loop.AddComponent<DraSingleFingerLRUD>();
+                l.rotate1 = O(D3 + "Thimble", typeof(BoxCollider)).transform;
+                l.rotate2 = O(D3 + "Sleeve").transform;
+                l.move = O(D3 + "Spindle").transform;
+                l.valueMax = 100;
+                l.TongSiObj = At(D3 + "TongSi", 0, 5, 0, typeof(BoxCollider), typeof(Rigidbody));
+                O(D3 + "tongsiBase"); At(D3 + "tongsiTopos", 0, 0, 3);
+                At(D3 + "HintObj", 0, 0, 0, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+                l.GongNengObj = O(UI + "Func");
+                l.Input = C<InputField>(UI + "Func/Input");
+                l.CheckObj = O(UI + "Func/Result");
+                l.CheckText = C<Text>(UI + "Func/Result/Text");
+                l.toMovePos = O("CameraManager/Near");
+                Wired(UI + "Func/Check", l.CheckEvents);
+            });
+            Menu(3);
+            var wire = lab.TongSiObj;
+            wire.transform.position = View(-3, 0);
+            Drag(wire, F(D3 + "HintObj").transform.position);
+            Host.RunSeconds(0.6f);
+            Assert.Equal(F(D3 + "tongsiTopos").transform.position, wire.transform.position);
+            Assert.Equal("上下滑动屏幕转动微分筒来测量铜丝直径", Tip());
+            Assert.True(lab.rotate1.GetComponent<BoxCollider>().enabled);
+
+            var thimble = lab.rotate1.gameObject;
+            Turn(thimble, 0, -1, 25);
+            Assert.Equal(5f, lab.rotate1.localEulerAngles.z, 3);
+            Assert.Equal(0.5f, lab.rotate1.localPosition.z, 4);
+            Turn(thimble, 0, -1, 3570);
+            Assert.InRange(lab.baseValue, 717, 720);
+            Assert.Equal("读数，并填入输入框中并检查", Tip());
+            Turn(thimble, 0, -1, 5);
+            Assert.InRange(lab.baseValue, 717, 720);
+
+            var check = F(UI + "Func/Check");
+            lab.Input.text = "5.068";
+            Host.Click(check);
+            Assert.Equal("读数正确", lab.CheckText.text);
+            Assert.True(lab.CheckObj.activeSelf);
+            lab.Input.text = "5.07";
+            Host.Click(check);
+            Assert.Equal("读数错误", lab.CheckText.text);
+            Clean();
+        }
     }
 }
