@@ -874,5 +874,63 @@ namespace Game.Tests
             Assert.Equal("读数错误", lab.CheckText.text);
             Clean();
         }
+
+        // I14: "开始" brings the wave; a two-finger clockwise twist steps the coarse knob +10 an event: 45 steps = 450
+        // (outside 468..520: the wave spins), 50 = 500, inside (480, 520): 498.58, a still wave; the six-digit
+        // display shows 4 9 8 . 5 8, and at most 999.99.
+        [Fact]
+        public void I14_OscilloscopeTwistToTheFrequency()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            var knob = default(ar_wulishiyan_twist);
+            var lab = Lab<ar_wulishiyan_shiboqi>(l =>
+            {
+                Loop.AddComponent<EasyTouch>();
+                l.xianLan = O(D3 + "XianLan");
+                l.GongnengFrame = O(UI + "Frame");
+                l.CamerAdd = O(UI + "Knob");
+                l.CamerAdd.SetActive(false);
+                l.StartDataBtn = C<Button>(UI + "Frame/Start");
+                l.ToCamPos = O("CameraManager/Far"); l.ToCamPosMiddle = O("CameraManager/Middle");
+                var ctr = O(D3 + "Screen").AddComponent<shuzictr>();
+                var sprites = Enumerable.Range(0, 11).Select(i => Sprite(i < 10 ? i.ToString() : ".")).ToArray();
+                for (int i = 0; i < 6; i++) O(D3 + "Screen/" + i, typeof(Image)).AddComponent<shuzi>().allsprite = sprites;
+                knob = O(UI + "Knob/Twist").AddComponent<ar_wulishiyan_twist>();
+                knob.myctr = ctr; knob.xian = l.xianLan;
+                knob.t1 = C<Text>(UI + "Knob/T1"); knob.t2 = C<Text>(UI + "Knob/T2");
+            });
+            Menu(3);
+            Host.Click(lab.StartDataBtn.gameObject);
+            Host.RunSeconds(1.1f);
+            Assert.True(lab.xianLan.activeSelf);
+            float angle = 90;
+            void Twist(int events)
+            {
+                for (int i = 0; i <= events; i++, angle -= 3)
+                {
+                    var d = new Vector2(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad)) * 100;
+                    Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(640, 360) - d },
+                                    new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(640, 360) + d });
+                    Host.Step();
+                }
+                angle += 3;
+                Host.SetTouches();
+                Host.Step();
+            }
+            Twist(45);
+            Assert.Equal("450.00", knob.t2.text);
+            Assert.Equal(800f, knob.Torotate);
+            Twist(5);
+            Assert.Equal("500.00", knob.t1.text);
+            Assert.Equal("498.58", knob.t2.text);
+            Host.Step();
+            Assert.Equal(0f, knob.Torotate);
+            string Display() { return string.Concat(lab.GetComponentsInChildren<shuzi>().Select(d => d.myIma.sprite.name)); }
+            Assert.Equal("498.58", Display());
+            Twist(55);                                  // 1050: the display holds at its limit, 999.99
+            Assert.Equal("1050.00", knob.t2.text);
+            Assert.Equal("999.99", Display());
+            Clean();
+        }
     }
 }
