@@ -932,5 +932,68 @@ namespace Game.Tests
             Assert.Equal("999.99", Display());
             Clean();
         }
+
+        // I15: each ball dragged onto the cylinder mouth drops through the two light gates (start 10.00–10.99 s, stop
+        // 50.00–50.99 s, random); after three falls tavg = (t1+t2+t3)·0.3333, viscosity tavg·0.01665, error |η − 0.6|;
+        // answers inside η·(0.95, 1.05).
+        [Fact]
+        public void I15_ViscosityFromThreeFalls()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            UnityEngine.Random.InitState(15);
+            var lab = Lab<ar_wulishiyan_yetilianzhixishu>(l =>
+            {
+                l.shanObj = new[] { At(D3 + "Gate0", 5, 2, 0, typeof(BoxCollider)), At(D3 + "Gate1", 5, -2, 0, typeof(BoxCollider)) };
+                foreach (var g in l.shanObj) { g.GetComponent<BoxCollider>().isTrigger = true; O(g, "A/B/Flash", typeof(MeshRenderer)); }
+                l.xiaoGangQiu = Enumerable.Range(0, 3).Select(i =>
+                {
+                    O(D3 + "Tray" + i + "/gangqiu/NieZi");
+                    return At(D3 + "Tray" + i + "/gangqiu", -8, 2 * i, 0, typeof(BoxCollider), typeof(Rigidbody));
+                }).ToArray();
+                At(D3 + "dropDownStartPos", 5, 5); At(D3 + "dropDownOverPos", 5, -4); At(D3 + "dropDownOverPos2", 5, -4.5f); At(D3 + "dropDownOverPos3", 5, -5);
+                At(D3 + "dropobj", 0, 8, 0, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+                l.TimeText = C<TextMesh>(D3 + "Time");
+                l.JiSuanChuangKou = O(UI + "Window");
+                l.allText = Enumerable.Range(0, 6).Select(i => C<Text>(UI + "Window/T" + i)).ToArray();
+                l.gongShiAni = new[] { O(UI + "Window/Formula") };
+                l.gongnengList = O(UI + "List");
+                l.input = C<InputField>(UI + "Window/Input");
+                l.CheckObj = O(UI + "Window/Check");
+                l.CheckData = C<Text>(UI + "Window/Check/Text");
+                l.jisuantext = C<Text>(UI + "List/DataText");
+                Wired(UI + "Window/CheckBtn", l.Check);
+            });
+            Menu(3);
+            var mouth = F(D3 + "dropobj");
+            mouth.transform.position = View(1, 0);
+            for (int i = 0; i < 3; i++)
+            {
+                var ball = lab.xiaoGangQiu[i];
+                ball.transform.position = View(-3, 1.5f * i);
+                Drag(ball, mouth.transform.position);
+                Host.RunSeconds(3.2f);
+                Assert.Equal(F(D3 + (i == 0 ? "dropDownOverPos" : "dropDownOverPos" + (i + 1))).transform.position, ball.transform.position);
+                Assert.InRange(float.Parse(lab.allText[i].text, System.Globalization.CultureInfo.InvariantCulture), 39.01f, 40.99f);
+            }
+            Assert.Equal(3, lab.indexJiShu);
+            Assert.True(lab.JiSuanChuangKou.activeSelf && lab.gongShiAni[0].activeSelf);
+            float t(int i) { return float.Parse(lab.allText[i].text, System.Globalization.CultureInfo.InvariantCulture); }
+            float tavg = (t(0) + t(1) + t(2)) * 0.3333f, eta = tavg * 0.01665f;
+            Assert.Equal(tavg.ToString("f2"), lab.allText[3].text);
+            Assert.Equal(eta.ToString("0.00"), lab.allText[4].text);
+            Assert.Equal(Mathf.Abs(eta - 0.6f).ToString("0.00"), lab.allText[5].text);
+
+            var check = F(UI + "Window/CheckBtn");
+            lab.input.text = (eta * 1.04f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            Host.Click(check);
+            Assert.Equal("输入正确", lab.CheckData.text);
+            lab.input.text = (eta * 1.06f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            Host.Click(check);
+            Assert.Equal("输入错误", lab.CheckData.text);
+            lab.input.text = "";
+            Host.Click(check);
+            Assert.Equal("输入错误", lab.CheckData.text);
+            Clean();
+        }
     }
 }
