@@ -995,5 +995,57 @@ namespace Game.Tests
             Assert.Equal("输入错误", lab.CheckData.text);
             Clean();
         }
+
+        // I16: the coin dragged into the jaws ("hitpos") frees the slider; swipes move it 0.05 a step in [−5, 0.5] and it
+        // locks at 0.5 ("suoding"); answers 25.02 or 25.04; after "重置" the slider is at −3 and moves on from there.
+        [Fact]
+        public void I16_VernierCaliperClosesOnTheCoin()
+        {
+            const string UI = D2 + "GongNengBtn/";
+            var lab = Lab<ar_wulishiyan_youbiaokachi>(l =>
+            {
+                Loop.AddComponent<DraSingleFingerLRUD>();
+                l.coin = At(D3 + "Coin", 0, 6, 0, typeof(BoxCollider), typeof(Rigidbody));
+                At(D3 + "hitpos", 0, 0, 0, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+                l.huadongkuai = O(D3 + "Caliper/Slider");
+                l.suoDingAni = C<Animator>(D3 + "Caliper");
+                l.topos = O("CameraManager/Near");
+                l.gongNengBtn = O(UI + "Func");
+                l.input = C<InputField>(UI + "Func/Input");
+                l.Result = O(UI + "Func/Result");
+                l.resultText = C<Text>(UI + "Func/Result/Text");
+                l.jiancha = Wired(UI + "Func/Check", l.CheckResult);
+                Wired(UI + "Func/Reset", l.ResetActive);
+            });
+            Menu(3);
+            Assert.Equal("拖动硬币到游标卡尺外量爪附近", Tip());
+            var hit = F(D3 + "hitpos");
+            lab.coin.transform.position = View(-3, 0);
+            Drag(lab.coin, hit.transform.position);
+            Assert.Equal(hit.transform.position, lab.coin.transform.position);
+            Assert.Equal("左右滑动游标，测量硬币", Tip());
+            var slider = lab.huadongkuai.transform;
+            Swipe(1, 0, 4);
+            Assert.Equal(-0.2f, slider.localPosition.x, 4);
+            Swipe(-1, 0, 16);
+            Assert.Equal(0.5f, slider.localPosition.x, 4);
+            Assert.True(lab.suoDingAni.GetCurrentAnimatorStateInfo(0).IsName("suoding"));
+            Assert.Equal("读取游标卡尺的读数，将数据填入输入框并检查。", Tip());
+
+            lab.input.text = "25.03";
+            Host.Click(lab.jiancha.gameObject);
+            Assert.Equal("读数错误", lab.resultText.text);
+            lab.input.text = "25.04";
+            Host.Click(lab.jiancha.gameObject);
+            Assert.Equal("读数正确", lab.resultText.text);
+
+            Host.Click(F(UI + "Func/Reset"));
+            Assert.Equal(-3f, slider.localPosition.x);
+            Host.RunSeconds(2.5f);                      // the camera back from the close-up
+            Drag(lab.coin, hit.transform.position);
+            Swipe(-1, 0);
+            Assert.Equal(-2.95f, slider.localPosition.x, 4);
+            Clean();
+        }
     }
 }
