@@ -175,9 +175,11 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 
 		public void ini(bool isNeedAni)
 		{
-			// t is assigned only by ToAni or AddT, so this call needs one of them to have run
-			// first.
-			t.Kill();
+			// t is assigned only by ToAni or AddT; before the spring is hung there is none.
+			if (t != null)
+			{
+				t.Kill();
+			}
 			_mass = 0.78f;
 			tempZ = 0f;
 			tempZAdd = 0f;
@@ -716,8 +718,8 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 
 	private void IniAddCompoment()
 	{
-		// There are five slots, so the fama array must not hold more than five objects.
-		mafas = new wodefama[5];
+		// One slot per weight in fama.
+		mafas = new wodefama[fama.Length];
 		tanhuang.AddComponent<wodetanhuang>();
 		beiPengZhuangWu.AddComponent<ToHintObj>();
 		tanhuangh = tanhuang.GetComponent<wodetanhuang>();

@@ -684,6 +684,9 @@ namespace Game.Tests
                 Wired(D2 + "GongNengBtn/Check", l.CheckData);
             });
             Menu(3);
+            Menu(1);                                    // leaving before the spring is hung
+            Assert.False(lab.gongnengBtn.activeSelf);
+            Menu(3);
             var spring = lab.tanhuang;
             spring.transform.position = View(-3, 0);
             lab.fama[0].transform.position = View(-3, -2.5f);
