@@ -70,6 +70,8 @@ namespace Game.Tests
         public void M1_ShellSwitchesLightAndViewsAndTheBackButtonLeavesTheLesson()
         {
             Reset();
+            // No picture was scanned in this run: leaving reports OutUnity.
+            ARScanInitScene.SetObjName(string.Empty);
             Shell s = null;
             Make<Ass_JindDianPingBi_CtrBase>("Ctr", c => s = MakeShell(c));
             Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
