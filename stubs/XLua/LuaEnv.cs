@@ -3,7 +3,6 @@
 // `CS` global reaches C# types by full name (CS.UnityEngine.GameObject), `typeof(CS.T)` gives the Type,
 // and `print` goes to Debug.Log, as XLua offers scripts.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -14,7 +13,7 @@ namespace XLua
 {
     public class LuaException : Exception
     {
-        public LuaException(string message) : base(message) { }
+        public LuaException(string message, Exception inner = null) : base(message, inner) { }
     }
 
     public class LuaEnv : IDisposable
@@ -84,7 +83,7 @@ return _G, function() return {} end, setmetatable, load";
         internal static object[] Call(NLua.LuaFunction f, params object[] args)
         {
             try { return f.Call(args) ?? new object[0]; }
-            catch (NLua.Exceptions.LuaException e) { throw new LuaException(e.Message); }
+            catch (NLua.Exceptions.LuaException e) { throw new LuaException(e.Message, e.InnerException); }
         }
     }
 
