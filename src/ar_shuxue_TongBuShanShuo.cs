@@ -76,23 +76,10 @@ public class ar_shuxue_TongBuShanShuo : MonoBehaviour {
         }
     }
     private void OpenRed(List<GameObject> objShan) {
-        if (allCtr.Length > 0) {
-            for (int i = 0; i < allCtr.Length; i++) {
-                // The loop stops at the first active controller, so the list is shown only once
-                // per inactive controller met before it.
-                if (allCtr[i].gameObject.activeInHierarchy) {
-                    break;
-                }
-                else {
-                    if (objShan.Count > 0) {
-                        for (int j = 0; j < objShan.Count; j++) {
-                            objShan[j].SetActive(true);
-                        }
-                    }
-                }
-            }
+        // Shows the stopped controller's list, whichever controllers are still active.
+        for (int j = 0; j < objShan.Count; j++) {
+            objShan[j].SetActive(true);
         }
-
     }
     private void CloseShan(List<GameObject> objShan) {
         for (int j = 0; j < objShan.Count; j++) {
