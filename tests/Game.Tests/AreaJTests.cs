@@ -211,5 +211,146 @@ namespace Game.Tests
             c.OnExitCommon();
             Assert.True(c.ShowTextPanel.GetCurrentAnimatorStateInfo(0).IsName("main_menu_showtxt_out"));
         }
+
+        // Highlights: a scale-in blinker (iTween's "Fun1" starts the 0.3 s blink) and the synchronous blink of each
+        // controller's red pair; stopping one controller shows its pair whichever controllers are still active.
+        [Fact]
+        public void BlinkersScaleInThenBlinkAndStopShowsTheRedPair()
+        {
+            World.Reset();
+            ar_shuxue_ShanShuoAni[] ctr = null;
+            ar_shuxue_TongBuShanShuo sync = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                ctr = Enumerable.Range(0, 2).Select(i =>
+                {
+                    var block = Go("Block" + i);
+                    Row("Red", block.transform, 2);
+                    var b = Go("Blink", block.transform);
+                    b.SetActive(false);
+                    var a = b.AddComponent<ar_shuxue_ShanShuoAni>();
+                    a.anis = new[] { Go("A", b.transform), Go("B", b.transform) };
+                    a.isScale = true;
+                    return a;
+                }).ToArray();
+                sync = Go("Sync").AddComponent<ar_shuxue_TongBuShanShuo>();
+                sync.allCtr = ctr;
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            var blink = ctr[0];
+            blink.gameObject.SetActive(true);
+            Assert.Equal(new Vector3(0, 1, 1), blink.anis[0].transform.localScale);
+            Host.RunSeconds(2.2f);
+            Assert.Equal(Vector3.one, blink.anis[1].transform.localScale);
+            Assert.False(blink.anis[0].activeSelf);           // the blink's first off phase
+            Host.RunSeconds(0.4f);
+            Assert.True(blink.anis[0].activeSelf && blink.anis[1].activeSelf);
+            Host.RunSeconds(0.3f);
+            Assert.False(blink.anis[1].activeSelf);
+
+            Func<int, bool[]> red = i => Shown(ctr[i].transform.parent.GetChild(0).gameObject);
+            ctr[1].transform.parent.GetChild(0).gameObject.SetActive(true);
+            foreach (Transform t in ctr[1].transform.parent.GetChild(0)) t.gameObject.SetActive(false);
+            sync.Shan();                                       // only the active controller's pair blinks: 0.7 s on, 0.3 s off
+            Host.RunSeconds(0.8f);
+            Assert.Equal(new[] { false, false }, red(0));
+            Host.RunSeconds(0.3f);
+            Assert.Equal(new[] { true, true }, red(0));
+            Assert.Equal(new[] { false, false }, red(1));
+            sync.StopShan(ctr[1]);
+            Assert.Equal(new[] { true, true }, red(1));
+
+            blink.gameObject.SetActive(false);                 // put away: a scale blinker hides its entries
+            Assert.False(blink.anis[0].activeSelf || blink.anis[1].activeSelf);
+        }
+
+        // The saddle surface: a state object moves the camera to its viewpoint and holds its clip's first pose;
+        // the axis toggles turn the model to their reference views.
+        [Fact]
+        public void SaddleStateTakesItsViewpointAndAxisTogglesTurnTheModel()
+        {
+            World.Reset();
+            GameObject item = null;
+            MaAnMian_GuiWei[] axes = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                var cam = Go("CameraRig");
+                Go("Main", cam.transform, typeof(Camera));
+                var target = Go("Target");
+                target.transform.position = new Vector3(1, 5, -8);
+                target.transform.rotation = Quaternion.Euler(30, 0, 0);
+                item = Go("MaAnMian_1", null, typeof(Animator));
+                item.SetActive(false);
+                item.AddComponent<MaAnMianItem>().m_Camera = cam;
+                item.GetComponent<MaAnMianItem>().m_TargetCamera = target;
+                var model = Go("Model");
+                var refs = new[] { 0, 1, 2 }.Select(i => Go("Ref" + i)).ToArray();
+                refs[0].transform.position = new Vector3(0, 3, 0);
+                refs[1].transform.rotation = Quaternion.Euler(0, 0, 90);
+                var group = Ui("Axes", null).AddComponent<ToggleGroup>();
+                axes = new[] { "X", "Y", "Z" }.Select(n =>
+                {
+                    var t = Ui(n, group.transform, typeof(Toggle)).GetComponent<Toggle>();
+                    t.group = group;
+                    var v = t.gameObject.AddComponent<MaAnMian_GuiWei>();
+                    v.m_Obj = model; v.m_Obj1 = refs[0]; v.m_Obj2 = refs[1]; v.m_Obj3 = refs[2];
+                    return v;
+                }).ToArray();
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            item.SetActive(true);
+            var rig = item.GetComponent<MaAnMianItem>().m_Camera.transform;
+            Assert.Equal(new Vector3(1, 5, -8), rig.position);
+            Assert.Equal(9f, rig.Find("Main").GetComponent<Camera>().fieldOfView);
+            var ani = item.GetComponent<Animator>();
+            Assert.True(ani.GetCurrentAnimatorStateInfo(0).IsName("MaAnMian_1") && ani.speed == 1);
+            Host.Step();
+            Assert.Equal(0f, ani.speed);
+
+            Host.Click(axes[1].gameObject);
+            var m = axes[1].m_Obj.transform;
+            Assert.Equal(new Vector3(0, 3, 0), m.position);
+            Assert.Equal(90f, m.eulerAngles.z, 3);
+        }
+
+        // 虚数 (WxlShuXueRepair): entering the 2D view swaps the back buttons after 2 s; its back button replays the main
+        // animation and closes the 2D view a frame later.
+        [Fact]
+        public void ImaginaryNumbers2DBackReplaysAndCloses()
+        {
+            World.Reset();
+            WxlShuXueRepair r = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                var canvas = Ui("Canvas", null);
+                Btn("Button", Ui("Back", canvas.transform).transform);
+                Btn("Button", Ui("Back (1)", canvas.transform).transform);
+                var play = Btn("Play", Ui("PlayBtn", Ui("BG", Ui("2DBG", canvas.transform).transform).transform).transform).gameObject.AddComponent<AnimatorPlayBtn>();
+                play.ani = Go("Main", null, typeof(Animator)).GetComponent<Animator>();
+                play.AniName = "XuShu";
+                Ui("Show2D", Ui("DataShowParent", Ui("CeBianLanBG", canvas.transform).transform).transform, typeof(Toggle));
+                r = canvas.AddComponent<WxlShuXueRepair>();
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            Func<string, GameObject> at = p => r.transform.Find(p).gameObject;
+            Assert.True(at("Back").activeSelf && !at("Back (1)").activeSelf);
+
+            Host.Click(at("CeBianLanBG/DataShowParent/Show2D"));
+            Host.Step();
+            Assert.False(at("Back").activeSelf || at("Back (1)").activeSelf);
+            Host.RunSeconds(2f);
+            Assert.True(at("Back (1)").activeSelf);
+
+            var ani = at("2DBG/BG/PlayBtn/Play").GetComponent<AnimatorPlayBtn>().ani;
+            ani.Play("Other");
+            Host.Click(at("Back (1)/Button"));
+            Assert.True(ani.GetCurrentAnimatorStateInfo(0).IsName("XuShu"));
+            Assert.True(at("Back").activeSelf && !at("Back (1)").activeSelf && at("2DBG").activeSelf);
+            Host.Step();
+            Assert.False(at("2DBG").activeSelf);
+        }
     }
 }
