@@ -15,7 +15,7 @@ public class WxlKeyboardItem : MonoBehaviour
         {
             if (mInput == null)
             {
-                mInput = GetComponentInChildren<InputField>();
+                mInput = GetComponentInChildren<InputField>(true);
             }
             return mInput;
         }

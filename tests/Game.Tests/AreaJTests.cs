@@ -30,6 +30,26 @@ namespace Game.Tests
         }
         static bool[] Shown(GameObject row) { return row.transform.Cast<Transform>().Select(t => t.gameObject.activeSelf).ToArray(); }
 
+        // The lesson's "GameLoop": the manager controller with its sound manager (narrations by name).
+        static void GameLoop(params string[] sounds)
+        {
+            var loop = Go("GameLoop");
+            loop.SetActive(false);
+            loop.AddComponent<WxlManagerCtrl>().useSoundManager = true;
+            var sm = Go("SoundManager", loop.transform);
+            foreach (var n in sounds) Go(n, sm.transform, typeof(AudioSource)).GetComponent<AudioSource>().clip = Resources.Load<AudioClip>(n);
+            loop.SetActive(true);
+        }
+        // Number keys: each a WxlKeyboardItem over an input field.
+        static GameObject Keys(string name, Transform parent)
+        {
+            var g = Ui(name, parent);
+            for (int i = 0; i < 9; i++) Ui("Input", Ui("Key" + i, g.transform, typeof(Image), typeof(WxlKeyboardItem)).transform, typeof(InputField));
+            return g;
+        }
+        static void Type(GameObject key, string text) { key.GetComponentInChildren<InputField>().text = text; }
+        static float Alpha(Component c) { return c.GetComponent<Image>().color.a; }
+
         // The camera rig that LookObjHelper turns: the object, its "CameraCtr(UPDown)" and the "Main Camera" in it.
         static GameObject View(string name)
         {
@@ -330,6 +350,7 @@ namespace Game.Tests
                 var play = Btn("Play", Ui("PlayBtn", Ui("BG", Ui("2DBG", canvas.transform).transform).transform).transform).gameObject.AddComponent<AnimatorPlayBtn>();
                 play.ani = Go("Main", null, typeof(Animator)).GetComponent<Animator>();
                 play.AniName = "XuShu";
+                play.progressImg = Ui("Progress", play.transform, typeof(Image)).GetComponent<Image>();
                 Ui("Show2D", Ui("DataShowParent", Ui("CeBianLanBG", canvas.transform).transform).transform, typeof(Toggle));
                 r = canvas.AddComponent<WxlShuXueRepair>();
             });
@@ -351,6 +372,211 @@ namespace Game.Tests
             Assert.True(at("Back").activeSelf && !at("Back (1)").activeSelf && at("2DBG").activeSelf);
             Host.Step();
             Assert.False(at("2DBG").activeSelf);
+        }
+
+        // 对角线法: the nine entries laid out as six triple products (negatives in brackets) and the determinant, a row per press.
+        [Fact]
+        public void DiagonalRuleShowsARowPerPressThenResets()
+        {
+            World.Reset();
+            ar_shuxue_duijiaoxian_2018517 c = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                GameLoop("Main (1)");
+                var canvas = Ui("Canvas", null).transform;
+                c = Ui("DuiJiaoXian", canvas).AddComponent<ar_shuxue_duijiaoxian_2018517>();
+                c.m_ButtonParent = c.titleBtnParent = Ui("Title", canvas);
+                Btn("Button (1)", c.m_ButtonParent.transform);
+                Btn("Button (2)", c.m_ButtonParent.transform);
+                c.duiJiaoXianPanel = Ui("DuiJiaoXianPanel", canvas);
+                c.jiSuanPanel = Ui("JiSuanPanel", canvas);
+                c.bianLiang9 = Keys("BianLiang", c.jiSuanPanel.transform);
+                c.resultShow7 = Ui("Result", c.jiSuanPanel.transform);
+                for (int i = 0; i < 7; i++) Ui("Text", Ui("Row" + i, c.resultShow7.transform).transform, typeof(Text));
+                c.jiSuanInit = Btn("Init", c.jiSuanPanel.transform);
+                c.jiSuanNext = Btn("Next", c.jiSuanPanel.transform);
+                Ui("Text", c.jiSuanNext.transform, typeof(Text));
+                c.inputZheZhao = Ui("ZheZhao", c.jiSuanPanel.transform, typeof(Image)).GetComponent<Image>();
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            var rows = c.resultShow7.transform.Cast<Transform>().Select(r => r.gameObject).ToArray();
+            var keys = c.bianLiang9.transform.Cast<Transform>().Select(k => k.gameObject).ToArray();
+            var label = c.jiSuanNext.GetComponentInChildren<Text>(true);
+            Assert.True(c.duiJiaoXianPanel.activeSelf && !c.jiSuanPanel.activeSelf);
+            Assert.Equal(new[] { 1f, 0.6f }, c.titleBtnParent.GetComponentsInChildren<Button>().Select(Alpha));
+            Assert.Equal("展开", label.text);
+            Assert.Equal("0", keys[4].GetComponentInChildren<InputField>(true).text);
+
+            Host.Click(c.titleBtnParent.transform.Find("Button (2)").gameObject);
+            Assert.True(c.jiSuanPanel.activeSelf && !c.duiJiaoXianPanel.activeSelf);
+            Assert.Equal(new[] { 0.6f, 1f }, c.titleBtnParent.GetComponentsInChildren<Button>().Select(Alpha));
+            var entries = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "10" };
+            for (int i = 0; i < 9; i++) Type(keys[i], entries[i]);
+            Host.Click(c.jiSuanNext.gameObject);
+            Assert.True(rows[0].activeSelf && !rows[1].activeSelf && c.inputZheZhao.gameObject.activeSelf);
+            Assert.Equal("下一步", label.text);
+            for (int i = 1; i < 7; i++) Host.Click(c.jiSuanNext.gameObject);
+            Assert.Equal(new[] { "1*5*10", "2*6*7", "3*8*4", "3*5*7", "6*8*1", "10*4*2", "-3" }, rows.Select(r => r.GetComponentInChildren<Text>().text));
+            Assert.All(rows, r => Assert.True(r.activeSelf));
+            Assert.Equal("结果", label.text);
+            Host.Click(c.jiSuanNext.gameObject);   // the eighth press starts over
+            Assert.All(rows, r => Assert.False(r.activeSelf));
+            Assert.Equal("展开", label.text);
+            Assert.False(c.inputZheZhao.gameObject.activeSelf);
+            Assert.Equal("0", keys[0].GetComponentInChildren<InputField>().text);
+
+            Type(keys[1], "-2");
+            Host.Click(c.jiSuanNext.gameObject);
+            Assert.Equal("(-2)*0*0", rows[1].GetComponentInChildren<Text>(true).text);
+            Assert.Equal("0*0*(-2)", rows[5].GetComponentInChildren<Text>(true).text);
+        }
+
+        // 二阶行列式: each button plays its clip from the base pose; the first two show their control panel.
+        [Fact]
+        public void SecondOrderButtonsPlayClipsFromBaseAndSwapPanels()
+        {
+            World.Reset();
+            ar_shuxue_erjiehangleishi_2018526 c = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                var canvas = Ui("Canvas", null).transform;
+                c = Go("ErJie", null, typeof(Animator)).AddComponent<ar_shuxue_erjiehangleishi_2018526>();
+                c.mainAnimator = c.GetComponent<Animator>();
+                c.m_ButtonParent = Ui("Btns", canvas);
+                for (int i = 1; i <= 5; i++) Btn("Btn (" + i + ")", c.m_ButtonParent.transform);
+                c.allCtrl = new[] { Ui("AnimatorCtrl_001", canvas), Ui("AnimatorCtrl_002", canvas) };
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            Func<int, GameObject> btn = i => c.m_ButtonParent.transform.GetChild(i - 1).gameObject;
+            Assert.Equal(1f, Alpha(btn(1).transform));
+            Host.Click(btn(2));
+            Assert.True(c.mainAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base"));
+            Assert.True(!c.allCtrl[0].activeSelf && c.allCtrl[1].activeSelf);
+            c.mainAnimator.Play("A");
+            Host.RunSeconds(0.5f);
+            Host.Click(btn(4));
+            var state = c.mainAnimator.GetCurrentAnimatorStateInfo(0);
+            Assert.True(state.IsName("B") && state.normalizedTime == 0);
+            Assert.False(c.allCtrl[0].activeSelf || c.allCtrl[1].activeSelf);
+            Assert.Equal(new[] { 0.6f, 0.6f, 0.6f, 1f, 0.6f }, c.m_ButtonParent.GetComponentsInChildren<Button>().Select(Alpha));
+        }
+
+        // 降阶法: each state button marks itself and slides its panel in; after all eight the marks clear and the
+        // summary is narrated and typed out, the panel closing at 34 s.
+        [Fact]
+        public void ExpansionAfterAllEightStatesNarratesTheSummary()
+        {
+            World.Reset();
+            ar_shuxue_jiangjiehangleishi_2018525 c = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                GameLoop("BG (1)");
+                var canvas = Ui("Canvas", null).transform;
+                c = Ui("JiangJie", canvas).AddComponent<ar_shuxue_jiangjiehangleishi_2018525>();
+                c.btnOn = Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero);
+                c.btnOff = Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero);
+                var btns = Ui("Btns", canvas);
+                c.AllBtn = Enumerable.Range(1, 8).Select(i => Btn("State (" + i + ")", btns.transform).gameObject).ToArray();
+                c.allState = Ui("AllState", canvas);
+                for (int i = 1; i <= 8; i++) Ui("State (" + i + ")", c.allState.transform);
+                c.resultPanel = Ui("Result", canvas);
+                Ui("Text", c.resultPanel.transform, typeof(Text));
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            var states = c.allState.transform;
+            Assert.All(states.Cast<Transform>(), t => Assert.False(t.gameObject.activeSelf));
+            Host.Click(c.AllBtn[2]);
+            Assert.True(states.GetChild(2).gameObject.activeSelf && !states.GetChild(1).gameObject.activeSelf);
+            Assert.Equal(2000f, states.GetChild(2).GetComponent<RectTransform>().anchoredPosition.x);
+            Assert.Same(c.btnOn, c.AllBtn[2].GetComponent<Image>().sprite);
+            Host.RunSeconds(1.1f);
+            Assert.Equal(0f, states.GetChild(2).GetComponent<RectTransform>().anchoredPosition.x);
+
+            foreach (var b in c.AllBtn.Reverse()) Host.Click(b);
+            Assert.All(c.AllBtn, b => Assert.Same(c.btnOff, b.GetComponent<Image>().sprite));
+            Assert.True(states.GetChild(0).gameObject.activeSelf && c.resultPanel.activeSelf);
+            var text = c.resultPanel.GetComponentInChildren<Text>();
+            Host.RunSeconds(1.1f);
+            Assert.True(GameObject.Find("GameLoop/SoundManager/BG (1)").GetComponent<AudioSource>().isPlaying);
+            Assert.InRange(text.text.Length, 0, 5);
+            Host.RunSeconds(17f);
+            Assert.InRange(text.text.Length, 70, 110);
+            Host.RunSeconds(16.5f);
+            Assert.StartsWith("　　从以上", text.text);
+            Assert.InRange(text.text.Length, 130, 200);
+            Assert.True(c.resultPanel.activeSelf);
+            Host.RunSeconds(0.6f);
+            Assert.False(c.resultPanel.activeSelf);
+        }
+
+        // 逆序数: nine keys entered one by one; each entry counts the earlier larger ones, and T adds them up.
+        static ar_shuxue_nixushu Inversions()
+        {
+            World.Reset();
+            ar_shuxue_nixushu c = null;
+            Host.RegisterScene("Lesson", () =>
+            {
+                var canvas = Ui("Canvas", null).transform;
+                c = Keys("NiXuShu", canvas).AddComponent<ar_shuxue_nixushu>();
+                Btn("PlayBtn", canvas);
+                Btn("Clear", canvas);
+                c.myText = Enumerable.Range(0, 6).Select(i => Ui("Text" + i, canvas, typeof(Text)).GetComponent<Text>()).ToArray();
+                c.PanelHintWindows = Ui("Hint", canvas);
+                c.PanelHintWindows.SetActive(false);
+                c.BtnColor = new[] { "done", "now", "idle" }.Select(n => Resources.Load<Sprite>(n)).ToArray();
+                c.PlayColor = new[] { "on", "off" }.Select(n => Resources.Load<Sprite>(n)).ToArray();
+            });
+            Host.StartScene("Lesson");
+            Host.Step();
+            return c;
+        }
+
+        [Fact]
+        public void InversionNumberCountsEarlierGreaterAndSums()
+        {
+            var c = Inversions();
+            var entries = new[] { 5, 8, 3, 9, 1, 7, 2, 6, 4 };
+            for (int i = 0; i < 9; i++)
+            {
+                Type(c.keys[i].gameObject, entries[i].ToString());
+                Host.Click(c.myBtn_Play.gameObject);
+                if (i == 2)
+                {
+                    Assert.Equal(new[] { "3", "2", "2", "T=0+0+2", "" }, new[] { 0, 1, 2, 4, 5 }.Select(k => c.myText[k].text ?? ""));
+                    Assert.Equal(new[] { "done", "done", "now", "idle" }, c.keys.Take(4).Select(k => k.GetComponent<Image>().sprite.name));
+                }
+            }
+            Assert.Equal("T=0+0+2+0+4+2+5+3+5", c.myText[4].text);
+            Assert.Equal(" =21", c.myText[5].text);
+            Assert.Equal("on", c.myBtn_Play.GetComponent<Image>().sprite.name);
+
+            Host.Click(c.myBtn_Clear.gameObject);
+            Assert.True(string.IsNullOrEmpty(c.myText[4].text) && string.IsNullOrEmpty(c.myText[5].text));
+            Assert.All(c.keys, k => Assert.Equal("", k.GetComponentInChildren<InputField>().text));
+            Type(c.keys[0].gameObject, "6");
+            Host.Click(c.myBtn_Play.gameObject);   // input starts again at the first key
+            Assert.Equal("T=0", c.myText[4].text);
+        }
+
+        // Only 1..99 is taken: another entry is cleared, the hint shows for 1.5 s, and the same key is asked again.
+        [Fact]
+        public void InversionNumberRejectsOutOfRangeWithTheHint()
+        {
+            var c = Inversions();
+            Type(c.keys[0].gameObject, "100");
+            Host.Click(c.myBtn_Play.gameObject);
+            Host.Step();
+            Assert.True(c.PanelHintWindows.activeSelf);
+            Assert.Equal("", c.keys[0].GetComponentInChildren<InputField>().text);
+            Assert.True(string.IsNullOrEmpty(c.myText[4].text));
+            Host.RunSeconds(1.5f);
+            Assert.False(c.PanelHintWindows.activeSelf);
+            Type(c.keys[0].gameObject, "99");
+            Host.Click(c.myBtn_Play.gameObject);
+            Assert.Equal("99", c.myText[0].text);
         }
     }
 }
