@@ -16,8 +16,9 @@ namespace Game.Tests
 
         public static void Reset(RuntimePlatform platform = RuntimePlatform.Android)
         {
-            if (Directory.Exists(Root)) Directory.Delete(Root, true);
+            // The earlier run quits first (its objects' OnDestroy may still write into the folder), then the folder is emptied.
             Host.Reset(Root);
+            Directory.Delete(Root, true);
             // The folder is there on a device; a log file that an earlier test enabled is written into it.
             Directory.CreateDirectory(Application.persistentDataPath);
             Host.Platform = platform;
