@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
+using static Game.Tests.World;
 
 namespace Game.Tests
 {
@@ -75,13 +76,6 @@ end");
             UnityEngine.Object.Destroy(lua.gameObject);
             Host.Step();
             Assert.Null(lua.injections);
-        }
-
-        static GameObject Go(string name, Transform parent = null, params Type[] components)
-        {
-            var g = new GameObject(name, components);
-            if (parent != null) g.transform.SetParent(parent, false);
-            return g;
         }
 
         // The structure viewer: a model of two parts (Axle with a Bolt inside), a button per part, two backgrounds.

@@ -4,18 +4,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
+using static Game.Tests.World;
 
 namespace Game.Tests
 {
     // Area J: maths lessons. Their scenes come out of lesson bundles, so each test builds the objects as the scene holds them.
     public class AreaJTests
     {
-        static GameObject Go(string name, Transform parent = null, params Type[] components)
-        {
-            var g = new GameObject(name, components);
-            if (parent != null) g.transform.SetParent(parent, false);
-            return g;
-        }
         static GameObject Ui(string name, Transform parent, params Type[] components)
         {
             return Go(name, parent, new[] { typeof(RectTransform) }.Concat(components).ToArray());

@@ -25,6 +25,14 @@ namespace Game.Tests
             Player.Scenes.Register();
         }
 
+        // A scene object with its components, under a parent if one is given.
+        public static GameObject Go(string name, Transform parent = null, params Type[] components)
+        {
+            var g = new GameObject(name, components);
+            if (parent != null) g.transform.SetParent(parent, false);
+            return g;
+        }
+
         public static void Start(string scene, RuntimePlatform platform = RuntimePlatform.Android)
         {
             Reset(platform);
