@@ -101,17 +101,16 @@ public class AssDiNaoZuZhuang_MelvoTixDownAss : MonoBehaviour
 
         // After this step m_Mount points one past m_Name: while file k downloads, m_Mount is k+1,
         // so 1 means the intro and 2 means the second file.
-        m_Name = m_AssName[m_Mount];
-
-        // On the last name the chain stops and m_Mount goes back to 0; otherwise PlayBombMove
-        // moves on to the next name.
-        if (m_Mount == m_AssName.Length - 1)
+        // After the last name has been fetched the chain stops and m_Mount goes back to 0;
+        // otherwise PlayBombMove moves on to the next name.
+        if (m_Mount == m_AssName.Length)
         {
             m_IsDownNextStart = false;
             m_Mount = 0;
         }
         else
         {
+            m_Name = m_AssName[m_Mount];
             m_Mount++;
             PlayBombMove();
         }

@@ -38,11 +38,11 @@ public class AssWuLiNew_YangShiSlader : MonoBehaviour
         switch (myChar)
         {
             case LineCharacter.PianZhenGuang:
-                p = CaCulateOne(value);
+                p = CaCulateTwo(value);
                 Guangban.color = new Color(1, 1, 0, p);
                 break;
             case LineCharacter.XianPianZhenGuang:
-                p = CaCulateTwo(value);
+                p = CaCulateOne(value);
                 Guangban.color = new Color(1, 0, 0, p);
                 break;
             case LineCharacter.ZiRanGuang:

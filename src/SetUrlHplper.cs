@@ -56,7 +56,7 @@ public class SetUrlHplper : MonoBehaviour
     /// <summary>
     /// 服务器上的地址；相对地址以服务器地址为准
     /// </summary>
-    string GetURL(string n_Name)
+    public static string GetURL(string n_Name)
     {
         string m_SettingPath = Application.streamingAssetsPath + "/ContentServer.txt";
         string m_Server = File.Exists(m_SettingPath) ? File.ReadAllText(m_SettingPath).Trim() : string.Empty;

@@ -16,6 +16,9 @@ public static class TheGlobalDataManager
     public static string m_SendAndGetMessageData = string.Empty;
     public static string jieShouShuJu = string.Empty;
     public static List<string> m_PicNames;
-    public static string jisuanjimp4url_09 = string.Empty;
-    public static string jisuanjimp4url_10 = string.Empty;
+    /// <summary>
+    /// 电脑组装的两个视频在内容服务器上的地址
+    /// </summary>
+    public static string jisuanjimp4url_09 { get { return SetUrlHplper.GetURL("video/MP4_JiSuanJiZuZhuang_9.mp4"); } }
+    public static string jisuanjimp4url_10 { get { return SetUrlHplper.GetURL("video/MP4_JiSuanJiZuZhuang_10.mp4"); } }
 }

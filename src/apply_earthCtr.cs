@@ -53,7 +53,7 @@ public class apply_earthCtr : MonoBehaviour
         ini();
     }
     /// <summary>
-    /// Resets the whole lesson: time scale, counters, flags, captions, trail fills and the start
+    /// Resets the whole lesson: time scale, counters, flags, captions, trail and guide-line fills and the start
     /// position, then queues the narration again.
     /// </summary>
     void ini()
@@ -77,6 +77,10 @@ public class apply_earthCtr : MonoBehaviour
         StartCoroutine(voice());
         trail1.fillAmount = 0;
         trail2.fillAmount = 0;
+        line1.fillAmount = 0;
+        line2.fillAmount = 0;
+        line1.gameObject.SetActive(true);
+        line2.gameObject.SetActive(true);
         this.transform.localPosition = new Vector3(-2.142f, 0.025f, 0);
     }
     public void Restart()

@@ -170,9 +170,9 @@ public class ar_WuliShiYan_TiltWindow : MonoBehaviour
         var y1 = ToValue.y;
         var z1 = ToValue.z;
         // One coroutine per axis, so each axis finishes after its own number of frames.
-        StartCoroutine(ValueChangeInit(value.x, ToValue.x, (m) => { GetValue.x = m; }, sudu));
-        StartCoroutine(ValueChangeInit(value.y, ToValue.y, (m) => { GetValue.y = m; }, sudu));
-        StartCoroutine(ValueChangeInit(value.z, ToValue.z, (m) => { GetValue.z = m; }, sudu));
+        StartCoroutine(ValueChangeInit(value.x, ToValue.x, (m) => { MovePos.x = m; }, sudu));
+        StartCoroutine(ValueChangeInit(value.y, ToValue.y, (m) => { MovePos.y = m; }, sudu));
+        StartCoroutine(ValueChangeInit(value.z, ToValue.z, (m) => { MovePos.z = m; }, sudu));
     }
 
     /// <summary>

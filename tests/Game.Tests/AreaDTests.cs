@@ -134,6 +134,11 @@ namespace Game.Tests
             Assert.Equal("video of Zhuang", File.ReadAllText(Video("Zhuang")));
             Assert.True(d.button.interactable);
             Assert.False(d.zhuangji.gameObject.activeSelf);
+            // The chain goes on to the last name, which unlocks the other button.
+            Assert.True(Host.RunUntil(() => File.Exists(Video("Last")), 5f), string.Join("\n", Host.Log));
+            Host.Step(2);
+            Assert.Equal("video of Last", File.ReadAllText(Video("Last")));
+            Assert.True(d.active.interactable);
             // The intro (24 s) ends: the panel closes and the lesson's controls come back.
             Host.RunSeconds(24.5f);
             Assert.False(d.Panel.activeSelf);
@@ -157,8 +162,8 @@ namespace Game.Tests
         public void TheWholeMachineButtonDownloadsItsVideoFromTheSettingThenPlaysIt()
         {
             using var server = Serve();
-            File.WriteAllBytes(Path.Combine(server.Folder, "v9.mp4"), new byte[200000]);
-            TheGlobalDataManager.jisuanjimp4url_09 = server.BaseUrl + "v9.mp4";
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(server.Folder, "video")).FullName, "MP4_JiSuanJiZuZhuang_9.mp4"), new byte[200000]);
+            File.WriteAllText(Application.streamingAssetsPath + "/ContentServer.txt", server.BaseUrl);
             var button = Go("MP4_JiSuanJiZuZhuang_9");
             button.AddComponent<Button>();
             var tool = button.AddComponent<AssDianNaoZuZhuang_BombDownMoveTool>();

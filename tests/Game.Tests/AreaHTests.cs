@@ -300,6 +300,18 @@ namespace Game.Tests
             Host.MousePosition = new Vector3(Screen.width, Screen.height / 2f, 0);
             Host.Step(90);
             Assert.Equal(353f, tilt.transform.localEulerAngles.y, 1);
+            // With isBack, a touch that ends eases the window from the last pointer position (none yet: 0) back to its start, 0.001 a frame.
+            var back = Make(loop, "UIManager/UI/TiltBack", typeof(ar_WuliShiYan_TiltWindow)).GetComponent<ar_WuliShiYan_TiltWindow>();
+            back.isBack = true;
+            back.transform.localEulerAngles = new Vector3(0, 0.02f, 0);
+            Host.Step();
+            Host.SetTouches(new Touch { phase = TouchPhase.Ended });
+            Host.Step();
+            Host.SetTouches();
+            Host.Step(5);
+            Assert.InRange(back.transform.localEulerAngles.y, 0.001f, 0.01f);
+            Host.Step(30);
+            Assert.Equal(0.02f, back.transform.localEulerAngles.y, 4);
 
             var btn = Make(loop, "UIManager/UI/SoundBtn", typeof(Image), typeof(Button), typeof(ar_wulishiyan_audioBtnadd));
             btn.GetComponent<ar_wulishiyan_audioBtnadd>().soundObjs = Get(loop, "SoundManager/Main (2)");

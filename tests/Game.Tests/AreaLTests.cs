@@ -200,6 +200,8 @@ namespace Game.Tests
             Assert.Equal(0, e.index2);
             Assert.False(e.s1.gameObject.activeSelf || e.s2.gameObject.activeSelf || e.wenzi.gameObject.activeSelf);
             Assert.Equal(new Vector3(-2.142f, 0.025f, 0), earthGo.transform.localPosition);
+            // Both guide lines are shown empty again, so the next run draws them.
+            Assert.True(e.line1.gameObject.activeSelf && e.line2.gameObject.activeSelf && e.line1.fillAmount == 0 && e.line2.fillAmount == 0);
         }
 
         static void Swipe(float x, float y)

@@ -533,13 +533,13 @@ namespace Game.Tests
             Swipe(0, 1, 1, 300);
             Assert.True(spot.color.r == 1 && spot.color.g == 1 && spot.color.b == 0 && Mathf.Abs(spot.color.a - 0.5f) < 1e-4f);
 
-            // The scrollbar version: a quarter turn and a bit (0.3) leaves 0.2 of the partial light, on the same curve.
+            // The scrollbar version, on the ring's curves: a quarter turn and a bit (0.3) leaves 0.8 of the partial light, which never goes out.
             var bar = Get<Scrollbar>("Bar");
             var needle = Go("Needle");
             Make<AssWuLiNew_YangShiSlader>("", y => { y.Guangban = spot; y.myChar = LineCharacter.PianZhenGuang; y.RotateJingPian = Go("Plate"); y.zhenzhi = needle.transform; }, bar.gameObject);
             Host.Step();
             bar.value = 0.3f;
-            Assert.Equal(0.2f, spot.color.a, 4);
+            Assert.Equal(0.8f, spot.color.a, 4);
             Assert.Equal(108f, needle.transform.localEulerAngles.z, 3);
         }
 
