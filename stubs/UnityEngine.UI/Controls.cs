@@ -67,21 +67,18 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         [field: NonSerialized] public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        float m_MinValue, m_MaxValue = 1f, m_Value;
-        bool m_WholeNumbers;
+        float m_Value;
 
-        public float minValue { get { return m_MinValue; } set { if (m_MinValue != value) { m_MinValue = value; Set(m_Value); } } }
-        public float maxValue { get { return m_MaxValue; } set { if (m_MaxValue != value) { m_MaxValue = value; Set(m_Value); } } }
-        public bool wholeNumbers { get { return m_WholeNumbers; } set { if (m_WholeNumbers != value) { m_WholeNumbers = value; Set(m_Value); } } }
-        public virtual float value { get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value); } }
-
-        void Set(float input)
+        public virtual float value
         {
-            float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-            if (m_WholeNumbers) v = Mathf.Round(v);
-            if (m_Value == v) return;
-            m_Value = v;
-            onValueChanged.Invoke(v);
+            get { return m_Value; }
+            set
+            {
+                float v = Mathf.Clamp01(value);
+                if (m_Value == v) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
         }
     }
 

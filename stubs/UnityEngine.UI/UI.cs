@@ -9,40 +9,27 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
         public virtual Material material { get; set; }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
         public virtual void SetNativeSize() { }
-        public void SetAllDirty() { }
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
     }
 
     public abstract class MaskableGraphic : Graphic { public bool maskable { get; set; } = true; }
-
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
     public class Text : MaskableGraphic
     {
         public virtual string text { get; set; } = string.Empty;
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
         public Font font { get; set; }
-        public bool supportRichText { get; set; } = true;
-        public float lineSpacing { get; set; } = 1f;
     }
 
     public class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
         public Sprite sprite { get; set; }
         public Sprite overrideSprite { get { return sprite; } set { sprite = value; } }
         public Type type { get; set; }
-        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
-        public bool preserveAspect { get; set; }
         float m_FillAmount = 1f;
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
     }
@@ -107,6 +94,5 @@ namespace UnityEngine
     {
         public Texture texture { get; private set; }
         public void SetTexture(Texture t) { texture = t; }
-        public void SetAlpha(float alpha) { }
     }
 }

@@ -51,12 +51,7 @@ namespace UnityEngine
             return new AnimatorStateInfo { m_Name = m_State, length = Length, normalizedTime = m_StateTime / Length };
         }
         public void SetBool(string name, bool value) { m_Parameters[name] = value; }
-        public bool GetBool(string name) { return m_Parameters.TryGetValue(name, out var v) && (bool)v; }
         public void SetFloat(string name, float value) { m_Parameters[name] = value; }
         public float GetFloat(string name) { return m_Parameters.TryGetValue(name, out var v) ? (float)v : 0f; }
-        public void SetInteger(string name, int value) { m_Parameters[name] = value; }
-        public int GetInteger(string name) { return m_Parameters.TryGetValue(name, out var v) ? (int)v : 0; }
-        public void SetTrigger(string name) { m_Parameters[name] = true; }
-        public void ResetTrigger(string name) { m_Parameters.Remove(name); }
     }
 }

@@ -22,10 +22,8 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
         public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         internal static bool s_QuitRequested;
         internal static readonly HashSet<UserAuthorization> s_Granted = new HashSet<UserAuthorization>();
 
@@ -72,7 +70,6 @@ namespace UnityEngine
     public static class Debug
     {
         internal static readonly List<string> s_Lines = new List<string>();
-        public static bool isDebugBuild { get { return true; } }
         static void Write(string kind, object message)
         {
             var line = kind + (message == null ? "Null" : message.ToString());
@@ -81,18 +78,14 @@ namespace UnityEngine
         }
         public static void Log(object message) { Write("", message); }
         public static void Log(object message, Object context) { Write("", message); }
-        public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogError(object message, Object context) { Write("Error: ", message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("Error: ", string.Format(format, args)); }
         public static void LogException(Exception exception) { Write("Exception: ", exception); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
     // Kept in a JSON file under the host's root, as the player keeps them on the device.
@@ -112,7 +105,6 @@ namespace UnityEngine
         internal static void Unload() { s_Values = null; }
         static void Set(string key, object value) { Values[key] = JsonSerializer.SerializeToElement(value); Save(); }
         public static void SetString(string key, string value) { Set(key, value); }
-        public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue)
@@ -128,8 +120,6 @@ namespace UnityEngine
             return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
         }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             Directory.CreateDirectory(Application.s_Root);

@@ -18,7 +18,6 @@ namespace UnityEngine
         public Texture2D(int width, int height) { Resize(width, height); }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         public bool Resize(int w, int h) { width = w; height = h; m_Pixels = new Color[w * h]; return true; }
-        public Color GetPixel(int x, int y) { return m_Pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) m_Pixels[y * width + x] = c; }
         public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
@@ -35,7 +34,6 @@ namespace UnityEngine
             for (int j = 0; j < blockHeight; j++)
                 for (int i = 0; i < blockWidth; i++) m_Pixels[(y + j) * width + x + i] = colors[j * blockWidth + i];
         }
-        public void SetPixels32(Color32[] colors) { SetPixels(colors.Select(c => (Color)c).ToArray()); }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
     }

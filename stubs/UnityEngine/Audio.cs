@@ -10,7 +10,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         float m_StartedAt = -1f, m_PausedAt = -1f;
 
         public float time

@@ -3,8 +3,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60f;
@@ -15,8 +13,6 @@ namespace UnityEngine
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
 
         public static Camera main
         {
@@ -24,8 +20,6 @@ namespace UnityEngine
         }
 
         public Rect pixelRect { get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); } }
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
         float m_Aspect = -1f;
         public float aspect { get { var r = pixelRect; return m_Aspect > 0 ? m_Aspect : r.height == 0 ? 1f : r.width / r.height; } set { m_Aspect = value; } }
 
@@ -64,11 +58,6 @@ namespace UnityEngine
         {
             var r = pixelRect;
             return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
-        }
-        public Vector3 ViewportToScreenPoint(Vector3 position)
-        {
-            var r = pixelRect;
-            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
         }
         public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
         public Ray ViewportPointToRay(Vector3 position)

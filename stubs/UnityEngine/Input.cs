@@ -22,7 +22,6 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -30,8 +29,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; }
         public Quaternion attitude { get; set; } = Quaternion.identity;
-        public Vector3 rotationRate { get; set; }
-        public Vector3 gravity { get; set; }
     }
 
     public static class Input
@@ -43,7 +40,6 @@ namespace UnityEngine
         public static Vector3 acceleration { get; set; }
         public static Gyroscope gyro { get; } = new Gyroscope();
         public static string inputString { get; set; } = string.Empty;
-        public static bool multiTouchEnabled { get; set; } = true;
 
         internal static void Press(KeyCode k) { if (s_Held.Add(k)) s_Down.Add(k); }
         internal static void Release(KeyCode k) { if (s_Held.Remove(k)) s_Up.Add(k); }
@@ -77,10 +73,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
-        public static bool anyKey { get { return s_Held.Count > 0; } }
-        public static bool anyKeyDown { get { return s_Down.Count > 0; } }
         public static float GetAxis(string axisName) { return s_Axes.TryGetValue(axisName, out var v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 
         public static int touchCount { get { return s_Touches.Count; } }
         public static Touch[] touches { get { return s_Touches.ToArray(); } }

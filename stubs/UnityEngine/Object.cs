@@ -7,15 +7,12 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideAndDontSave = 61, DontSave = 52 }
-
     public class Object
     {
         static int s_NextId;
         readonly int m_Id = ++s_NextId;
         string m_Name;
         internal bool m_Destroyed;
-        public HideFlags hideFlags { get; set; }
 
         public virtual string name { get { return m_Name ?? string.Empty; } set { m_Name = value; } }
         public int GetInstanceID() { return m_Id; }

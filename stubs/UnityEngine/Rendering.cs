@@ -26,7 +26,6 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] m_Positions = new Vector3[2];
-        public bool useWorldSpace { get; set; } = true;
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
         public float startWidth { get; set; } = 1f;

@@ -9,8 +9,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public bool isLoaded { get { return name == Engine.s_ActiveScene; } }
-        public bool IsValid() { return !string.IsNullOrEmpty(name); }
     }
 
     public static class SceneManager
@@ -20,7 +18,6 @@ namespace UnityEngine.SceneManagement
 
         internal static void RaiseLoaded(string name, bool additive = false)
         {
-            if (!additive) Time.s_LevelLoadTime = Time.time;
             sceneLoaded?.Invoke(new Scene { name = name }, additive ? LoadSceneMode.Additive : LoadSceneMode.Single);
         }
         internal static void ClearEvents() { sceneLoaded = null; }

@@ -8,13 +8,9 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - s_LevelLoadTime; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime { get { return time; } }
         public static float timeScale { get; set; } = 1f;
-        public static float smoothDeltaTime { get { return deltaTime; } }
         public static int frameCount { get; private set; }
-        internal static float s_LevelLoadTime;
 
         internal static void Advance(float dt)
         {
@@ -27,7 +23,7 @@ namespace UnityEngine
         }
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = s_LevelLoadTime = 0;
+            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = 0;
             frameCount = 0;
             timeScale = 1f;
             fixedDeltaTime = 0.02f;

@@ -35,14 +35,6 @@ namespace UnityEngine
             Encapsulate(bounds.center + bounds.extents);
         }
 
-        public void Expand(float amount)
-        {
-            amount *= 0.5f;
-            extents += new Vector3(amount, amount, amount);
-        }
-
-        public void Expand(Vector3 amount) => extents += amount * 0.5f;
-
         public bool Intersects(Bounds bounds)
         {
             Vector3 mn = min, mx = max, bmn = bounds.min, bmx = bounds.max;

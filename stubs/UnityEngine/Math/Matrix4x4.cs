@@ -57,17 +57,6 @@ namespace UnityEngine
             new Vector4(1f, 0f, 0f, 0f), new Vector4(0f, 1f, 0f, 0f), new Vector4(0f, 0f, 1f, 0f), new Vector4(0f, 0f, 0f, 1f));
 
         public Vector4 GetColumn(int index) => new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]);
-        public Vector4 GetRow(int index) => new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]);
-
-        public void SetColumn(int index, Vector4 column)
-        {
-            this[0, index] = column.x; this[1, index] = column.y; this[2, index] = column.z; this[3, index] = column.w;
-        }
-
-        public void SetRow(int index, Vector4 row)
-        {
-            this[index, 0] = row.x; this[index, 1] = row.y; this[index, 2] = row.z; this[index, 3] = row.w;
-        }
 
         public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
         {
@@ -117,15 +106,6 @@ namespace UnityEngine
             return res;
         }
 
-        public Vector3 MultiplyVector(Vector3 vector)
-        {
-            Vector3 res;
-            res.x = m00 * vector.x + m01 * vector.y + m02 * vector.z;
-            res.y = m10 * vector.x + m11 * vector.y + m12 * vector.z;
-            res.z = m20 * vector.x + m21 * vector.y + m22 * vector.z;
-            return res;
-        }
-
         public static Matrix4x4 Scale(Vector3 vector)
         {
             Matrix4x4 m = identity;
@@ -164,8 +144,6 @@ namespace UnityEngine
             return m;
         }
 
-        public void SetTRS(Vector3 pos, Quaternion q, Vector3 s) { this = TRS(pos, q, s); }
-
         public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
         {
             float cotangent = 1f / (float)Math.Tan(fov * Mathf.Deg2Rad * 0.5f);
@@ -191,20 +169,6 @@ namespace UnityEngine
             m.m23 = -(zFar + zNear) / deltaZ;
             return m;
         }
-
-        public Matrix4x4 transpose
-        {
-            get
-            {
-                Matrix4x4 t = default;
-                for (int r = 0; r < 4; r++)
-                    for (int c = 0; c < 4; c++)
-                        t[r, c] = this[c, r];
-                return t;
-            }
-        }
-
-        public static Matrix4x4 Transpose(Matrix4x4 m) => m.transpose;
 
         private void Cofactors(double[] a, double[] inv)
         {

@@ -102,22 +102,6 @@ namespace UnityEngine
             return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(half));
         }
 
-        public void ToAngleAxis(out float angle, out Vector3 axis)
-        {
-            float sqrLength = x * x + y * y + z * z;
-            if (sqrLength > 0.0000001f)
-            {
-                angle = 2f * (float)Math.Acos(Mathf.Clamp(w, -1f, 1f)) * Mathf.Rad2Deg;
-                float inv = 1f / (float)Math.Sqrt(sqrLength);
-                axis = new Vector3(x * inv, y * inv, z * inv);
-            }
-            else
-            {
-                angle = 0f;
-                axis = new Vector3(1f, 0f, 0f);
-            }
-        }
-
         // Euler angles are applied in Z, X, Y order: q = qY * qX * qZ.
         private static Quaternion FromEulerRad(Vector3 euler)
         {
@@ -221,13 +205,6 @@ namespace UnityEngine
                     (a.w * sinaomt + tmp.w * sinat) * sinadiv);
             }
             return LerpUnclamped(a, tmp, t);
-        }
-
-        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-        {
-            float angle = Angle(from, to);
-            if (angle == 0f) return to;
-            return SlerpUnclamped(from, to, Mathf.Min(1f, maxDegreesDelta / angle));
         }
 
         // Shoemake's matrix-to-quaternion conversion; m[row, col] of a 3x3 rotation matrix.
