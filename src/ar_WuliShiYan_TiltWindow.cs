@@ -75,7 +75,7 @@ public class ar_WuliShiYan_TiltWindow : MonoBehaviour
     }
     void OnHandOver()
     {
-        VectorChangeInit(Clickpos, Startpos, MovePos, 0.001f);
+        VectorChangeInit(Clickpos, Startpos, 0.001f);
         StateID = 0;
     }
     void OnHandMoveOther()
@@ -161,7 +161,7 @@ public class ar_WuliShiYan_TiltWindow : MonoBehaviour
 
     }
 
-    public void VectorChangeInit(Vector3 value,Vector3 ToValue,Vector3 GetValue,float sudu=0.1f)
+    public void VectorChangeInit(Vector3 value,Vector3 ToValue,float sudu=0.1f)
     {
         var x = value.x;
         var y = value.y;
