@@ -43,10 +43,11 @@ namespace UnityEngine.EventSystems
         static EventSystem s_Current;
         public static EventSystem current { get { return s_Current ? s_Current : (s_Current = FindObjectOfType<EventSystem>()); } set { s_Current = value; } }
         public GameObject currentSelectedGameObject { get; private set; }
-        internal GameObject m_PointerOver;
+        // The UI object under the pointer, as the raycast finds it; the host says which (Host.SetTouches).
+        internal static GameObject s_PointerOver;
         public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
-        public bool IsPointerOverGameObject() { return m_PointerOver != null; }
-        public bool IsPointerOverGameObject(int pointerId) { return m_PointerOver != null; }
+        public bool IsPointerOverGameObject() { return s_PointerOver != null; }
+        public bool IsPointerOverGameObject(int pointerId) { return s_PointerOver != null; }
     }
 
     public class BaseEventData

@@ -67,7 +67,8 @@ namespace UnityEngine.UI
             }
             return true;
         }
-        public virtual void OnPointerDown(PointerEventData eventData) { }
+        // As Unity: a left press selects an interactable Selectable.
+        public virtual void OnPointerDown(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left && IsInteractable()) Select(); }
         public virtual void OnPointerUp(PointerEventData eventData) { }
         public virtual void OnPointerEnter(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }

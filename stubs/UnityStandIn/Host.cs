@@ -18,6 +18,7 @@ namespace UnityStandIn
             Engine.Reset();
             Time.Reset();
             Input.Reset();
+            EventSystem.s_PointerOver = null;
             Resources.Reset();
             AssetBundle.Reset();
             Animator.StateLengths.Clear();
@@ -77,7 +78,16 @@ namespace UnityStandIn
         // collider is hit through Camera.main, OnMouseUp to the same object on release.
         public static void MouseDown(Vector3 screenPoint) { Input.mousePosition = screenPoint; Input.Press(KeyCode.Mouse0); UnityEngine.Physics.MouseDown(screenPoint); }
         public static void MouseUp() { Input.Release(KeyCode.Mouse0); UnityEngine.Physics.MouseUp(); }
-        public static void SetTouches(params Touch[] touches) { Input.s_Touches = new List<Touch>(touches); }
+        public static void SetTouches(params Touch[] touches) { SetTouches(null, touches); }
+        // over: the UI object under the first touch, as the EventSystem's raycast finds it. A touch that begins
+        // presses there, as Unity's input module does.
+        public static void SetTouches(GameObject over, params Touch[] touches)
+        {
+            Input.s_Touches = new List<Touch>(touches);
+            EventSystem.s_PointerOver = over;
+            if (touches.Length > 0 && touches[0].phase == TouchPhase.Began)
+                Press(over, new PointerEventData(EventSystem.current) { pointerId = touches[0].fingerId, position = touches[0].position, pointerEnter = over, pointerPress = over });
+        }
         public static Vector3 Acceleration { get { return Input.acceleration; } set { Input.acceleration = value; } }
 
         // What OnGUI showed in the last frame, and a click on an OnGUI button for the next frame.
@@ -95,9 +105,15 @@ namespace UnityStandIn
                 if (g != null && g.ignoreParentGroups) break;
             }
             var data = new PointerEventData(EventSystem.current) { button = button, pointerEnter = target, pointerPress = target, position = Input.mousePosition };
-            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            Press(target, data);
             ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerUpHandler);
             return ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerClickHandler) != null;
+        }
+        // A press drops the old selection; pointer down then goes up the hierarchy (a Selectable selects itself).
+        static void Press(GameObject target, PointerEventData data)
+        {
+            EventSystem.current?.SetSelectedGameObject(null);
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
         }
 
         // The device camera's current picture and its rotation, as WebCamTexture gives them; null for no picture.

@@ -71,9 +71,10 @@ namespace Game.Tests
             return loop;
         }
 
-        static void Swipe(float x, float y)
+        // One frame of a one-finger drag, over a UI object if one is given.
+        static void Swipe(float x, float y, GameObject over = null)
         {
-            Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(640, 400) });
+            Host.SetTouches(over, new Touch { phase = TouchPhase.Moved, position = new Vector2(640, 400) });
             Host.SetAxis("Mouse X", x);
             Host.SetAxis("Mouse Y", y);
             Host.Step();
@@ -295,6 +296,26 @@ namespace Game.Tests
             Assert.Equal(1f, menu.Scale.color.a, 3);
             Assert.Equal(Vector3.zero, menu.Scale.transform.localScale);
 
+            // A finger held on a menu button keeps a swipe from turning the lab camera; lifted, or on a CullMasks button, it turns.
+            Make(loop, "EventSystem", typeof(UnityEngine.EventSystems.EventSystem));
+            var cam = Make(loop, "Rig/CameraCtr(UPDown)/Main Camera", typeof(Camera));
+            var look = Get(loop, "Rig").AddComponent<LookObjHelper>();
+            look.m_LeftRight = look.gameObject; look.m_Camera = cam; look.m_FuDu = 3;
+            var button = Make(loop, "UIManager/UI/Menu/Button", typeof(Image), typeof(Button));
+            foreach (var tag in new[] { "Untagged", "CullMasks" })
+            {
+                button.tag = tag;
+                float yaw = look.transform.eulerAngles.y;
+                Host.SetTouches(button, new Touch { phase = TouchPhase.Began, position = new Vector2(640, 400) });
+                Host.Step();
+                Swipe(1, 0, button);
+                Assert.Equal(tag == "CullMasks" ? yaw + 3 : yaw, look.transform.eulerAngles.y, 3);
+                Host.SetTouches(button, new Touch { phase = TouchPhase.Ended });
+                Host.Step();
+                Swipe(1, 0);
+                Assert.Equal(tag == "CullMasks" ? yaw + 6 : yaw + 3, look.transform.eulerAngles.y, 3);
+            }
+
             // The window leans toward the pointer: at the right edge px = 1, so yaw = range.x = -7°.
             var tilt = Make(loop, "UIManager/UI/Tilt", typeof(ar_WuliShiYan_TiltWindow));
             Host.MousePosition = new Vector3(Screen.width, Screen.height / 2f, 0);
@@ -312,6 +333,17 @@ namespace Game.Tests
             Assert.InRange(back.transform.localEulerAngles.y, 0.001f, 0.01f);
             Host.Step(30);
             Assert.Equal(0.02f, back.transform.localEulerAngles.y, 4);
+            // A touch held on its TagName-tagged button makes it follow the pointer; on an untagged button it holds there.
+            back.TagName = "TiltUi";
+            var own = Make(loop, "UIManager/UI/TiltBack/Button", typeof(Image), typeof(Button));
+            own.tag = "TiltUi";
+            Host.SetTouches(own, new Touch { phase = TouchPhase.Began });
+            Host.Step(90);
+            Assert.Equal(353f, back.transform.localEulerAngles.y, 1);
+            Host.SetTouches(Make(loop, "UIManager/UI/Other", typeof(Image), typeof(Button)), new Touch { phase = TouchPhase.Began });
+            Host.Step(2);
+            Assert.Equal(0.02f, back.transform.localEulerAngles.y, 4);
+            Host.SetTouches();
 
             var btn = Make(loop, "UIManager/UI/SoundBtn", typeof(Image), typeof(Button), typeof(ar_wulishiyan_audioBtnadd));
             btn.GetComponent<ar_wulishiyan_audioBtnadd>().soundObjs = Get(loop, "SoundManager/Main (2)");
