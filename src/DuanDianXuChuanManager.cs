@@ -295,9 +295,9 @@ public class DuanDianXuChuanManager : MonoBehaviour
             }
             else
             {
-                DownFile(fileName, url);
-                // Set after the thread starts; Update then reads DW.progress each frame.
+                // Set before the thread starts, so a quick download's CanLoadScene finds it; Update then reads DW.progress each frame.
                 m_State = State.Down;
+                DownFile(fileName, url);
             }
         }
     }
