@@ -415,12 +415,12 @@ public class AssDianGongDianZi_CtrMove : MonoBehaviour,IEventSystemHandler, IPoi
     }
     public void OnPointerUp(PointerEventData eventData)
     {
+        isImage = false;
         if (eventData.pointerEnter != null)
         {
             if (eventData.pointerEnter.name == "xuanzhuan")
             {
 
-                isImage = false;
                 CanRotateCamTwo = false;
             }
         }
@@ -434,7 +434,7 @@ public class AssDianGongDianZi_CtrMove : MonoBehaviour,IEventSystemHandler, IPoi
         CurveWindows.GetComponent<Animator>().Play("CurveCloseAnimation");
         // The window is deactivated 1.3 s later, which leaves time for the close animation to play
         // before the object is switched off.
-        InvokeRepeating("CloseCurvewindowsImiditate", 1.3f, 0);
+        Invoke("CloseCurvewindowsImiditate", 1.3f);
         isImage = false;
         CanRotateCamTwo= false;
         mytext1.text = Screen.width.ToString();
@@ -487,7 +487,7 @@ public class AssDianGongDianZi_CtrMove : MonoBehaviour,IEventSystemHandler, IPoi
         CurveNomove.color = new Color(1,1,1,0);
         // The window is switched off 1 s later, after its close animation. The coil camera is
         // switched off at once.
-        InvokeRepeating("CloseQuxianWindowImidately", 1f, 0);
+        Invoke("CloseQuxianWindowImidately", 1f);
         XianQuanWindows.GetComponent<Animator>().Play("xianquanCloseAnimation");
         CanRotateCamTwo = false;
         isImage = false;
@@ -513,7 +513,7 @@ public class AssDianGongDianZi_CtrMove : MonoBehaviour,IEventSystemHandler, IPoi
         isImage = false;
         size = 45;
         xuanzhuan.gameObject.SetActive(false);
-        InvokeRepeating("OpenMyCamTwoImidately",0.5f,0);
+        Invoke("OpenMyCamTwoImidately",0.5f);
         XianQuanWindows.SetActive(true);
     }
 
