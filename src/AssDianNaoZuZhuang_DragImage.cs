@@ -54,6 +54,7 @@ public class AssDianNaoZuZhuang_DragImage : MonoBehaviour, IBeginDragHandler, ID
 
         postf = transform.position;
         transform.SetParent(parentObj);
+        canvasGroup.blocksRaycasts = false;
 
     }
 
@@ -74,6 +75,7 @@ public class AssDianNaoZuZhuang_DragImage : MonoBehaviour, IBeginDragHandler, ID
     public void OnEndDrag(PointerEventData eventData)
     {
         GameObject obj = eventData.pointerEnter;
+        canvasGroup.blocksRaycasts = true;
         // eventData.pointerEnter is the object under the pointer at release; it may be null when
         // released over nothing.
         if (obj && obj.name == des_name && myctr.isInOrder(indexorder))
