@@ -11,7 +11,7 @@ public class AssDianZiYanShe_ActiveCtr : MonoBehaviour {
     public float sizeTime = 0.03f;
     public float size = 1.5f;
     /// <summary>
-    /// maxSize is below minSize on purpose: maxSize is the lowest field of view (zoomed in) and
+    /// maxSize is below minSize on purpose: maxSize is the smallest orthographic size (zoomed in) and
     /// minSize the highest, so size stays within about 1.3 to 2.
     /// </summary>
     public float maxSize = 1.3f;
@@ -136,7 +136,7 @@ public class AssDianZiYanShe_ActiveCtr : MonoBehaviour {
             }
         }
         if (m_MainCamera != null)
-            m_MainCamera.fieldOfView = size;
+            m_MainCamera.orthographicSize = size;
         CaculteI();
 
     }
