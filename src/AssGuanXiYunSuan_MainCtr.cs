@@ -18,6 +18,8 @@ public class AssGuanXiYunSuan_MainCtr : MonoBehaviour
     public GameObject HintInfoWindows;
     public GameObject errorWindows;
     public bool isError = false;
+    private bool threeToggle2ListenerAdded = false;
+    private bool threeToggle2_1ListenerAdded = false;
     float wide = 600, height = 350;
 
     int gridNum = 9;
@@ -1342,13 +1344,13 @@ public class AssGuanXiYunSuan_MainCtr : MonoBehaviour
     }
 
 	/// <summary>
-	/// Listeners are added on every frame the panels are active, so each value change runs the
-	/// handler once per such frame. The handlers only set fixed values, so repeated runs give the
-	/// same result.
+	/// Listeners are added once, on the first frame each panel is active, so each value change runs
+	/// the handler once.
 	/// </summary>
 	void Update () {
-        if (ToggleParent.activeInHierarchy)
+        if (ToggleParent.activeInHierarchy && !threeToggle2ListenerAdded)
         {
+            threeToggle2ListenerAdded = true;
             ThreeToggle2.onValueChanged.AddListener(delegate {
                 switch (ThreeToggle2.value)
                 {
@@ -1367,8 +1369,9 @@ public class AssGuanXiYunSuan_MainCtr : MonoBehaviour
             });
         
         }
-        if (ThreeToggle2_1.gameObject.activeInHierarchy)
+        if (ThreeToggle2_1.gameObject.activeInHierarchy && !threeToggle2_1ListenerAdded)
         {
+            threeToggle2_1ListenerAdded = true;
             ThreeToggle2_1.onValueChanged.AddListener(delegate
             {
                 switch (ThreeToggle2_1.value)
