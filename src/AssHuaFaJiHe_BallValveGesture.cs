@@ -89,7 +89,8 @@ public class AssHuaFaJiHe_BallValveGesture : MonoBehaviour
         {
             if(isQiu3d)
             {
-                target.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
+                size = sizabackup;
+                target.transform.localScale = new Vector3(size, size, size);
                 target.transform.rotation = qua8;
             }
             else if(is813scale)
