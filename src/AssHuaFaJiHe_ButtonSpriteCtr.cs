@@ -11,10 +11,10 @@ public class AssHuaFaJiHe_ButtonSpriteCtr : MonoBehaviour
     public GameObject[] FirstItem;
     public bool isshow;
     /// <summary>
-    /// Fixed at 5, so FirstItem with more than 5 entries throws an index error.
+    /// Sized to FirstItem.Length when the listeners are added.
     /// </summary>
-    Toggle[] mtoggle = new Toggle[5];
-    Button[] mbutton = new Button[5];
+    Toggle[] mtoggle;
+    Button[] mbutton;
 
     // Use this for initialization
     void Start()
@@ -24,6 +24,8 @@ public class AssHuaFaJiHe_ButtonSpriteCtr : MonoBehaviour
 
     void ChangeObjOneSprite()
     {
+        mtoggle = new Toggle[FirstItem.Length];
+        mbutton = new Button[FirstItem.Length];
         for (int i = 0; i < FirstItem.Length; i++)
         {
             // Copy of i so each lambda keeps its own index.
