@@ -64,8 +64,8 @@ public class AssHuaFaJiHe_GameCtr : MonoBehaviour
             t += Time.deltaTime;
             RotateDirect();
             // The Euler angles Unity returns can differ from the stored ones at the same
-            // orientation, so the spin may run past one turn.
-            if (Vector3.Distance(Model.transform.localRotation.eulerAngles, rotation) < 0.1f)
+            // orientation, so the orientations are compared as quaternions.
+            if (Quaternion.Angle(Model.transform.localRotation, Quaternion.Euler(rotation)) < 0.1f)
             {
                 canRotate = false;
             }
