@@ -23,6 +23,7 @@ public class AssMoDian_CirCleCtr : MonoBehaviour, IPointerDownHandler, IPointerU
     public Text mytext2;
 
     private float CurveNum;
+    private bool dialHeld;//手指按在旋转圈上
     public Image myCurve;
 
     public GameObject DaoDianGouDao;//这个物体上有修改isTest的脚本
@@ -108,9 +109,9 @@ public class AssMoDian_CirCleCtr : MonoBehaviour, IPointerDownHandler, IPointerU
 
         if (DaoDianGouDao)
         {
-            // x scale runs from 0.09 at CurveNum 0 down to 0.01 at 1, and below 0.01 for larger
-            // values.
-            DaoDianGouDao.transform.localScale = new Vector3(0.08f * (1 - CurveNum) + 0.01f, 0.4f, 0.4f); ;
+            // x scale runs from 0.09 at CurveNum 0 down to 0.01 at 1, and below 0.01 (but not below 0)
+            // for larger values.
+            DaoDianGouDao.transform.localScale = new Vector3(Mathf.Max(0f, 0.08f * (1 - CurveNum) + 0.01f), 0.4f, 0.4f);
         }
 
         ChangeValueTwo();
@@ -120,9 +121,9 @@ public class AssMoDian_CirCleCtr : MonoBehaviour, IPointerDownHandler, IPointerU
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        if (eventData.pointerEnter != null && eventData.pointerEnter.name == "xuanzhuan")
+        if (dialHeld)
         {
-
+            dialHeld = false;
             // Pressing the dial disables camera gestures and releasing re-enables them, so
             // dragging it does not also turn the camera.
             LookObjHelper_MoDian.SetCanDo(true);
@@ -135,6 +136,7 @@ public class AssMoDian_CirCleCtr : MonoBehaviour, IPointerDownHandler, IPointerU
     {
         if (eventData.pointerEnter != null && eventData.pointerEnter.name == "xuanzhuan")
         {
+            dialHeld = true;
             LookObjHelper_MoDian.SetCanDo(false);
             mytext.text = "手指进入了旋转圈";
             Debug.Log("2");
