@@ -49,9 +49,10 @@ public class AssNuoDunDingLi_ScaleParticles : MonoBehaviour
             {
                 renderer.lengthScale = initialSizes[i++] * ScaleSize;
                 renderer.velocityScale = initialSizes[i++] * ScaleSize;
-                // Only systems with a renderer are hidden; the coroutine reactivates all of them
-                // after t seconds.
-                system.gameObject.SetActive(false);
+                // Only systems with a renderer, other than one on this object itself, are hidden;
+                // the coroutine reactivates all of them after t seconds.
+                if (system.gameObject != gameObject)
+                    system.gameObject.SetActive(false);
             }
         }
         StartCoroutine(setActive(0.2f));
