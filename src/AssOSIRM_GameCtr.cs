@@ -23,10 +23,11 @@ public class AssOSIRM_GameCtr : MonoBehaviour
     {
         myanimator.Play("MyAnimation");
         myanimator["MyAnimation"].speed = 1;
+        pauseindex = 0;
     }
 
     /// <summary>
-    /// Odd call counts pause the clip and even counts resume it at speed 1.
+    /// Odd call counts since the last start pause the clip and even counts resume it at speed 1.
     /// </summary>
     public void GameStop()
     {
