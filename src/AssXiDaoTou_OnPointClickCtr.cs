@@ -26,6 +26,7 @@ public class AssXiDaoTou_OnPointClickCtr : MonoBehaviour,IPointerClickHandler
     private Vector3 pos;
     private Quaternion qua;
     private Animator myani;
+    private static AssXiDaoTou_OnPointClickCtr playing;//正在播放的零件
 	/// <summary>
 	/// 显示文字
 	/// </summary>
@@ -54,14 +55,20 @@ public class AssXiDaoTou_OnPointClickCtr : MonoBehaviour,IPointerClickHandler
         {
             mytext.text = myname.SetName(eventData.pointerEnter.name);
             myani.enabled = false;
-            // Starts only when no tween runs anywhere in the scene, so a tap during an animation
+            // Starts only when no part plays and no tween runs anywhere in the scene, so a tap during an animation
             // changes just the text.
-            if (iTween.Count() == 0)
+            if (playing == null && iTween.Count() == 0)
             {
+                playing = this;
                 StartCoroutine(itweenmove(eventData.pointerEnter.gameObject, ratio));
             }
         }
    } 
+
+    void OnDisable()
+    {
+        if (playing == this) playing = null;
+    }
 
     /// <summary>
     /// With rotatetime 1: move at 0.3 s, enlarge at 0.6 s, quarter turns at 0.9, 1.9, 2.9 and 3.4
@@ -102,8 +109,13 @@ public class AssXiDaoTou_OnPointClickCtr : MonoBehaviour,IPointerClickHandler
 
         yield return new WaitForSeconds(1);
         iTween.MoveTo(obj, pos, 0.5f);
-        // The Animator resumes as the 0.5 s move home begins.
+        // The Animator resumes once the move home and rotate back have finished.
+        while (iTween.Count(obj) > 0)
+        {
+            yield return null;
+        }
         myani.enabled = true;
+        playing = null;
 
         print("itween");
     }

@@ -44,6 +44,7 @@ public class iTween : MonoBehaviour
     public static void DrawPath(Transform[] path, Color color) { }
 
     public static int Count() { s_Tweens.RemoveAll(t => !t); return s_Tweens.Count; }
+    public static int Count(GameObject target) { return target.GetComponents<iTween>().Count(t => t.enabled); }
     public static void Stop() { foreach (var t in s_Tweens.ToArray()) t.Dispose(); }
 
     static float F(object v) { return Convert.ToSingle(v); }
