@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 
 /// <summary>
 /// Drags Obj within canvas. From the press until the drag ends, the gesture step values are zero so
-/// the swipe does not also rotate the model. OnEndDrag sets them back to 5.
+/// the swipe does not also rotate the model. OnPointerUp and OnEndDrag set them back to 5.
 /// </summary>
 public class AssXianDaiGongChengTuXue_MyDrag : MonoBehaviour,IDragHandler, IEndDragHandler,IPointerDownHandler,IPointerUpHandler,IPointerEnterHandler,IPointerExitHandler {
 
@@ -78,6 +78,10 @@ public class AssXianDaiGongChengTuXue_MyDrag : MonoBehaviour,IDragHandler, IEndD
     public void OnPointerUp(PointerEventData eventData)
     {
         offset = Vector2.zero;
+        myG.mleft = 5;
+        myG.mright = 5;
+        myG.mup = 5;
+        myG.mdown = 5;
     }
 
     public void OnEndDrag(PointerEventData eventData)
