@@ -24,6 +24,20 @@ public class AsyEnterSceneHelper : MonoBehaviour
         int m_Progress = 0;
         int m_ShunXu = 0;
         float m_NowProgress = 0f;
+        if (m_ShunXu == 0)
+        {
+            for (int i = 0; i < 8; i++)
+            {
+                yield return 30;
+                m_Progress += 1;
+                m_Number.text = m_Progress.ToString();
+            }
+            m_ShunXu = 1;
+            // Loads scene index 2 with activation held until the count reaches 100.
+            asy = Application.LoadLevelAsync(2);
+            asy.allowSceneActivation = false;
+            yield return null;
+        }
         while (true)
         {
             if (asy != null)
@@ -33,7 +47,7 @@ public class AsyEnterSceneHelper : MonoBehaviour
                     // Example: a base of 8 and progress 0.5 shows 48.
                     m_NowProgress = m_Progress + asy.progress * 80;
                     m_Number.text = m_NowProgress.ToString();
-                    if (asy.progress > 90)
+                    if (asy.progress >= 0.9f)
                     {
                         m_ShunXu = 2;
                     }
@@ -49,20 +63,7 @@ public class AsyEnterSceneHelper : MonoBehaviour
                     }
                 }
             }
-        }
-        if (m_ShunXu == 0)
-        {
-            for (int i = 0; i < 8; i++)
-            {
-                yield return 30;
-                m_Progress += 1;
-                m_Number.text = m_Progress.ToString();
-            }
-            m_ShunXu = 1;
-            // Loads scene index 2 with activation held until the count reaches 100.
-            asy = Application.LoadLevelAsync(2);
-            asy.allowSceneActivation = false;
-            yield return asy;
+            yield return null;
         }
     }
     private void ShunXu()
