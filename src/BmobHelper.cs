@@ -59,6 +59,10 @@ public class BmobHelper
                 // On error nothing is assigned and no download is enabled.
                 return;
             }
+            if (resp1.results == null || resp1.results.Count == 0)
+            {
+                return;
+            }
             // Takes the first matching row, so with several rows for one course name, the result
             // order picks the URL.
             test = resp1.results[0];
