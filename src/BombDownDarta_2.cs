@@ -131,12 +131,11 @@ public class BombDownDarta_2 : MonoBehaviour
     {
         if (_AppV !=string.Empty && _AssV !=string.Empty)
         {
-            // The dots are removed and the digits are compared as one integer. For example,
-            // "1.2.3" becomes 123 and "1.2.0" becomes 120. int.Parse throws on any non-digit.
-            int P_AppV = int.Parse(_AppV.Replace(".", string.Empty));
-            int P_AssV = int.Parse(_AssV.Replace(".", string.Empty));
-            Debug.Log(string.Format("进入比较方法2-app的版本号码是=" + P_AppV + "-----资源的版本号码是=" + P_AssV));
-            return P_AppV >= P_AssV ? true : false;
+            // The versions are compared segment by segment as integers. Missing or non-numeric
+            // segments count as 0, so "1.2" equals "1.2.0" and "1.10" is newer than "1.9".
+            int P_Compare = CompareVersion(_AppV, _AssV);
+            Debug.Log(string.Format("进入比较方法2-app的版本号码是=" + _AppV + "-----资源的版本号码是=" + _AssV));
+            return P_Compare >= 0 ? true : false;
 
         }
         else if (_AppV != string.Empty && _AssV == string.Empty)
@@ -146,6 +145,22 @@ public class BombDownDarta_2 : MonoBehaviour
         }
         Debug.Log(string.Format("进入比较方法2-app的版本号码是=" + _AppV + "-----资源的版本号码是=" + _AssV));
         return false;
+    }
+
+    private static int CompareVersion(string _A, string _B)
+    {
+        string[] P_A = _A.Split('.');
+        string[] P_B = _B.Split('.');
+        int P_Count = Mathf.Max(P_A.Length, P_B.Length);
+        for (int i = 0; i < P_Count; i++)
+        {
+            int P_VA = 0;
+            int P_VB = 0;
+            if (i < P_A.Length) int.TryParse(P_A[i].Trim(), out P_VA);
+            if (i < P_B.Length) int.TryParse(P_B[i].Trim(), out P_VB);
+            if (P_VA != P_VB) return P_VA.CompareTo(P_VB);
+        }
+        return 0;
     }
 
     /// <summary>
