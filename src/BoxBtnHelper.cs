@@ -4,7 +4,7 @@ using WXLLibs;
 public class BoxBtnHelper : MonoBehaviour
 {
     /// <summary>
-    /// Call every frame. A mouse release or a single-touch press passes the object hit from
+    /// Call every frame. A mouse release with no touch, or a single-touch press, passes the object hit from
     /// Camera.main to m_Do.
     /// </summary>
     public static void BoxBtnDo(System.Action<GameObject> m_Do)
@@ -17,7 +17,7 @@ public class BoxBtnHelper : MonoBehaviour
 
     private static void MousePick(System.Action<GameObject> m_Do)
     {
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && Input.touchCount == 0)
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
