@@ -21,6 +21,8 @@ public class ChoiceController : MonoBehaviour {
     private GameObject temp;
     private AssetBundleCreateRequest bundleTemp;
 	private string BundleURL = string.Empty;
+	private bool m_Loading;
+	private bool m_Show = true;
      
 	// Use this for initialization
 	void Start( ) 
@@ -33,7 +35,7 @@ public class ChoiceController : MonoBehaviour {
 	private void Init()
 	{
 		// Example: "Cube " becomes streamingAssets/cube.assetbundle; the asset inside is looked up
-		// by the untrimmed m_Prefabpath.
+		// by the trimmed m_Prefabpath.
 		BundleURL = Application.streamingAssetsPath + "/" + m_Prefabpath.Trim( ).ToLower( ) + ".assetbundle";//当前加载的AB包的路径
 		Debug.Log( BundleURL );
 		toggle = GetComponent<Toggle>( );
@@ -83,11 +85,12 @@ public class ChoiceController : MonoBehaviour {
 
     private void CreateObj(bool isCreat)
     {
+        m_Show = isCreat;
         if (isCreat)
         { 
           
             //如果bundle和prefab存在
-            if (m_Prefabpath != string.Empty && temp == null)
+            if (m_Prefabpath != string.Empty && temp == null && !m_Loading)
             {
                 StartCoroutine(LoadMainGameObject(BundleURL));
             }
@@ -109,6 +112,8 @@ public class ChoiceController : MonoBehaviour {
 		{
 			Destroy( temp );
 		}
+		// A load under way stops with this object, so the next toggle loads again.
+		m_Loading = false;
 	}
 
 
@@ -118,12 +123,22 @@ public class ChoiceController : MonoBehaviour {
 		// A missing file loads nothing and leaves temp null.
 		if (info.Exists)
 		{
+			m_Loading = true;
 			bundleTemp = AssetBundle.LoadFromFileAsync( path );
 			yield return bundleTemp;
-			temp = Instantiate( bundleTemp.assetBundle.LoadAsset( m_Prefabpath ) ) as GameObject;
+			UnityEngine.Object asset = bundleTemp.assetBundle.LoadAsset( m_Prefabpath.Trim( ) );
+			if (asset != null)
+			{
+				temp = Instantiate( asset ) as GameObject;
+			}
+			if (!m_Show && temp != null)
+			{
+				Destroy( temp );
+			}
 			yield return null;
 			// Unload(false) frees the bundle but keeps the instance alive.
 			bundleTemp.assetBundle.Unload( false );
+			m_Loading = false;
 		}
 	}
 }
