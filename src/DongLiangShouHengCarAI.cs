@@ -365,6 +365,8 @@ public class DongLiangShouHengCarAI : MonoBehaviour
         m_IsStop1 = false;
         m_IsStop2 = false;
         m_Force = 0;
+        m_IsShowTextOnce = 0;
+        m_CtrlCanCollosion = true;
 
         StopAllCoroutines();
     }
@@ -389,6 +391,10 @@ public class DongLiangShouHengCarAI : MonoBehaviour
     {
         while (true)
         {
+            if (m_IsShowTextOnce == 0)
+            {
+                yield break;
+            }
             if (m_IsShowTextOnce == 1)
             {
                 if (_Sudu > 0)
