@@ -272,10 +272,11 @@ public class DuanDianXuChuanManager : MonoBehaviour
         if (File.Exists(filePath))
         {
             Debug.Log("文件存在，不用下载 ");
-            // In only-download mode an existing file leaves the state unchanged.
+            // In only-download mode an existing file counts as a finished download.
             if (m_State == State.OnlyDown)
             {
                 Debuger.Log("只下载资源，资源存在，什么也不做");
+                m_State = State.OnlyDownJia;
             }
             else
             {
