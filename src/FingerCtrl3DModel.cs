@@ -145,7 +145,7 @@ public class FingerCtrl3DModel : MonoBehaviour
                     if (isEnlarge(oldPosition1, oldPosition2, pos1, pos2) == -1)
                     {
                         //说明是向内缩小（距离变小）
-                        if (m_MainCamera.fieldOfView <= m_MaxDown)
+                        if (m_MainCamera != null && m_MainCamera.fieldOfView <= m_MaxDown)
                         {
                             m_MainCamera.fieldOfView++;
                         }
@@ -153,7 +153,7 @@ public class FingerCtrl3DModel : MonoBehaviour
                     else if (isEnlarge(oldPosition1, oldPosition2, pos1, pos2) == 1)
                     {
                         //说明是向外扩张（距离变大）  
-                        if (m_MainCamera.fieldOfView >= m_MinDown)
+                        if (m_MainCamera != null && m_MainCamera.fieldOfView >= m_MinDown)
                         {
                             m_MainCamera.fieldOfView--;
                         }
