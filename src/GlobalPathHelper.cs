@@ -25,7 +25,7 @@ public class GlobalPathHelper
     {
         string url = string.Empty;
         // The trailing slash lets callers append a file name directly.
-        url = Application.persistentDataPath + "DataFile/Picture/";
+        url = Application.persistentDataPath + "/DataFile/Picture/";
         return url;
     }
 
@@ -36,7 +36,7 @@ public class GlobalPathHelper
     public static string AssetbundlePath()
     {
         string url = string.Empty;
-        url = Application.persistentDataPath + "DataFile/Assetbundle/";
+        url = Application.persistentDataPath + "/DataFile/Assetbundle/";
         return url;
     }
 
