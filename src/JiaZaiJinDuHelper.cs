@@ -25,6 +25,7 @@ public class JiaZaiJinDuHelper : MonoBehaviour {
     {
         m_Progress = 0f;
         m_TempProgress = 0f;
+        m_IsStart = true;
     }
 
     //进度条的更新
@@ -65,7 +66,8 @@ public class JiaZaiJinDuHelper : MonoBehaviour {
 
     public static float GetProgress()
     {
-        // Returns m_Progress, which Init sets to 0.
+        // Returns m_Progress, taken from the latest stored progress (Init sets it to 0).
+        m_Progress = m_TempProgress;
         return m_Progress;
     }
 }
