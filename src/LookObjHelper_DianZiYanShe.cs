@@ -51,7 +51,7 @@ public class LookObjHelper_DianZiYanShe : BaseFingerHelper_DianZiYanShe
         // SetGuiWei takes effect only after Start. The camera is found by the child path
         // CameraCtr(UPDown)/Main Camera, and a missing child throws.
         m_GuiWei[0] = base.transform.localEulerAngles.y;
-        m_GuiWei[1] = base.transform.localEulerAngles.x;
+        m_GuiWei[1] = Mathf.DeltaAngle(0f, base.transform.localEulerAngles.x);
 
 
         m_GuiWei[2] = this.transform.Find("CameraCtr(UPDown)").transform.Find("Main Camera").GetComponent<Camera>().fieldOfView;
@@ -220,7 +220,7 @@ public class LookObjHelper_DianZiYanShe : BaseFingerHelper_DianZiYanShe
         //直接传入相机
         LookObjHelper_DianZiYanShe.m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
         // Only the stored angles change here. The rig turns to them on the next swipe.
-        LookObjHelper_DianZiYanShe.m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        LookObjHelper_DianZiYanShe.m_UpDownTemp = Mathf.DeltaAngle(0f, n_Obj_002.gameObject.transform.eulerAngles.x);
 
         //开启归位
         LookObjHelper_DianZiYanShe.m_CtrlCameraGuiWei = true;
