@@ -61,7 +61,7 @@ public class LookObjHelper_MoDian : BaseFingerHelper
     {
         //获取初始的角度
         m_GuiWei[0] = base.transform.localEulerAngles.y;
-        m_GuiWei[1] = base.transform.localEulerAngles.x;
+        m_GuiWei[1] = Mathf.DeltaAngle(0f, base.transform.localEulerAngles.x);
         // Reads the starting field of view from the child path CameraCtr(UPDown)/Main Camera, so
         // the hierarchy must keep those names.
         m_GuiWei[2] = base.transform.Find("CameraCtr(UPDown)").transform.Find("Main Camera").GetComponent<Camera>().fieldOfView;
@@ -198,7 +198,7 @@ public class LookObjHelper_MoDian : BaseFingerHelper
     public static void SetIndex(GameObject n_Obj, GameObject n_Obj_002)
     {
         m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
-        m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        m_UpDownTemp = Mathf.DeltaAngle(0f, n_Obj_002.gameObject.transform.eulerAngles.x);
 
         m_CtrlCameraGuiWei = true;
 
