@@ -52,7 +52,7 @@ public class LookObjHelperandMove : BaseFingerHelper
         // Start records the scene pose as home and needs the child path CameraCtr(UPDown)/Main
         // Camera. A SetGuiWei call made before this Start is overwritten.
         m_GuiWei[0] = this.transform.localEulerAngles.y;
-        m_GuiWei[1] = this.transform.localEulerAngles.x;
+        m_GuiWei[1] = Mathf.DeltaAngle(0f, this.transform.localEulerAngles.x);
         m_GuiWei[2] = this.transform.Find("CameraCtr(UPDown)").transform.Find("Main Camera").GetComponent<Camera>().fieldOfView;
 
         Debug.Log(string.Format("{0}--{1}--{2}--{3}", "自动取值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
@@ -164,7 +164,7 @@ public class LookObjHelperandMove : BaseFingerHelper
     public static void SetIndex(GameObject n_Obj, GameObject n_Obj_002)
     {
         m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
-        m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        m_UpDownTemp = Mathf.DeltaAngle(0f, n_Obj_002.gameObject.transform.eulerAngles.x);
 
         m_CtrlCameraGuiWei = true;
     }
