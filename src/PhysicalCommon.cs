@@ -20,6 +20,8 @@ public class PhysicalCommon : MonoBehaviour {
     private static AudioSource BgAudio;//背景音效
     private static Dictionary<string, AudioSource> allAudio = new Dictionary<string, AudioSource>();
     private static MonoBehaviour thisObj;
+    private static Coroutine waitRoutine;//等待音效结束的协程
+    private static MonoBehaviour waitOwner;//运行该协程的组件
     public GameObject sound;
 
 
@@ -173,7 +175,12 @@ public class PhysicalCommon : MonoBehaviour {
                 }
                 // The coroutine runs on the last component that ran SoundInit, so Play works even
                 // though it is static.
-                thisObj.StartCoroutine(WaiteSoundEnd(runingAudio, () =>
+                if (waitRoutine != null && waitOwner != null)
+                {
+                    waitOwner.StopCoroutine(waitRoutine);
+                }
+                waitOwner = thisObj;
+                waitRoutine = thisObj.StartCoroutine(WaiteSoundEnd(runingAudio, () =>
                 {
                     if (BgAudio != null)
                     {
@@ -192,6 +199,10 @@ public class PhysicalCommon : MonoBehaviour {
     /// </summary>
     public static void Stop()
     {
+        if (waitRoutine != null && waitOwner != null)
+        {
+            waitOwner.StopCoroutine(waitRoutine);
+        }
         if (runingAudio != null)
         {
             runingAudio.Stop();
@@ -263,7 +274,7 @@ public class PhysicalCommon : MonoBehaviour {
 
         // The home pose comes from this object's own angles and the camera's current field of
         // view. SetGuiWei can replace it later.
-        m_GuiWei[0] = transform.localEulerAngles.x;//上下
+        m_GuiWei[0] = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);//上下
         m_GuiWei[1] = transform.localEulerAngles.y;//左右
         m_GuiWei[2] = m_Camera.GetComponent<Camera>().fieldOfView;//远近
         Debug.Log(string.Format("{0}--{1}--{2}--{3}", "设置值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
@@ -659,7 +670,10 @@ public class PhysicalCommon : MonoBehaviour {
     }
     void SetTextPanel(bool isShow)
     {
-        showTextPanel.SetActive(isShow);
+        if (showTextPanel != null)
+        {
+            showTextPanel.SetActive(isShow);
+        }
     }
     /// <summary>
     /// 显示文本
