@@ -16,6 +16,8 @@ public class PhysicalSoundManager : MonoBehaviour
 
     static System.Action bmv;
 
+    static Coroutine soundRoutine;
+
     public static void Play(string name)
     {
 
@@ -37,7 +39,11 @@ public class PhysicalSoundManager : MonoBehaviour
                 {
                     BgAudio.Pause();
                 }
-                thisObj.StartCoroutine(WaiteSoundEnd(runingAudio, () =>
+                if (soundRoutine != null)
+                {
+                    thisObj.StopCoroutine(soundRoutine);
+                }
+                soundRoutine = thisObj.StartCoroutine(WaiteSoundEnd(runingAudio, () =>
                 {
                     if (BgAudio != null)
                     {
@@ -71,6 +77,11 @@ public class PhysicalSoundManager : MonoBehaviour
 
     public static void Stop()
     {
+        if (soundRoutine != null && thisObj != null)
+        {
+            thisObj.StopCoroutine(soundRoutine);
+            soundRoutine = null;
+        }
         if (runingAudio != null)
         {
             runingAudio.Stop();
