@@ -832,9 +832,8 @@ using RenvozaDebug;
         System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
         request.Method = "POST";
         request.ContentType = "application/x-www-form-urlencoded";
-        // The length is counted in UTF-8 bytes, but the body below is written as gb2312. For
-        // non-ASCII data the byte counts differ and the request length no longer matches the body.
-        request.ContentLength = Encoding.UTF8.GetByteCount(postDataStr);
+        // The length is counted in gb2312 bytes, the same encoding the body below is written in.
+        request.ContentLength = Encoding.GetEncoding("gb2312").GetByteCount(postDataStr);
         request.CookieContainer = cookie;
         Stream myRequestStream = request.GetRequestStream();
         StreamWriter myStreamWriter = new StreamWriter(myRequestStream, Encoding.GetEncoding("gb2312"));
@@ -970,9 +969,9 @@ using RenvozaDebug;
     {
         LitJson.JsonData data = LitJson.JsonMapper.ToObject(jsonData);
         LitJson.JsonData dataValue = data["data"];
-        // This expects a top-level "data" object. Indexing a missing key on LitJson data may throw
-        // rather than return null.
-        if (dataValue[name] != null)
+        // This expects a top-level "data" object. The key is checked first, since indexing a
+        // missing key on LitJson data may throw rather than return null.
+        if (dataValue.ContainsKey(name) && dataValue[name] != null)
         {
             return (string)dataValue[name];
         }
@@ -1222,11 +1221,11 @@ using RenvozaDebug;
                 }
                 long currentLength = fs.Length;
                 Debug.Log(currentLength);
-                // GetLength rethrows on failure, and this call sits outside the try block. A
-                // failed HEAD therefore leaves fs open and propagates out of the thread.
-                long totalLength = GetLength(m_DownLoadURL);
                 try
                 {
+                    // GetLength rethrows on failure. The call sits inside the try block, so a
+                    // failed HEAD is handled by the catch below, which closes fs.
+                    long totalLength = GetLength(m_DownLoadURL);
                     // If the temp file is already at least the server length, nothing is requested
                     // and the file is renamed straight away.
                     if (currentLength < totalLength)
@@ -1239,7 +1238,14 @@ using RenvozaDebug;
                             // int.MaxValue bytes would overflow the range start.
                             request.AddRange((int)startPos);
                         }
-                        Stream stream = request.GetResponse().GetResponseStream();
+                        System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+                        if (startPos > 0 && response.StatusCode != System.Net.HttpStatusCode.PartialContent)
+                        {
+                            fs.SetLength(0);
+                            fs.Seek(0, SeekOrigin.Begin);
+                            currentLength = 0;
+                        }
+                        Stream stream = response.GetResponseStream();
                         byte[] buffer = new byte[1024];
                         int readSize = 0;
                         readSize = stream.Read(buffer, 0, buffer.Length);
@@ -1288,8 +1294,10 @@ using RenvozaDebug;
                         downToDo();
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    Debug.Log(e.ToString());
+                    m_IsDowning = false;
                     fs.Close();
                     fs.Dispose();
                 }
@@ -1306,7 +1314,7 @@ using RenvozaDebug;
                     try
                     {
                         // File.Move throws if the real file already exists. The exception is
-                        // rethrown and then swallowed by the catch in Down.
+                        // rethrown and then logged by the catch in Down.
                         File.Move(m_TempName, m_FileName);
                         Debug.Log("改名成功");
                     }
