@@ -417,6 +417,17 @@ public class TianPingManager : MonoBehaviour
         // Maps the scrollbar value 0..1 onto a 3.33-unit slide left of the zero position saved in
         // Init.
         youMa.transform.localPosition = new Vector3(faMaX - index * 3.33f, youMa.transform.localPosition.y, youMa.transform.localPosition.z);
+        baseValue = youMa.transform.localPosition.x;
+        float tempValue = 1 - ((baseValue + 1.73f) / 3.32f);
+        if(tempValue > tempFamaQuality)
+        {
+            AddWeight((tempValue - tempFamaQuality) * 5.0f);
+        }
+        if(tempValue < tempFamaQuality)
+        {
+            RemoveWeight((tempFamaQuality - tempValue) * 5.0f);
+        }
+        tempFamaQuality = tempValue;
     }
 
     private void RightBtnInit()
