@@ -122,6 +122,7 @@ public class WindowSuoFang : MonoBehaviour
             // Later enables put the panel back at scale 1 and at the position from the first
             // enable.
             m_ObjRect.localScale = new Vector3(1, 1, 1);
+            m_Scale[0] = m_Scale[1] = m_Scale[2] = 1;
             m_ObjRect.localPosition = new Vector3(m_PositionHuFu[0], m_PositionHuFu[1], m_PositionHuFu[2]);
         }
     }
