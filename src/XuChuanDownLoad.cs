@@ -110,7 +110,14 @@ public class XuChuanDownLoad
                     req.AddRange((int)tempstart);
                 }
 
-                Stream responseStream = req.GetResponse().GetResponseStream();//获取网络内存字节流
+                HttpWebResponse response = (HttpWebResponse)req.GetResponse();
+                // A server that ignores the range sends the whole file, so the partial file starts over.
+                if (tempstart > 0 && response.StatusCode != HttpStatusCode.PartialContent)
+                {
+                    tempfs.SetLength(0);
+                    tempStreamLength = 0;
+                }
+                Stream responseStream = response.GetResponseStream();//获取网络内存字节流
 
                 byte[] bArr = new byte[1024];//设置每次从网络流中读取1024长度的字节
 
@@ -144,6 +151,7 @@ public class XuChuanDownLoad
                 // The temp file already holds the whole length, so nothing is requested and it is
                 // renamed straight away.
                 progress = 100;
+                tempfs.Close();
                 ChangeTempName();
             }
 
@@ -160,10 +168,12 @@ public class XuChuanDownLoad
             }
             m_IsDowning = false;
         }
-        catch
+        catch (Exception e)
         {
+            Debug.Log(e.ToString());
             tempfs.Close();
             tempfs.Dispose();
+            m_IsDowning = false;
         }
     }
 
