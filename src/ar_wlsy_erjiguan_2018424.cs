@@ -211,9 +211,8 @@ public class ar_wlsy_erjiguan_2018424 : MonoBehaviour
         mMonitor2.Init();
         mAmmeter.Init();
         mUI.Init();
-        // Entering always shows the forward circuit, matching the forward default the UI holds on
-        // its first entry.
-        ChangeModel("True");
+        // Entering shows the circuit for the direction the UI currently holds.
+        ChangeModel(mUI.GetZhengFu().ToString());
         // Observers are registered only on the first entry into the measuring state, so
         // re-entering does not add duplicate handlers; the Init calls above still run every time
         // to reset the meters.
