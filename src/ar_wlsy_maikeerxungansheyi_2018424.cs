@@ -209,6 +209,8 @@ public class ar_wlsy_maikeerxungansheyi_2018424 : MonoBehaviour
                 m_ApertureItem.AddComponent<ApertureItemUISingle>();
                 m_Old = m_AllApertureParentObj.transform.parent.Find("OLD").gameObject;
             }
+            StopAllCoroutines();
+            ParkRings();
             CleanData();
             GuangQuanInit();
         }
@@ -216,19 +218,22 @@ public class ar_wlsy_maikeerxungansheyi_2018424 : MonoBehaviour
         {
             StopAllCoroutines();
             CleanData();
-
-            // Destroys every generated ring but keeps the "Base" template, which later Instantiate
-            // calls copy.
-            foreach (Transform v in m_AllApertureParentObj.transform)
+            ParkRings();
+        }
+        /// <summary>
+        /// Hides every generated ring and parks it under OLD for reuse, but keeps the "Base" template,
+        /// which later Instantiate calls copy. A ring that Init parks right after Stop is still there to reuse.
+        /// </summary>
+        private void ParkRings()
+        {
+            for (int i = m_AllApertureParentObj.transform.childCount - 1; i >= 0; i--)
             {
+                Transform v = m_AllApertureParentObj.transform.GetChild(i);
                 if (!v.name.Equals("Base"))
                 {
-                    SeftDestroy(v.gameObject);
+                    v.gameObject.SetActive(false);
+                    v.parent = m_Old.transform;
                 }
-            }
-            foreach (Transform v in m_Old.transform)
-            {
-                SeftDestroy(v.gameObject);
             }
         }
         /// <summary>
@@ -297,8 +302,8 @@ public class ar_wlsy_maikeerxungansheyi_2018424 : MonoBehaviour
         void ApertureUpdate(float time = 0)
         {
             GameObject mNewAperture;
-            // Reuses a finished ring parked under OLD before creating a new one; only newly
-            // created rings are added to m_AllAperture.
+            // Reuses a finished ring parked under OLD before creating a new one; every ring in use
+            // is kept in m_AllAperture.
             if (m_Old.transform.childCount != 0)
             {
                 mNewAperture = m_Old.transform.GetChild(0).gameObject;
@@ -314,6 +319,8 @@ public class ar_wlsy_maikeerxungansheyi_2018424 : MonoBehaviour
             // Places the ring exactly over the template so all rings share one centre.
             mNewAperture.GetComponent<RectTransform>().anchoredPosition3D = m_ApertureItem.GetComponent<RectTransform>().anchoredPosition3D;
             ApertureItemUISingle m_NewApertureUI = mNewAperture.GetComponent<ApertureItemUISingle>();
+            if (!m_AllAperture.Contains(m_NewApertureUI))
+                m_AllAperture.Add(m_NewApertureUI);
             m_NewApertureUI.Init();
             m_NewApertureUI.SetTime(time);
         }
