@@ -159,9 +159,6 @@ public class ar_wlsy_yangshimoliang_2018424 : MonoBehaviour
                 CheckData(6, "1.87");
                 CheckData(7, "0.12");
             });
-
-            // Sets the target for zero weights so the ruler starts at its rest reading.
-            SetRulerValue(0);
         }
 
         //关闭数据窗口
@@ -174,6 +171,7 @@ public class ar_wlsy_yangshimoliang_2018424 : MonoBehaviour
         dataWindow.SetActive(false);
         windowShow.SetActive(true);
         weightCount = 0;
+        SetRulerValue(0);
         for (int i = 0; i < allWeightScripts.Length; i++)
         {
             allWeightScripts[i].Init();
