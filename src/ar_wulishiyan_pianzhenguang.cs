@@ -532,6 +532,8 @@ public class ar_wulishiyan_pianzhenguang : MonoBehaviour
     {
         StopAllCoroutines();
         DOTween.KillAll(false);
+        for (int i = 0; i < fiveIma.Length; i++)
+            fiveIma[i].color = new Color(fiveIma[i].color.r, fiveIma[i].color.g, fiveIma[i].color.b, 1f);
         allIni();
         IniMachine(index);
         HintAll(index);
