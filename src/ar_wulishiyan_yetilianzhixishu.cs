@@ -112,7 +112,6 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
     }
 
 
-    bool OnlyOne = true;
     public GameObject gongnengList;
     public ParticleSystem qipao;
     private void wodeIni()
@@ -558,9 +557,9 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
         void moveToBottom()
         {
             // indexJiShu still holds the count of falls already recorded, so the first, second and
-            // third drops end at three different bottom markers. When the count is 3, no tween is
-            // started here.
-            if(myCtr.indexJiShu == 0)
+            // third drops end at three different bottom markers. When the count is 3, the drop
+            // ends at the first marker again.
+            if(myCtr.indexJiShu == 0 || myCtr.indexJiShu == 3)
             {
                 gameObject.transform.DOMove(dropDownOverPos.transform.position, 2.0f).OnComplete(() => { moveOver(); });
             }
@@ -672,19 +671,14 @@ public class ar_wulishiyan_yetilianzhixishu : MonoBehaviour
     }
 
     /// <summary>
-    /// The drop counter is reset only on the first entry into the measuring state. Later entries
-    /// keep the count, while the window and values are cleared every time.
+    /// The drop counter, the window and the values are cleared on every entry into the measuring
+    /// state.
     /// </summary>
     public void OnEnter()
     {
         ChuangKouIni();
+        indexJiShu = 0;
         gongnengList.SetActive(true);
-        if(OnlyOne)
-        {
-            // This is cleared so that returning to this state does not restart the fall sequence.
-            OnlyOne = false;
-            indexJiShu = 0;
-        }
     }
 
     public void OnExit()
