@@ -287,9 +287,13 @@ public class ar_wulishiyan_youbiaokachi : MonoBehaviour
     //检查结果
     public void CheckResult()
     {
-        float number = System.Convert.ToSingle(input.text);
+        float number;
+        if (!float.TryParse(input.text, out number))
+        {
+            number = float.NaN;
+        }
         // Exact float comparison: only inputs that parse to the same float as 25.02 or 25.04 pass.
-        // Convert.ToSingle throws on empty or non-numeric text.
+        // Empty or non-numeric text becomes NaN and is judged wrong.
         if (number == 25.02f || number == 25.04f)
         {
             resultText.text = "读数正确";
