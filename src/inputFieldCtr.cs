@@ -33,9 +33,10 @@ public class inputFieldCtr : MonoSingleton<inputFieldCtr>
     {
        
         // Values must be below 32768 so that the sum of two of them stays below 65536 and fits in
-        // the 16-bit display. For example, 32767 + 32767 = 65534. Non-numeric text makes
-        // Convert.ToInt32 throw.
-        if (inputone.text != string.Empty && Convert.ToInt32(inputone.text) < 32768 && inputtwo.text != string.Empty && Convert.ToInt32(inputtwo.text) < 32768)
+        // the 16-bit display. For example, 32767 + 32767 = 65534. Text that is not a valid
+        // integer counts as out of range.
+        int one, two;
+        if (inputone.text != string.Empty && int.TryParse(inputone.text, out one) && one < 32768 && inputtwo.text != string.Empty && int.TryParse(inputtwo.text, out two) && two < 32768)
         {
             mybool = true;
         }
