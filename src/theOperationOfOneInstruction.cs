@@ -668,6 +668,8 @@ public class theOperationOfOneInstruction : MonoBehaviour
         myAnimator.Play("New State");
         initialize();
         isSure = false;
+        qushujuCounter = 0;
+        CanGetTwice = false;
     }
 
 
