@@ -22,10 +22,11 @@ public class AssHanNuoTa_GameCtr : MonoBehaviour {
     {
         myanimator.Play("testAnimation");
         myanimator["testAnimation"].speed = 1;
+        pauseindex = 0;
     }
 
     /// <summary>
-    /// Each call flips the pause state. Odd call counts set speed 0 (paused) and even counts set
+    /// Each call flips the pause state. Odd call counts since the last start set speed 0 (paused) and even counts set
     /// speed 1, so the first call pauses.
     /// </summary>
     public void Stop()
