@@ -153,14 +153,14 @@ public class AssYangShiShuangFengGanShe_FingerCtrl3DModel : MonoBehaviour {
                 {
                     // The test runs before the increment, so fieldOfView can end at m_MaxDown + 1;
                     // likewise the lower bound can reach m_MinDown - 1.
-                    if (m_MainCamera.fieldOfView <= m_MaxDown)
+                    if (m_MainCamera != null && m_MainCamera.fieldOfView <= m_MaxDown)
                     {
                         m_MainCamera.fieldOfView++;
                     }
                 }
                 else if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == 1)
                 {
-                    if (m_MainCamera.fieldOfView >= m_MinDown)
+                    if (m_MainCamera != null && m_MainCamera.fieldOfView >= m_MinDown)
                     {
                         m_MainCamera.fieldOfView--;
                     }
