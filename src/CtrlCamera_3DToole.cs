@@ -106,7 +106,7 @@ public class CtrlCamera_3DToole : MonoBehaviour
                         // The bound is checked before the step, so the field of view can end one
                         // degree past it. With m_MaxDown at 50 it reaches 51, and with m_MinDown
                         // at 25 it reaches 24.
-                        if (m_MainCamera.fieldOfView <= m_MaxDown)
+                        if (m_MainCamera != null && m_MainCamera.fieldOfView <= m_MaxDown)
                         {
                             m_MainCamera.fieldOfView += 1;
                         }
@@ -114,7 +114,7 @@ public class CtrlCamera_3DToole : MonoBehaviour
                     }
                     else if (isEnlarge(oldPosition1, oldPosition2, tmpPosition1, tmpPosition2) == 1)
                     {
-                        if (m_MainCamera.fieldOfView >= m_MinDown)
+                        if (m_MainCamera != null && m_MainCamera.fieldOfView >= m_MinDown)
                         {
                             m_MainCamera.fieldOfView -= 1;
                         }
