@@ -125,12 +125,12 @@ public class AssXiDaoTou_CtrlCamera_3DToole : MonoBehaviour
                 {
                     // The test comes before the step, so the field of view can reach m_MaxDown +
                     // 1, e.g. 50 becomes 51, and likewise m_MinDown - 1.
-                    if (m_MainCamera.fieldOfView <= m_MaxDown)
+                    if (m_MainCamera != null && m_MainCamera.fieldOfView <= m_MaxDown)
                         m_MainCamera.fieldOfView = m_MainCamera.fieldOfView + 1;
                 }
                 else if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == 1)
                 {
-                    if (m_MainCamera.fieldOfView >= m_MinDown)
+                    if (m_MainCamera != null && m_MainCamera.fieldOfView >= m_MinDown)
                         m_MainCamera.fieldOfView = m_MainCamera.fieldOfView - 1;
                 }
 
