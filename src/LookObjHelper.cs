@@ -41,7 +41,7 @@ public class LookObjHelper : BaseFingerHelper
         // Records the current yaw, pitch and field of view as the home pose. Throws if the child
         // path "CameraCtr(UPDown)/Main Camera" is missing.
         m_GuiWei[0] = this.transform.localEulerAngles.y;
-        m_GuiWei[1] = this.transform.localEulerAngles.x;
+        m_GuiWei[1] = Mathf.DeltaAngle(0f, this.transform.localEulerAngles.x);
         m_GuiWei[2] = this.transform.Find("CameraCtr(UPDown)").transform.Find("Main Camera").GetComponent<Camera>().fieldOfView;
         ReshGuiWei();
     }
@@ -199,7 +199,7 @@ public class LookObjHelper : BaseFingerHelper
     public static void SetIndex(GameObject n_Obj, GameObject n_Obj_002)
     {
         m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
-        m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        m_UpDownTemp = Mathf.DeltaAngle(0f, n_Obj_002.gameObject.transform.eulerAngles.x);
         /*控制摄像机指定*/
         m_CtrlCameraGuiWei = true;
     }
