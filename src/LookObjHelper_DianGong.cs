@@ -35,7 +35,7 @@ public class LookObjHelper_DianGong : BaseFingerHelper
         // Captures the rig's starting pose as the default homing target, used until some script
         // calls SetGuiWei.
         m_GuiWei[0] = transform.localEulerAngles.y;
-        m_GuiWei[1] = transform.localEulerAngles.x;
+        m_GuiWei[1] = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
         m_GuiWei[2] = transform.Find("CameraCtr(UPDown)").transform.Find("Main Camera").GetComponent<Camera>().fieldOfView;
         Debug.Log(string.Format("{0}--{1}--{2}--{3}", "自动取值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
         ReshGuiWei();
@@ -144,7 +144,7 @@ public class LookObjHelper_DianGong : BaseFingerHelper
     public static void SetIndex(GameObject n_Obj, GameObject n_Obj_002)
     {
         m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
-        m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        m_UpDownTemp = Mathf.DeltaAngle(0f, n_Obj_002.gameObject.transform.eulerAngles.x);
         m_CtrlCameraGuiWei = true;
     }
 
