@@ -52,7 +52,7 @@ public class AssWuLiNew_LookObjHelper : BaseFingerHelper {
         // Home angles are read from the pivot as placed in the scene: yaw into slot 0, pitch into
         // slot 1, field of view into slot 2.
         m_GuiWei[0] = m_LeftRight.transform.localEulerAngles.y;
-        m_GuiWei[1] = m_LeftRight.transform.localEulerAngles.x;
+        m_GuiWei[1] = Mathf.DeltaAngle(0f, m_LeftRight.transform.localEulerAngles.x);
         m_GuiWei[2] = m_Camera.GetComponent<Camera>().fieldOfView;
         Debug.Log(string.Format("{0}--{1}--{2}--{3}", "自动取值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
         Debug.Log(m_LeftRight.transform.eulerAngles);
@@ -184,7 +184,7 @@ public class AssWuLiNew_LookObjHelper : BaseFingerHelper {
     public static void SetIndex(GameObject n_Obj, GameObject n_Obj_002)
     {
         m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
-        m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        m_UpDownTemp = Mathf.DeltaAngle(0f, n_Obj_002.gameObject.transform.eulerAngles.x);
         m_CtrlCameraGuiWei = true;
     }
     private void OnDestroy()
