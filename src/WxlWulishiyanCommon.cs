@@ -227,7 +227,7 @@ public class WxlWulishiyanCommon : MonoBehaviour
         WxlHelper.FingerInit(m_LeftRight);
         // These angles are read from this object's transform, not the camera pivot, and become the
         // values restored by ReshGuiWei.
-        m_GuiWei[0] = transform.localEulerAngles.x;
+        m_GuiWei[0] = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
         m_GuiWei[1] = transform.localEulerAngles.y;
         m_GuiWei[2] = m_Camera.GetComponent<Camera>().fieldOfView;
         Debug.Log(string.Format("{0}--{1}--{2}--{3}", "设置值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
