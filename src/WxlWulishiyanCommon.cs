@@ -119,6 +119,7 @@ public class WxlWulishiyanCommon : MonoBehaviour
     private static Dictionary<string, AudioSource> allAudio = new Dictionary<string, AudioSource>();
     private static AudioSource runingAudio;
     private static AudioSource BgAudio;
+    private Coroutine waitRoutine;//等待音效结束的协程
     private void SoundInit()
     {
         sound = transform.Find("SoundManager").gameObject;
@@ -141,7 +142,8 @@ public class WxlWulishiyanCommon : MonoBehaviour
             BgAudio.Pause();
             // Background music resumes only after the narration clip's full length;
             // StopAllCoroutines elsewhere cancels this wait and leaves the background paused.
-            StartCoroutine(WaiteSoundEnd(runingAudio, () => { BgAudio.Play(); }));
+            if (waitRoutine != null) StopCoroutine(waitRoutine);
+            waitRoutine = StartCoroutine(WaiteSoundEnd(runingAudio, () => { BgAudio.Play(); }));
         }
     }
     public void Pause()
@@ -153,6 +155,7 @@ public class WxlWulishiyanCommon : MonoBehaviour
     }
     public void Stop()
     {
+        if (waitRoutine != null) StopCoroutine(waitRoutine);
         if (runingAudio != null) runingAudio.Stop();
         if (BgAudio != null) BgAudio.Play();
     }
