@@ -99,7 +99,7 @@ public class JosnHelper
         JsonData m_jd = JsonMapper.ToObject(m_Josn);
 
         JsonData data = m_jd["data"];
-        if (data[m_Name] != null)
+        if (data.ContainsKey(m_Name) && data[m_Name] != null)
         {
             m_Data = (string)data[m_Name];
             return m_Data;
