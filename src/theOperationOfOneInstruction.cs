@@ -244,18 +244,20 @@ public class theOperationOfOneInstruction : MonoBehaviour
             cuowu.SetActive(true);
         }
 
-        if (inputone.text != string.Empty)
+        // Text that is not a valid integer, such as a lone minus sign, leaves the cells as they were.
+        int one, two;
+        if (int.TryParse(inputone.text, out one))
         {
             // Each operand is written as 16 binary digits and split into two 8-bit cells. For
             // example, 5 becomes "0000000000000101", giving "00000000" and "00000101". Negative
             // input produces 32 digits, and the split then takes only the first 16.
-            numone = System.Convert.ToString(Convert.ToInt32(inputone.text), 2).ToString().PadLeft(16, '0');
+            numone = System.Convert.ToString(one, 2).ToString().PadLeft(16, '0');
             onehalffirst = numone.Substring(0, 8);
             onehalflast = numone.Substring(8, 8);
         }
-        if (inputtwo.text != string.Empty)
+        if (int.TryParse(inputtwo.text, out two))
         {
-            numtwo = System.Convert.ToString(Convert.ToInt32(inputtwo.text), 2).ToString().PadLeft(16, '0');
+            numtwo = System.Convert.ToString(two, 2).ToString().PadLeft(16, '0');
             twohalffirst = numtwo.Substring(0, 8);
             twohalflast = numtwo.Substring(8, 8);
         }
