@@ -307,9 +307,12 @@ public class ar_wanyongbiao : MonoBehaviour
     //手动输入的结果值判断
     public void CheckMark()
     {
-        // float.Parse throws on empty or non-numeric input, so CheckMark never shows a result in
-        // that case.
-        float inputvalue= float.Parse(field.text.ToString());
+        // Empty or non-numeric input becomes NaN and is judged wrong.
+        float inputvalue;
+        if (!float.TryParse(field.text, out inputvalue))
+        {
+            inputvalue = float.NaN;
+        }
         // Relative error against the computed voltage, e.g. 14.5 against 15 gives 0.033, which
         // passes. When the expected value is 0, the input itself must be under 0.05 in absolute
         // terms.

@@ -209,10 +209,10 @@ namespace Game.Tests
             Host.Click(check);
             Assert.Equal("读数错误", lab.resultText.text);
             Host.RunSeconds(1.1f);
-            lab.field.text = "";                        // float.Parse throws: logged, no verdict
+            lab.field.text = "";                        // empty input is judged wrong
             Host.Click(check);
-            Assert.Contains(Host.Log, l => l.Contains("FormatException"));
-            Assert.False(lab.resultText.transform.parent.gameObject.activeSelf);
+            Assert.Equal("读数错误", lab.resultText.text);
+            Assert.True(lab.resultText.transform.parent.gameObject.activeSelf);
         }
 
         // I2: the lens dragged onto "EndPosition" snaps there and gives the fingers to the ring image; one left swipe
