@@ -158,9 +158,10 @@ public class TianPingManager : MonoBehaviour
         yanZheng.onClick.AddListener(() => {
             if(!string.IsNullOrEmpty(answer.text))
             {
-                // float.Parse throws on text that is not a number. An answer is accepted within
+                // Text that is not a number is judged wrong. An answer is accepted within
                 // ±fuDu of the object's mass: 12.5 with fuDu 0.15 accepts 12.35 to 12.65.
-                if (float.Parse(answer.text) >= modelQuality - fuDu && float.Parse(answer.text) <= modelQuality + fuDu)
+                float value;
+                if (float.TryParse(answer.text, out value) && value >= modelQuality - fuDu && value <= modelQuality + fuDu)
                 {
                     WxlManagerCtrl.SoundManager.Play("D (1)");
                     StartCoroutine(ResultTipShow("恭喜！输入正确！"));
