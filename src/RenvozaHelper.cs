@@ -658,7 +658,7 @@ using RenvozaDebug;
     }
     private static void MousePick(Action<GameObject> m_Do) 
     {
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && Input.touchCount == 0)
         {
             Ray m_Ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit clickedInfo;
