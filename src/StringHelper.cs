@@ -19,7 +19,7 @@ public class StringHelper : MonoBehaviour
         string m_Return = string.Empty;
         if (m_Data != null)
         {
-            if (m_Data.Trim().ToString().Contains("#") == true)
+            if (m_Data.Trim().ToString().Contains(m_Char.ToString()) == true)
             {
                 string[] Strings = m_Data.ToString().Split(m_Char);
                 m_Return = Strings[0];

@@ -336,7 +336,7 @@ namespace Game.Tests
             Assert.Equal("一二三，\r\n四五", TextHelper.TextNoFuHaoStart("一二三，四五", 3));
 
             Assert.Equal("AssDianGong_P1", StringHelper.GetFistString("AssDianGong_P1#12", '#'));
-            Assert.Equal("AssDianGong_P1_12", StringHelper.GetFistString("AssDianGong_P1_12", '_'));
+            Assert.Equal("AssDianGong", StringHelper.GetFistString("AssDianGong_P1_12", '_'));
             Assert.Equal("cdef", StringHelper.GetStringByDe("abcdef", false, 2));
             Assert.Equal("ef", StringHelper.GetStringByHead("abcdef", true, 2));
 
