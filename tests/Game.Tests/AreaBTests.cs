@@ -162,6 +162,14 @@ namespace Game.Tests
             World.RunUntilScene("ARScanInitScene");
             Host.RunSeconds(0.6f);
             Assert.Equal(new[] { "AndroidCallBack(OutUnity)", "AndroidCallBack(OutUnity)" }, Host.SentToNativeApp);
+
+            // Versions compare part by part: an asset of 3.3.10 is older than the app's 3.4.1, so the lesson loads.
+            resource = resource.Replace("\"3.5.0\"", "\"3.3.10\"");
+            using var older = StartApp(SampleWith("free/resource/" + Lesson + ".json", resource), Pic);
+            EnterScanScreen();
+            ImageTargetBaseBehaviour.Show(Pic);
+            RunUntil(() => Host.ActiveScene == Lesson);
+            Assert.Equal(File.ReadAllBytes(Served), File.ReadAllBytes(Bundle));
         }
 
         [Fact]

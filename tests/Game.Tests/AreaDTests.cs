@@ -108,7 +108,7 @@ namespace Game.Tests
             Assert.Equal(server.BaseUrl + "MP4_B.mp4", BmobHelper.URL);
             Assert.True(BmobHelper.IsDownload);
 
-            // No row: the callback stops at results[0]; the URL and flag stay as they were, and a chain waits on its hint.
+            // No row: the callback returns when there is no row; the URL and flag stay as they were, and a chain waits on its hint.
             var down = Chain("MP4_X");
             BmobHelper.IsDownload = false;
             Host.RunSeconds(1f);
@@ -117,6 +117,7 @@ namespace Game.Tests
             Assert.False(BmobHelper.IsDownload);
             Assert.True(down.hintWindow.activeSelf);
             Assert.False(File.Exists(Video("MP4_X")));
+            Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
         }
 
         [Fact]
@@ -181,6 +182,11 @@ namespace Game.Tests
             Assert.Contains("5%", shown);
             Assert.Contains("99%", shown);
             Assert.False(tool.hintWindow.activeSelf);
+
+            // Confirming again with the video on disk counts as done: the bar climbs to 100%.
+            tool.HintMakeSure();
+            Host.RunSeconds(4f);
+            Assert.Equal("100%", tool.downLoadProgressNumber.text);
         }
 
         [Fact]

@@ -207,6 +207,11 @@ namespace Game.Tests
             Host.Step();
             Assert.Null(Obj("Cube(Clone)"));
             Assert.Null(Obj("Hint"));
+            // Switched off while the bundle still loads: no model turns up afterwards.
+            Click("Model");
+            Click("Model");
+            Host.RunSeconds(0.5f);
+            Assert.Null(Obj("Cube(Clone)"));
 
             // The click sound (1 s) plays out before the scene changes.
             Click("Next");
