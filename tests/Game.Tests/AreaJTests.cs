@@ -182,6 +182,7 @@ namespace Game.Tests
         {
             World.Reset();
             ar_shuxe_xianxingfangchengzu c = null;
+            bool withPanel = true;
             Host.RegisterScene("Lesson", () =>
             {
                 c = Go("XianXingFangChengZu").AddComponent<ar_shuxe_xianxingfangchengzu>();
@@ -189,12 +190,16 @@ namespace Game.Tests
                 Ui("Feed", camBg.transform, typeof(Image));
                 c.allBg = new[] { camBg };
                 c.sound = Go("Sound");
+                foreach (var n in new[] { "BG", "A", "B" }) Go(n, c.sound.transform, typeof(AudioSource)).GetComponent<AudioSource>().clip = Resources.Load<AudioClip>(n);
                 c.m_LeftRight = Go("CameraFinger", Go("CameraManager", Go("GameLoop").transform).transform);   // where the drag helper looks
                 c.m_Camera = Go("Main Camera", c.m_LeftRight.transform, typeof(Camera));
                 c.model = Go("Model");
                 c.allBtnParent = Go("Parts");
-                c.showTextPanel = Go("TextPanel");
-                Ui("Text", c.showTextPanel.transform, typeof(Text));
+                if (withPanel)
+                {
+                    c.showTextPanel = Go("TextPanel");
+                    Ui("Text", c.showTextPanel.transform, typeof(Text));
+                }
                 c.modelMove = Go("ModelMove");
                 c.BtnBase = new[] { Ui("Switch", null) };
                 Btn("btn_3", c.BtnBase[0].transform);
@@ -225,6 +230,24 @@ namespace Game.Tests
             Assert.True(c.UseModel.activeSelf && !c.BaseModel.activeSelf);
             c.OnExitCommon();
             Assert.True(c.ShowTextPanel.GetCurrentAnimatorStateInfo(0).IsName("main_menu_showtxt_out"));
+
+            // A clip cut short by another: the background music waits for the second clip to end.
+            var bg = c.sound.transform.Find("BG").GetComponent<AudioSource>();
+            bg.loop = true;
+            PhysicalCommon.Play("A");
+            Host.RunSeconds(0.5f);
+            PhysicalCommon.Play("B");
+            Host.RunSeconds(0.7f);
+            Assert.False(bg.isPlaying);
+            Host.RunSeconds(0.5f);
+            Assert.True(bg.isPlaying);
+
+            // Without a text panel the lesson still starts: the animations are closed and the intro plays.
+            withPanel = false;
+            Host.StartScene("Lesson");
+            Host.Step(3);
+            Assert.True(c.ShowTextPanel.transform.parent.GetComponent<AudioSource>().isPlaying);
+            Assert.False(c.MoveObj.activeSelf || c.aniObjs.Any(a => a.activeSelf));
         }
 
         // Highlights: a scale-in blinker (iTween's "Fun1" starts the 0.3 s blink) and the synchronous blink of each

@@ -197,6 +197,15 @@ namespace Game.Tests
             Host.Step(10);
             Assert.Equal(x1, che1.transform.position.x);
             Assert.Equal(x2 + 0.12f, che2.transform.position.x, 4);
+
+            // A stop while the speed text is counting down: the next push shows its speed again.
+            che1.AddFourceToCar(0.012f);
+            che1.CarOnCollisionDo(new GameObject("TangHuang"));
+            Host.Step(2);
+            che1.SetCarStop();
+            che1.AddFourceToCar(0.012f);
+            Host.Step();
+            Assert.Equal("1.20m/s", Text(che1).text);
         }
         [Fact]
         public void M3_HallEffectSwitchRunsTheCircuitAndTheNeedlesFollowItsEvents()
@@ -742,6 +751,10 @@ namespace Game.Tests
             Assert.Equal(0.08f * (1 - curve) + 0.01f, conductor.transform.localScale.x, 4);
             PointerUp(dial.gameObject);
             Assert.True(LookObjHelper_MoDian.m_CtrlCanDo);
+            // A finger lifted off the dial, over something else, still gives the camera back.
+            PointerDown(dial.gameObject);
+            ExecuteEvents.Execute(dial.gameObject, new PointerEventData(EventSystem.current) { pointerEnter = conductor }, ExecuteEvents.pointerUpHandler);
+            Assert.True(LookObjHelper_MoDian.m_CtrlCanDo);
 
             // Charges fill the grid outside the conductor box; those inside the moving box are hidden; key S widens it.
             Transform At(string n, float x, float y, float z) { var g = Go(n); g.transform.position = new Vector3(x, y, z); return g.transform; }
@@ -808,6 +821,11 @@ namespace Game.Tests
             Assert.True(puff.startSize == 2 && puff.GetComponent<ParticleSystemRenderer>().lengthScale == 4 && !puff.gameObject.activeSelf);
             Host.RunSeconds(0.3f);
             Assert.True(puff.gameObject.activeSelf);
+            // A system on the object itself: after the delay the object and its child both show.
+            var ps2 = Make<AssNuoDunDingLi_ScaleParticles>("", c => Go("Puff2", c.gameObject, typeof(ParticleSystem), typeof(ParticleSystemRenderer)), Go("Smoke2", null, typeof(ParticleSystem), typeof(ParticleSystemRenderer)));
+            Host.Step();
+            Host.RunSeconds(0.3f);
+            Assert.True(ps2.gameObject.activeSelf && ps2.transform.GetChild(0).gameObject.activeSelf);
             var cam = Go("MaskCam", null, typeof(Camera)).GetComponent<Camera>();
             cam.fieldOfView = 30;
             var mask = Make<AssWuLiNew_SingMaskCtr>("Mask", c => { c.MainCam = cam; c.SingleWin = Go("Win"); c.FieldOfView = 60; });
