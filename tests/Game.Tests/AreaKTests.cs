@@ -214,6 +214,13 @@ namespace Game.Tests
             t.Retset();
             Assert.Equal("", t.input1.text);
             Assert.Equal("00001010", Cell(t, "pc2"));
+            // a reset after the first fetch press: the next run's first fetch press fetches the first operand again
+            t.iniqushuju();
+            Press(t, "Buttonshu", "qushuju1Animation");
+            t.setCanGetTwiceTrue();
+            t.Retset();
+            t.iniqushuju();
+            Press(t, "Buttonshu", "qushuju1Animation");
         }
 
         [Fact]
@@ -230,6 +237,15 @@ namespace Game.Tests
             Host.Click(t.fanhui.gameObject);
             Host.Step();
             Assert.False(t.cuowu.activeSelf);
+            // a lone minus typed after valid numbers is refused too
+            t.input1.text = "5";
+            Host.Step();
+            t.input1.text = "-";
+            Host.Step();
+            Host.Click(t.transform.Find("Buttonsure").gameObject);
+            Host.Step();
+            Assert.True(t.cuowu.activeSelf);
+            Assert.False(t.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("querenAnimation"));
         }
 
         // 电脑组装: parts dragged from the tray onto their slots, each only after the ones before it.
@@ -507,6 +523,13 @@ namespace Game.Tests
             Host.RunSeconds(2);
             Assert.InRange(hanoi.myanimator["testAnimation"].time, 2.8f, 3.1f);
             Assert.InRange(osi.GetComponent<Animation>()["MyAnimation"].time, 2.8f, 3.1f);
+            Assert.Equal(0f, osi.GetComponent<Animation>()["MyAnimation"].speed);
+            // start, pause, start again: the next press pauses
+            hanoi.gameStart(); osi.GameStart();
+            hanoi.Stop(); osi.GameStop();
+            hanoi.gameStart(); osi.GameStart();
+            hanoi.Stop(); osi.GameStop();
+            Assert.Equal(0f, hanoi.myanimator["testAnimation"].speed);
             Assert.Equal(0f, osi.GetComponent<Animation>()["MyAnimation"].speed);
         }
     }

@@ -157,6 +157,20 @@ namespace Game.Tests
             Assert.Equal(new Vector3(1, 0, 0), dailun.transform.position);
             Assert.Equal(1f, dailun.transform.localScale.x, 3);
             Assert.True(model.enabled && !ima.activeSelf);
+            // the Animator stays off until the move home and the 2 s turn back have ended (6.4 s)
+            Host.Click(dailun.gameObject);
+            Host.RunSeconds(5.9f);
+            Assert.False(model.enabled);
+            Host.RunSeconds(1f);
+            Assert.True(model.enabled);
+            // a second tap before the first part starts moving does not start the other part too
+            Host.Click(dailun.gameObject);
+            Host.Step();
+            Host.Click(zuoti.gameObject);
+            Host.RunSeconds(1.5f);
+            Assert.Equal(new Vector3(1, 0, 0), zuoti.transform.position);
+            Host.RunSeconds(6f);
+            Assert.True(model.enabled);
 
             // the camera rig: up/down swipes shift the model along x, at most `height` from its start; pinch FOV 25..50
             var cam = new GameObject("Main Camera").AddComponent<Camera>();
@@ -331,6 +345,11 @@ namespace Game.Tests
             Send(-800, 600, ExecuteEvents.dragHandler);
             Send(-800, 600, ExecuteEvents.endDragHandler);
             Assert.Equal(new Vector2(-600, 390), drag.Obj.anchoredPosition);
+            // a tap on the panel without a drag gives the swipe back to the model
+            Send(0, 0, ExecuteEvents.pointerDownHandler);
+            Send(0, 0, ExecuteEvents.pointerUpHandler);
+            Swipe("Mouse X", -1, 2);
+            Assert.Equal(20f, model.transform.eulerAngles.y, 3);
         }
 
         [Fact]

@@ -200,6 +200,17 @@ namespace Game.Tests
             Up(c.xuanzhuan.gameObject);
             Host.KeyUp(KeyCode.Mouse0);
             Host.SetTouches();
+            // Released over another object, the dial lets go too: a one-finger drag orbits the camera again.
+            Down(c.xuanzhuan.gameObject);
+            c.OnPointerUp(Pointer(source));
+            var yaw = c.m_MainCamera.transform.eulerAngles.y;
+            Host.KeyDown(KeyCode.Mouse0);
+            Host.SetTouches(Finger(600, 300));
+            Host.SetAxis("Mouse X", 1);
+            Host.Step();
+            Host.KeyUp(KeyCode.Mouse0);
+            Host.SetTouches();
+            Assert.NotEqual(yaw, c.m_MainCamera.transform.eulerAngles.y);
 
             Host.Click(GameObject.Find("XianQuan"));
             Assert.True(c.XianQuanWindows.activeSelf && !c.MyCamTwo.gameObject.activeSelf);

@@ -130,6 +130,9 @@ namespace Game.Tests
             canvas.SetActive(false); canvas.SetActive(true);
             Assert.Equal(Vector3.one, panel.transform.localScale);
             Assert.Equal(Vector3.zero, panel.transform.localPosition);
+            // and the next spread grows it from there
+            Pinch(100);
+            Assert.Equal(1.2f, panel.transform.localScale.x, 3);
         }
 
         [Fact]
@@ -358,6 +361,8 @@ namespace Game.Tests
             Assert.Equal("　　天地\n玄黄宇宙，\n洪荒", PhysicalHelper.PaiBanText("天地玄黄宇宙，洪荒", 4));
             RenvozaHelper.MD5Init();
             Assert.True(RenvozaHelper.VerifyMD5Hash("abc", "900150983CD24FB0D6963F7D28E17F72"));
+            // A data object without the key reads as empty.
+            Assert.Equal("", RenvozaHelper.JsonGet("{\"data\":{}}", "x"));
 
             // The log goes to RenvozaHelperLog.txt with the scene name.
             string line = WxlHelper.Log("测量", 3);
