@@ -78,6 +78,7 @@ namespace Game.Tests
             Assert.Equal(1, JosnHelper.GetCount(list));
             Assert.Equal("bundles/asszhongcai_p16.assetbundle", JosnHelper.GetBmobDownData(resource, "res_url"));
             Assert.Equal("0", JosnHelper.GetBmobDownData(resource, "read_num"));
+            Assert.Equal("", JosnHelper.UseKeyNameGet("{\"data\":{}}", "x"));     // a data object without the key
             Assert.Equal("AssZhongCai_P16#147327810", JosnHelper.GetDataNameById(Served("free/book/1001.json"), "1001", "tb_id", "matchPicName"));
             CataLogDebugData.SetBookList(list);
             Assert.Equal("Sample Physics", JosnHelper.UseBookidGetBookname("1001"));
