@@ -315,6 +315,8 @@ namespace Game.Tests
             Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
             Assert.True(Mark(In(2), "Right") && Mark(In(9), "Wrong") && Mark(In(15), "Right"));
             Assert.False(Mark(In(3), "Right") || Mark(In(3), "Wrong"));
+            Menu(1); Menu(3);                           // re-entering keeps the reverse circuit
+            Assert.True(lab.mFanLine.activeSelf && !lab.mZhengLine.activeSelf);
             Clean();
         }
 
@@ -464,9 +466,14 @@ namespace Game.Tests
 
             Host.Click(lab.qingLing.gameObject);
             Assert.True(lab.ruler1[0].activeSelf && !lab.ruler1[1].activeSelf);
+            int Rings() { return F(D2 + "GongNengBtn/Rings/All").transform.Cast<Transform>().Count(t => t.gameObject.activeSelf); }
+            Assert.Equal(7, Rings());                   // the old rings are cleared away, six fresh ones
             Data(0).text = "52.63135";
             Host.Click(F(D2 + "GongNengBtn/Button/CheckData"));
             Assert.True(Mark(Data(0), "Right"));
+            Menu(3);                                    // entering again keeps six live rings
+            Host.Step();
+            Assert.Equal(7, Rings());
             Clean();
         }
 
@@ -605,6 +612,9 @@ namespace Game.Tests
             Assert.Equal("恭喜！输入正确！", m.ResultTipText.text);
             Host.RunSeconds(2.1f);
             Assert.False(m.ResultTip.activeSelf);
+            m.ctrlYouMan.value = 1;                     // the rider bar to its end (+2.5 g) tips the beam right
+            Assert.Equal(-1.74f, m.youMa.transform.localPosition.x, 3);
+            Assert.True(Beam("TianPing_BaseToRight"));
             Clean();
         }
 
@@ -644,6 +654,9 @@ namespace Game.Tests
             Host.Click(lab.checkDataBtn.gameObject);
             Assert.True(Mark(lab.inputData[0], "Right") && Mark(lab.inputData[1], "Wrong"));
             Assert.False(Mark(lab.inputData[2], "Right") || Mark(lab.inputData[2], "Wrong"));
+            Menu(1); Menu(3);                           // re-entering takes the ruler back to its rest reading
+            Host.RunSeconds(20);
+            Assert.Equal(-10383f, lab.ruler.anchoredPosition3D.y);
             Clean();
         }
 
@@ -821,6 +834,14 @@ namespace Game.Tests
             Host.Click(F(UI + "Gong1/Rotate"));
             Host.RunSeconds(2.1f);
             Assert.Equal(1f, lab.fiveIma[1].color.a, 3);
+
+            Host.Click(F(UI + "Type0"));                // picking the type again lights the dimmed image
+            Host.Click(p1);
+            Host.RunSeconds(2.1f);
+            Assert.Equal(0.1f, lab.fiveIma[0].color.a, 3);
+            Host.Click(F(UI + "Type0"));
+            Host.RunSeconds(0.6f);
+            Assert.Equal(1f, lab.fiveIma[0].color.a, 3);
             Clean();
         }
 
@@ -996,6 +1017,14 @@ namespace Game.Tests
             lab.input.text = "";
             Host.Click(check);
             Assert.Equal("输入错误", lab.CheckData.text);
+
+            void Fall(GameObject ball) { ball.transform.position = View(-3, 0); Drag(ball, mouth.transform.position); Host.RunSeconds(3.2f); }
+            Fall(lab.xiaoGangQiu[0]);                   // a fourth ball falls to the first bottom again
+            Assert.Equal(F(D3 + "dropDownOverPos").transform.position, lab.xiaoGangQiu[0].transform.position);
+            Fall(lab.xiaoGangQiu[1]);
+            Menu(1); Menu(3);                           // re-entering starts the count afresh
+            Fall(lab.xiaoGangQiu[2]);
+            Assert.Equal(1, lab.indexJiShu);
             Clean();
         }
 
@@ -1041,6 +1070,9 @@ namespace Game.Tests
             lab.input.text = "25.04";
             Host.Click(lab.jiancha.gameObject);
             Assert.Equal("读数正确", lab.resultText.text);
+            lab.input.text = "";                        // empty input is judged wrong
+            Host.Click(lab.jiancha.gameObject);
+            Assert.Equal("读数错误", lab.resultText.text);
 
             Host.Click(F(UI + "Func/Reset"));
             Assert.Equal(-3f, slider.localPosition.x);
