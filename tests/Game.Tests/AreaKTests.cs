@@ -107,7 +107,7 @@ namespace Game.Tests
             Assert.Contains("100.0025", Host.Log);
         }
 
-        // Slips mended: a 4-digit binary fraction to octal, 9-digit binary input, hex input ending in a point.
+        // Also: a 4-digit binary fraction to octal, 9-digit binary input, hex input ending in a point.
         [Fact]
         public void ConverterStepsGroupEveryBit()
         {
