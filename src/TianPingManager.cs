@@ -122,22 +122,7 @@ public class TianPingManager : MonoBehaviour
         WxlHelper.EventTriggerListener.Get(youMa.gameObject).onUp += (GameObject m) => {
             WxlManagerCtrl.CameraManager.SetCanDo(true);
             weightCtrl.CanDo(false);
-            // Turns rider position into a 0..1 fraction: 1.59 gives 0, -1.73 gives 1, 0 gives
-            // about 0.52.
-            float tempValue = 1 - ((baseValue + 1.73f) / 3.32f);
-            WxlDebug.Debu.Log(new object[] { tempValue });
-            if(tempValue > tempFamaQuality)
-            {
-                // Only the change since the last release is added or removed, so the pans stay
-                // consistent. The fraction times 5 gives grams: going from 0 to 0.52 adds 2.6 g.
-                AddWeight((tempValue - tempFamaQuality) * 5.0f);
-            }
-            if(tempValue < tempFamaQuality)
-            {
-                RemoveWeight((tempFamaQuality - tempValue) * 5.0f);
-            }
-            // Remembers the rider reading so the next release applies only its difference.
-            tempFamaQuality = tempValue;
+            RiderWeight();
         };
         mCtrlYouMa.gameObject.SetActive(false);
         mCtrlYouMa.onClick.AddListener(() =>
@@ -419,15 +404,29 @@ public class TianPingManager : MonoBehaviour
         // Init.
         youMa.transform.localPosition = new Vector3(faMaX - index * 3.33f, youMa.transform.localPosition.y, youMa.transform.localPosition.z);
         baseValue = youMa.transform.localPosition.x;
+        RiderWeight();
+    }
+
+    /// <summary>
+    /// Puts the rider's reading at baseValue on the pans.
+    /// </summary>
+    private void RiderWeight()
+    {
+        // Turns rider position into a 0..1 fraction: 1.59 gives 0, -1.73 gives 1, 0 gives
+        // about 0.52.
         float tempValue = 1 - ((baseValue + 1.73f) / 3.32f);
+        WxlDebug.Debu.Log(new object[] { tempValue });
         if(tempValue > tempFamaQuality)
         {
+            // Only the change since the last release is added or removed, so the pans stay
+            // consistent. The fraction times 5 gives grams: going from 0 to 0.52 adds 2.6 g.
             AddWeight((tempValue - tempFamaQuality) * 5.0f);
         }
         if(tempValue < tempFamaQuality)
         {
             RemoveWeight((tempFamaQuality - tempValue) * 5.0f);
         }
+        // Remembers the rider reading so the next release applies only its difference.
         tempFamaQuality = tempValue;
     }
 
