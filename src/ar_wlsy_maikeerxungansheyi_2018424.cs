@@ -245,15 +245,6 @@ public class ar_wlsy_maikeerxungansheyi_2018424 : MonoBehaviour
             m_AllAperture.Clear();
         }
         /// <summary>
-        /// 销毁自己
-        /// </summary>
-        /// <param name="obj"></param>
-        private void SeftDestroy(GameObject obj)
-        {
-            if (obj != null)
-                Destroy(obj);
-        }
-        /// <summary>
         /// 创建光圈
         /// </summary>
         public void GuangQuanInit()
@@ -312,7 +303,6 @@ public class ar_wlsy_maikeerxungansheyi_2018424 : MonoBehaviour
             {
                 mNewAperture = Instantiate(m_ApertureItem) as GameObject;
                 mNewAperture.name = "Temp";
-                m_AllAperture.Add(mNewAperture.GetComponent<ApertureItemUISingle>());
             }
             mNewAperture.SetActive(true);
             mNewAperture.transform.parent = m_AllApertureParentObj.transform;
