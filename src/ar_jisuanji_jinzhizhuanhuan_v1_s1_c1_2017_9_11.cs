@@ -1263,10 +1263,10 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
 
         if (fs.Length > 1)
         {
-            // The binary fraction is capped at 12 bits, the longest the four-group branch below is
-            // written for.
-            if (fs[1].Length > 12)
-                fs[1] = fs[1].Substring(0, 12);
+            // The binary fraction is capped at 18 bits, the longest the last branch below is written
+            // for; four hex digits give 16.
+            if (fs[1].Length > 18)
+                fs[1] = fs[1].Substring(0, 18);
             string results = "二进制小数部分 = " + fs[1];
             m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, results));
         }
@@ -1455,7 +1455,7 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
                 gg = xiaoshu3 + " B = " + tempXiaoAll3 + " O";
                 m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, gg));
             }
-            else if (fs[1].Length < 13)
+            else if (fs[1].Length < 19)
             {
                 string xiaoshu1 = string.Empty;
                 string tempXiaoAll1 = null;
@@ -1469,8 +1469,8 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
                 xiaoshu1 += fs[1].Substring(0, 3);
                 xiaoshu2 = fs[1].Substring(3, 3);
                 xiaoshu3 = fs[1].Substring(6, 3);
-                xiaoshu4 = fs[1].Substring(9, fs[1].Length - 9);
-                for (int i = 0; i < (9 - fs[1].Length); i++)
+                xiaoshu4 = fs[1].Substring(9, Math.Min(3, fs[1].Length - 9));
+                for (int i = 0; i < (12 - fs[1].Length); i++)
                 {
                     xiaoshu4 += "0";
                     Debuger.Log("小是" + xiaoshu3 + "__");
@@ -1501,6 +1501,14 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
                 m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, gg));
                 gg = xiaoshu4 + " B = " + tempXiaoAll4 + " O";
                 m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, gg));
+                // Bits past the fourth group go on in threes, the last padded on the right.
+                for (int i = 12; i < fs[1].Length; i += 3)
+                {
+                    string xiaoshu5 = fs[1].Substring(i, Math.Min(3, fs[1].Length - i)).PadRight(3, '0');
+                    string tempXiaoAll5 = Convert.ToString(Convert.ToInt32(xiaoshu5, 2), 8);
+                    tempSum2 += tempXiaoAll5;
+                    m_GuoChengListX.Add(CreateText(m_XiaoShu.gameObject, xiaoshu5 + " B = " + tempXiaoAll5 + " O"));
+                }
             }
             if (fs[1].Length > 0)
             {

@@ -107,7 +107,8 @@ namespace Game.Tests
             Assert.Contains("100.0025", Host.Log);
         }
 
-        // Also: a 4-digit binary fraction to octal, 9-digit binary input, hex input ending in a point.
+        // Also: a 4-digit binary fraction to octal, 9-digit binary input, hex input ending in a point, a 4-digit hex
+        // fraction to octal (all 16 bits, six groups).
         [Fact]
         public void ConverterStepsGroupEveryBit()
         {
@@ -119,6 +120,9 @@ namespace Game.Tests
             Assert.Equal(new[] { "0000......0", "1111......F", "1111......F" }, Steps(c, 3));
             Convert(c, 3, "F.");
             Assert.Contains("000 B = 0 O", Steps(c, 1));
+            Convert(c, 3, "1.1111");
+            Assert.Contains("二进制小数部分 = 0001000100010001", Steps(c, 1));
+            Assert.EndsWith(".042104 O", c.m_GuoChengJieGuo.text);
             Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
         }
 
