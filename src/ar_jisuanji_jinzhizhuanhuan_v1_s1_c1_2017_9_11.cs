@@ -2442,11 +2442,17 @@ public class ar_jisuanji_jinzhizhuanhuan_v1_s1_c1_2017_9_11 : MonoBehaviour
         if (_Number.Contains("."))
         {
             // The integer part is truncated through a float cast, and the fraction is the
-            // remainder rounded to 4 places. "10.625" gives m_Zheng 10 and m_Xiao 0.625. The
-            // displayed decimal value is rounded to 3 places.
+            // remainder rounded to 4 places. "10.625" gives m_Zheng 10 and m_Xiao 0.625; a
+            // remainder that rounds to 1 ("F.FFFF") is carried into m_Zheng. The displayed decimal
+            // value is rounded to 3 places.
             double Ddata = System.Convert.ToDouble(_Number);
             m_Zheng = (int)System.Convert.ToSingle(_Number);
             m_Xiao = System.Math.Round(Ddata - m_Zheng, 4);
+            if (m_Xiao >= 1)
+            {
+                m_Zheng++;
+                m_Xiao = 0;
+            }
 
             ZhengOriginal = (int)System.Convert.ToSingle(_Number);
             XiaoOriginal = System.Math.Round(Ddata - m_Zheng, 4);

@@ -104,6 +104,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "111.1", "7.4", "7.5", "7.8" }, Convert(c, 1, "7.4"));
             Assert.Equal(new[] { "7×8⁰=7", "7 = 7", "4×8⁻¹ = 0.5", "0.5=0.5" }, Steps(c, 2));
             Assert.Equal(new[] { "1111.1", "17.4", "15.5", "F.8" }, Convert(c, 3, "F.8"));
+            Assert.Equal(new[] { "10000", "20", "16", "F.FFFF" }, Convert(c, 3, "F.FFFF"));   // the fraction rounds up to 1
             Assert.Contains("100.0025", Host.Log);
         }
 
