@@ -256,8 +256,8 @@ public class AssWuLiNew_GuangDePianZhenMainCtr : MonoBehaviour {
         // lines hide again while showing model 0.
         CloseSomeThing();
 
-        ui3dshow.SetActive(false);
         IniCloseBtn_01();
+        ui3dshow.SetActive(false);
         m_CloseBtn.transform.parent.gameObject.SetActive(false);
         
         FourModel[0].SetActive(true);

@@ -550,6 +550,11 @@ namespace Game.Tests
             bar.value = 0.3f;
             Assert.Equal(0.8f, spot.color.a, 4);
             Assert.Equal(108f, needle.transform.localEulerAngles.z, 3);
+
+            // Back to the start window from a demo: model 0 shows and the 3D menu stays hidden.
+            main.ui3dshow = Go("UI3D"); main.m_CloseBtn = Go("Close", Go("Closes")); main.FourModel = new[] { Go("Model0") }; main.OPEN = Go("Open"); main.sounds = new GameObject[0]; main.Title3 = Go("Title3"); main.FenXi = Go("FenXi");
+            main.iniCloseStartWindows();
+            Assert.True(main.FourModel[0].activeSelf && !main.ui3dshow.activeSelf && !main.m_CloseBtn.transform.parent.gameObject.activeSelf);
         }
 
         [Fact]
