@@ -150,6 +150,7 @@ public class AssWuLiNew_YangShiShuangFengMainCtr : MonoBehaviour
                 Common3DBtn();
                 ui3dshow.SetActive(false);
                 FourModel[0].gameObject.SetActive(false);
+                m_MainAnimaoCtr.enabled = true;
                 m_MainAnimaoCtr.Play("NiuDunHuan_GaiNian");
                 m_CloseBtn.transform.parent.gameObject.SetActive(false);
                 FourModel[1].SetActive(true);
@@ -162,6 +163,7 @@ public class AssWuLiNew_YangShiShuangFengMainCtr : MonoBehaviour
                 Common3DBtn();
                 ui3dshow.SetActive(false);
                 FourModel[0].gameObject.SetActive(false);
+                m_MainAnimaoCtr.enabled = true;
                 m_MainAnimaoCtr.Play("NiuDunHuan_FenXi");
                 m_CloseBtn.transform.parent.gameObject.SetActive(false);
                 FourModel[2].SetActive(true);
@@ -173,6 +175,7 @@ public class AssWuLiNew_YangShiShuangFengMainCtr : MonoBehaviour
                 Common3DBtn();
                 ui3dshow.SetActive(false);
                 FourModel[0].gameObject.SetActive(false);
+                m_MainAnimaoCtr.enabled = true;
                 m_MainAnimaoCtr.Play("NiuDunHuan_YingYong");
                 m_CloseBtn.transform.parent.gameObject.SetActive(false);
                 FourModel[3].SetActive(true);

@@ -607,6 +607,10 @@ namespace Game.Tests
             Assert.True(main.FourModel[4].activeSelf && !ui3d.activeSelf && Playing(main.GetComponent<Animator>(), "NiuDunHuan_YanShi"));
             Host.Click(main.m_CloseBtns[4].gameObject);
             Assert.True(!main.FourModel[4].activeSelf && ui3d.activeSelf && main.yanshiObj[0].activeSelf && !main.yanshiNoObj[1].activeSelf);
+            // The concept view after the demo closed: its clip runs.
+            Host.Click(main.m_4KuaiBtn[1].gameObject);
+            Host.RunSeconds(0.5f);
+            Assert.True(Playing(main.GetComponent<Animator>(), "NiuDunHuan_GaiNian") && main.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime > 0.4f);
 
             // The board flight calls back by name when it lands and shows that panel.
             var thisCam = Go("ThisCam");
