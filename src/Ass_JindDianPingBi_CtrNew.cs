@@ -141,15 +141,15 @@ public class Ass_JindDianPingBi_CtrNew : Ass_JindDianPingBi_CtrBase
     private void ini()
     {
         OpenLongZi();
-        // Subscribed in Start and removed in OnDisable, so a disable followed by re-enabling
-        // leaves this handler unhooked until Start runs again, which Unity does not do.
-        e.PlayWithElc += StopAniWoman;
         isElectricty = false;
         aniNames = new string[] { "run", "atk01", "atk02", "atk03", "skill01", "skill02", "skill03" };
     }
 
     private void OnEnable()
     {
+        // Hooked on each enable and taken off in OnDisable, so a re-enabled lesson still freezes
+        // the outside figure.
+        e.PlayWithElc += StopAniWoman;
         if (bgSounds && bgSounds.clip != null)
         {
             bgSounds.Play();

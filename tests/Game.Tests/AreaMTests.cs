@@ -322,6 +322,11 @@ namespace Game.Tests
             Assert.True(Playing(ctr.WoAniOut, "skill01"));
             ctr.e.SendMessage("PlAYELC");
             Assert.True(ctr.WoAniOut.speed == 0 && Playing(ctr.WoAniIn, "run") && ctr.NewLight.activeSelf);
+            // Switched off and on again, the lesson still freezes the outside figure on the current.
+            ctr.enabled = false; ctr.enabled = true;
+            ctr.WoAniOut.speed = 1;
+            ctr.e.SendMessage("PlAYELC");
+            Assert.Equal(0, ctr.WoAniOut.speed);
 
             ctr.IsTongDian();
             Assert.Equal("电源启动", ctr.dianyuanqidong.text);
