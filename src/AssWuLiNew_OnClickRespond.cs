@@ -39,11 +39,10 @@ public class AssWuLiNew_OnClickRespond : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         print("点击的物体是" + eventData.pointerEnter.name);
-        // Camera look control is switched off on every tap, even when CanUse is false and nothing
-        // else happens.
-        LookObjHelper.SetCanDo(false);
         if (CanUse)
         {
+            // Camera look control stays off while the detail window is open.
+            LookObjHelper.SetCanDo(false);
             for (int i = 0; i < CloseObj.Length; i++)
             {
                 if (CloseObj[i])

@@ -827,6 +827,13 @@ namespace Game.Tests
             Assert.NotNull(GameObject.Find("DetailCam"));
             Host.Click(close.gameObject);
             Assert.True(hidden.activeSelf && !respond.SingleWindows.activeSelf);
+            // A tap on a model that is switched off leaves the look rig turning.
+            var lookRig = Go("LookRig");
+            Make<LookObjHelper>("", l => { l.m_LeftRight = lookRig; l.m_Camera = Go("Main Camera", Go("CameraCtr(UPDown)", lookRig), typeof(Camera)); l.m_FuDu = 3; l.m_MaxYuan = 60; }, lookRig);
+            respond.CanUse = false;
+            Host.Click(respond.gameObject);
+            Swipe(1, 0.5f);
+            Assert.Equal(3f, lookRig.transform.eulerAngles.y, 3);
 
             // Particles scale with the object; the window keeps its size on screen; a button plays its animation.
             var ps = Make<AssNuoDunDingLi_ScaleParticles>("Smoke", c => { c.ScaleSize = 2; Go("Puff", c.gameObject, typeof(ParticleSystem), typeof(ParticleSystemRenderer)); });
