@@ -322,6 +322,11 @@ namespace Game.Tests
             Assert.True(Playing(ctr.WoAniOut, "skill01"));
             ctr.e.SendMessage("PlAYELC");
             Assert.True(ctr.WoAniOut.speed == 0 && Playing(ctr.WoAniIn, "run") && ctr.NewLight.activeSelf);
+            // Switched off and on again, the lesson still freezes the outside figure on the current.
+            ctr.enabled = false; ctr.enabled = true;
+            ctr.WoAniOut.speed = 1;
+            ctr.e.SendMessage("PlAYELC");
+            Assert.Equal(0, ctr.WoAniOut.speed);
 
             ctr.IsTongDian();
             Assert.Equal("电源启动", ctr.dianyuanqidong.text);
@@ -550,6 +555,11 @@ namespace Game.Tests
             bar.value = 0.3f;
             Assert.Equal(0.8f, spot.color.a, 4);
             Assert.Equal(108f, needle.transform.localEulerAngles.z, 3);
+
+            // Back to the start window from a demo: model 0 shows and the 3D menu stays hidden.
+            main.ui3dshow = Go("UI3D"); main.m_CloseBtn = Go("Close", Go("Closes")); main.FourModel = new[] { Go("Model0") }; main.OPEN = Go("Open"); main.sounds = new GameObject[0]; main.Title3 = Go("Title3"); main.FenXi = Go("FenXi");
+            main.iniCloseStartWindows();
+            Assert.True(main.FourModel[0].activeSelf && !main.ui3dshow.activeSelf && !main.m_CloseBtn.transform.parent.gameObject.activeSelf);
         }
 
         [Fact]
@@ -602,6 +612,10 @@ namespace Game.Tests
             Assert.True(main.FourModel[4].activeSelf && !ui3d.activeSelf && Playing(main.GetComponent<Animator>(), "NiuDunHuan_YanShi"));
             Host.Click(main.m_CloseBtns[4].gameObject);
             Assert.True(!main.FourModel[4].activeSelf && ui3d.activeSelf && main.yanshiObj[0].activeSelf && !main.yanshiNoObj[1].activeSelf);
+            // The concept view after the demo closed: its clip runs.
+            Host.Click(main.m_4KuaiBtn[1].gameObject);
+            Host.RunSeconds(0.5f);
+            Assert.True(Playing(main.GetComponent<Animator>(), "NiuDunHuan_GaiNian") && main.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime > 0.4f);
 
             // The board flight calls back by name when it lands and shows that panel.
             var thisCam = Go("ThisCam");
@@ -813,6 +827,13 @@ namespace Game.Tests
             Assert.NotNull(GameObject.Find("DetailCam"));
             Host.Click(close.gameObject);
             Assert.True(hidden.activeSelf && !respond.SingleWindows.activeSelf);
+            // A tap on a model that is switched off leaves the look rig turning.
+            var lookRig = Go("LookRig");
+            Make<LookObjHelper>("", l => { l.m_LeftRight = lookRig; l.m_Camera = Go("Main Camera", Go("CameraCtr(UPDown)", lookRig), typeof(Camera)); l.m_FuDu = 3; l.m_MaxYuan = 60; }, lookRig);
+            respond.CanUse = false;
+            Host.Click(respond.gameObject);
+            Swipe(1, 0.5f);
+            Assert.Equal(3f, lookRig.transform.eulerAngles.y, 3);
 
             // Particles scale with the object; the window keeps its size on screen; a button plays its animation.
             var ps = Make<AssNuoDunDingLi_ScaleParticles>("Smoke", c => { c.ScaleSize = 2; Go("Puff", c.gameObject, typeof(ParticleSystem), typeof(ParticleSystemRenderer)); });
