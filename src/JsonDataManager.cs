@@ -18,9 +18,8 @@ public class JsonDataManager : MonoBehaviour
         foreach (var item in m_FileInfo)
         {
             Debuger.Log(item.Name);
-            // Drops the last four characters, which fits a three-letter extension like ".png".
-            // "a.jpeg" becomes "a.", and names under four characters throw.
-            m_ImageTargetName.Add(item.Name.Substring(0,item.Name.Length - 4));
+            // The name without its extension: "a.png" and "a.jpeg" both become "a".
+            m_ImageTargetName.Add(Path.GetFileNameWithoutExtension(item.Name));
         }
     }
 }

@@ -211,6 +211,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APictureWithAFourLetterExtensionIsAMarkerNamedWithoutIt()
+        {
+            StartApp(null);
+            File.WriteAllBytes(PathManager.m_PicturePath + "P1.jpeg", new byte[] { 255, 216 });
+            EnterScanScreen();
+            Assert.True(ImageTargetBaseBehaviour.Show("P1"));
+            Assert.Equal("p1", GlobalData.m_DownDataName);
+        }
+
+        [Fact]
         public void TheScanScreenShowsTheCameraPicture()
         {
             StartApp(null);
