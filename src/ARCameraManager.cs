@@ -39,7 +39,7 @@ public class ARCameraManager : MonoBehaviour {
                     m_Instance = Instance.AddComponent<ARCameraManager>();
                 }
 
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(GameManager);
             }
             return m_Instance;
         }

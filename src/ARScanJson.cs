@@ -31,7 +31,7 @@ public class ARScanJson : ImageTargetManager
                 {
                     m_Instance = temp.AddComponent<ARScanJson>();
                 }
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(go);
             }
             return m_Instance;
         }

@@ -42,7 +42,7 @@ public class AutoManager : MonoBehaviour
                     m_Instance = obj.AddComponent<AutoManager>();
                 }
                 //防止窗体被销毁
-                GameObject.DontDestroyOnLoad(m_Instance.gameObject);
+                GameObject.DontDestroyOnLoad(GameManager);
             }
             return m_Instance;
         }

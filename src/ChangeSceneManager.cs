@@ -36,7 +36,7 @@ public class ChangeSceneManager : MonoBehaviour {
                     m_Instance = obj.AddComponent<ChangeSceneManager>();
                 }
                 //防止窗体被销毁
-                GameObject.DontDestroyOnLoad(m_Instance.gameObject);
+                GameObject.DontDestroyOnLoad(GameManager);
             }
             return m_Instance;
         }

@@ -33,7 +33,7 @@ public class DanLiHelper : MonoBehaviour
                 {
                     m_Instance = obj.AddComponent<DanLiHelper>();
                 }
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(GameManager);
             }
             return m_Instance;
         }

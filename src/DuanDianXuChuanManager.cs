@@ -61,7 +61,7 @@ public class DuanDianXuChuanManager : MonoBehaviour
                     m_Instance = Instance.AddComponent<DuanDianXuChuanManager>();
                 }
 
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(GameManager);
             }
             return m_Instance;
         }

@@ -57,7 +57,7 @@ public class GuoChangDongHuaManager : MonoBehaviour {
                 {
                     gInstance = GuoChangDongHua.AddComponent<GuoChangDongHuaManager>();
                 }
-                DontDestroyOnLoad(gInstance.gameObject);
+                DontDestroyOnLoad(gMRoot);
             }
 
             return gInstance;

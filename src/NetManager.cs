@@ -42,7 +42,7 @@ public class NetManager : MonoBehaviour
                 {
                     m_Instance = temp.AddComponent<NetManager>();
                 }
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(go);
             }
             return m_Instance;
         }

@@ -47,7 +47,7 @@ public class ProgressManager : MonoBehaviour
                 {
                     m_Instance = temp.AddComponent<ProgressManager>();
                 }
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(go);
             }
             return m_Instance;
         }

@@ -801,7 +801,7 @@ using RenvozaDebug;
                     m_Instance = m_GameObj.AddComponent<RenvozaHelper>();
                 }
 
-                DontDestroyOnLoad(m_GameObj);
+                DontDestroyOnLoad(m_ManagerObj);
             }
             return m_Instance;
         }
@@ -1057,7 +1057,7 @@ using RenvozaDebug;
                     {
                         m_Instance = m_GameObj.AddComponent<DuanDianXuChuan>();
                     }
-                    DontDestroyOnLoad(m_Instance.gameObject);
+                    DontDestroyOnLoad(m_ManagerObj);
                 }
                 return m_Instance;
             }

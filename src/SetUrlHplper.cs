@@ -38,7 +38,7 @@ public class SetUrlHplper : MonoBehaviour
                 {
                     m_Instance = temp.AddComponent<SetUrlHplper>();
                 }
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(go);
             }
             return m_Instance;
         }

@@ -32,7 +32,7 @@ public class TestManager : MonoBehaviour
                 {
                     m_Instance = temp.AddComponent<TestManager>();
                 }
-                DontDestroyOnLoad(m_Instance.gameObject);
+                DontDestroyOnLoad(go);
             }
             return m_Instance;
         }

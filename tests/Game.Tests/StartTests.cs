@@ -139,6 +139,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AGameManagerAlreadyInTheSceneIsKeptWithItsManagerAcrossALoad()
+        {
+            World.Reset();
+            new GameObject("GameManager");
+            var manager = ChangeSceneManager.Instance;
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Lesson");
+            Host.Step(2);
+            Assert.True(manager);
+            Assert.NotNull(GameObject.Find("GameManager/ChangeSceneManager"));
+        }
+
+        [Fact]
         public void ALessonSceneGetsTheFadeForTwoSecondsAndLandscape()
         {
             World.Start("ARScanInitScene");
