@@ -35,8 +35,10 @@ namespace UnityEngine
         public float speed { get { return m_Speed; } set { Catchup(); m_Speed = value; } }
         public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
+        // As in Unity, a Play on an Animator whose object is inactive is dropped.
         public void Play(string stateName, int layer, float normalizedTime)
         {
+            if (!gameObject.activeInHierarchy) return;
             Catchup();
             m_State = stateName;
             m_StateTime = (float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime) * Length;

@@ -320,6 +320,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void L5_GroundFrameRightAfterTheStartRunsTheGroundClocksThatTheStartHid()
+        {
+            World.Reset();
+            var root = new GameObject("ZhongMan");
+            var z = root.AddComponent<ar_wuli_zhongman>();
+            Animator A(string n) { return Child(root, n, typeof(Animator)).GetComponent<Animator>(); }
+            z.bgani = A("bg"); z.whells = new[] { A("w0"), A("w1") }; z.humans = new[] { A("h0"), A("h1") };
+            z.arrow = A("arrow"); z.clock = A("clock"); z.clocks = new[] { A("c0"), A("c1"), A("c2"), A("c3") }; z.car = A("car");
+            z.twoBtns = Objs(root, "View", 2); z.resetbtn = Child(root, "Reset");
+            Host.Step();
+            z.DiMianCanKaoXi();
+            Assert.True(z.clocks.All(c => On(c.gameObject) && Playing(c, "clockstart")));
+        }
+
+        [Fact]
         public void L6_Example10_1TogglesViewAndSoundAndDimsWhenOff()
         {
             World.Reset();
