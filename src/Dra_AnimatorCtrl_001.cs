@@ -163,12 +163,14 @@ public class Dra_AnimatorCtrl_001 : MonoBehaviour
                 if (GetAnimatorCanUse())
                 {
                     m_ThisPlayBtn.GetComponent<Image>().sprite = m_ThisPauseImg;
-                    // On release, playback restarts at the last value the bar reported. For
-                    // example, 0.4 resumes at 40% of the state.
+                    // On release, playback restarts at the last value the bar reported and the
+                    // paused sound goes on. For example, 0.4 resumes at 40% of the state.
                     m_ThisTimeAni.Rebind();
                     m_ThisTimeAni.Play(m_ThisTimeAniName, 0, progressNumber);
                     m_ThisTimeAni.speed = 1;
                     isRunig = true;
+                    if (WxlManagerCtrl.SoundManager != null)
+                        WxlManagerCtrl.SoundManager.Play();
 
                     if (onUp != null)
                     {

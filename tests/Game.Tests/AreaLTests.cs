@@ -495,6 +495,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void L8_AnimationPlayerScrubbedWhilePlayingGoesOnWithItsNarration()
+        {
+            World.Reset();
+            var sound = Child(new GameObject("GameLoop"), "SoundManager");
+            var talk = Child(sound, "Main (1)", typeof(AudioSource)).GetComponent<AudioSource>();
+            talk.clip = Resources.Load<AudioClip>("talk");
+            WxlManagerCtrl.SoundManager = sound.AddComponent<WxlSoundManager>();
+            var c = Player(new GameObject("Canvas"), "Demo");
+            Host.Step();
+            WxlManagerCtrl.SoundManager.Play("Main (1)");
+            Host.Click(c.m_ThisPlayBtn.gameObject);
+            Press(c.progress, true);
+            Assert.False(talk.isPlaying);
+            c.progress.value = 0.4f;
+            Press(c.progress, false);
+            Assert.True(c.m_ThisTimeAni.speed == 1 && talk.isPlaying);
+        }
+
+        [Fact]
         public void L8_ExperimentManagersTurnTheCameraAndEndPutsItBack()
         {
             World.Reset();
