@@ -10,8 +10,8 @@ public class AssDianGongDianZi_CameraCtr : MonoBehaviour
     public Camera m_MainCamera;
     public float sizeTime = 0.03f;
     public float size = 1.5f;
-    public float maxSize = 1.3f;
-    public float minSize = 2;
+    public float maxSize = 55;
+    public float minSize = 65;
 
    
     

@@ -13,8 +13,8 @@ public class AssDianGongDianZi_CameraCtrGai : MonoBehaviour
 
     public float sizeTime = 0.03f;
     public float size = 1.5f;
-    public float maxSize = 1.3f;
-    public float minSize = 2;
+    public float maxSize = 55;
+    public float minSize = 65;
     public float normalSize = 60;
     public float movespeed = 1;
     private float x, y;

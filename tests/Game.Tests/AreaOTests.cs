@@ -282,6 +282,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void StandAloneCameraPinchZoomsAroundItsNormalFieldOfView()
+        {
+            AssDianGongDianZi_CameraCtr c = null;
+            Lesson(() => c = Fill(new GameObject("CameraCtr").AddComponent<AssDianGongDianZi_CameraCtr>()));
+            Assert.Equal(60f, c.m_MainCamera.fieldOfView);
+            // The first pinch frame compares with no earlier fingers (a spread); then the fingers close twice.
+            foreach (var apart in new[] { 200, 100, 50 })
+            {
+                Host.SetTouches(Finger(600 - apart / 2, 300), Finger(600 + apart / 2, 300, TouchPhase.Moved, 1));
+                Host.Step();
+            }
+            Assert.Equal(60.03f, c.m_MainCamera.fieldOfView, 4);
+            for (int i = 0; i < 400; i++)
+            {
+                Host.SetTouches(Finger(500 - i, 300), Finger(700 + i, 300, TouchPhase.Moved, 1));
+                Host.Step();
+            }
+            Host.SetTouches();
+            Assert.InRange(c.m_MainCamera.fieldOfView, 54.97f, 55f);
+        }
+
+        [Fact]
         public void ElectronsRunThroughTheirPointsAndButtonsCloseTheCircuit()
         {
             AssDianGongDianZi_DianLuCtr ctr = null;
