@@ -183,9 +183,17 @@ public class MelvoTixDownAss : MonoBehaviour
 
             else
             {
+                Debug.Log(www.error);
                 www.Dispose();
                 www = null;
                 BmobHelper.IsDownload = false;
+
+                if (hintWindow != null)
+                {
+                    hintWindow.gameObject.SetActive(false);
+                }
+
+                StartCoroutine(InitAssName());
             }
         }
     }

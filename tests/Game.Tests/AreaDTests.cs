@@ -97,6 +97,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AVideoThatFailsToDownloadIsSkippedAndTheChainGoesOn()
+        {
+            using var server = Serve("MP4_A", "MP4_B");
+            File.Delete(Path.Combine(server.Folder, "MP4_A.mp4"));
+            var down = Chain("MP4_A", "MP4_B");
+            Assert.True(Host.RunUntil(() => File.Exists(Video("MP4_B")), 5f), string.Join("\n", Host.Log));
+            Host.RunSeconds(1f);
+            Assert.False(File.Exists(Video("MP4_A")));
+            Assert.False(down.hintWindow.activeSelf);
+        }
+
+        [Fact]
         public void SetUrlTakesTheCoursesRowAndACourseWithNoRowChangesNothing()
         {
             using var server = Serve("MP4_A", "MP4_B");
