@@ -289,9 +289,11 @@ public class AssDiNaoZuZhuang_MelvoTixDownAss : MonoBehaviour
             }
             else
             {
-                // Any active request resets the one-second grace period.
+                // Any active request resets the one-second grace period and brings the main camera
+                // back in place of the no-network panel.
                 m_NoWifiTime2 = 0;
                 NOwifi.gameObject.SetActive(false);
+                MainCam.gameObject.SetActive(true);
             }
         }
     }

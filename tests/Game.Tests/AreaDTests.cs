@@ -159,6 +159,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADownloadStartingAfterTheNoNetworkPanelBringsTheMainCameraBack()
+        {
+            using var server = Serve("Intro", "Zhuang", "Last");
+            var table = Path.Combine(BmobUnity.DataFolder, "GQ_Assetbundles2.json");
+            var rows = File.ReadAllText(table);
+            File.WriteAllText(table, "[]");
+            var d = Assembly("Intro", "Zhuang", "Last");
+            Host.RunSeconds(9f);
+            Assert.True(d.NOwifi.activeSelf);
+            Assert.False(d.MainCam.activeSelf);
+            File.WriteAllText(table, rows);
+            d.HintMakeSure();
+            Assert.True(Host.RunUntil(() => File.Exists(Video("Intro")), 5f), string.Join("\n", Host.Log));
+            Assert.False(d.NOwifi.activeSelf);
+            Assert.True(d.MainCam.activeSelf);
+        }
+
+        [Fact]
         public void AnIntroOnDiskPlaysAtStartEvenWhenItsNameHasATrailingSpace()
         {
             using var server = Serve("Intro", "Zhuang");
