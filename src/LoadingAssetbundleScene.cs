@@ -160,15 +160,15 @@ public class LoadingAssetbundleScene : MonoBehaviour
 
         WWW www = WWW.LoadFromCacheOrDownload(m_Path, ArPcApkCtrl.AssetbundleVorson);
         yield return www;
-        tempWWW = www;
         WxlDebug.Debu.Log("错误：");
         // On error the coroutine stops, so m_Asy stays null and the progress bar never gets past
-        // 0.
+        // 0, and tempWWW stays null, so Clean has no bundle to unload.
         if (!string.IsNullOrEmpty(www.error))
         {
             WxlDebug.Debu.Log(www.error);
             yield break;
         }
+        tempWWW = www;
         WxlDebug.Debu.Log("无");
 
         WxlDebug.Debu.Log("加载完成");

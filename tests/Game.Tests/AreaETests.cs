@@ -155,6 +155,8 @@ namespace Game.Tests
             Assert.Contains("文件不存在", Host.Log);
             Assert.DoesNotContain("加载完成", Host.Log);
             Assert.Equal("LoadingScene", Host.ActiveScene);
+            // The failed load left no bundle, and unloading has nothing to do.
+            LoadingAssetbundleScene.Clean();
         }
 
         [Fact]
