@@ -85,7 +85,7 @@ public class LoadAssetbundleBtnItem : MonoBehaviour
             case 3:
                 if (Application.isEditor)
                 {
-                    basePath = Application.streamingAssetsPath + "/WIN/";
+                    basePath = "file://" + Application.streamingAssetsPath + "/WIN/";
                 }
                 else
                 {
