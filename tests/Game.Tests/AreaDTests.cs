@@ -97,6 +97,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AVideoThatFailsToDownloadIsSkippedAndTheChainGoesOn()
+        {
+            using var server = Serve("MP4_A", "MP4_B");
+            File.Delete(Path.Combine(server.Folder, "MP4_A.mp4"));
+            var down = Chain("MP4_A", "MP4_B");
+            Assert.True(Host.RunUntil(() => File.Exists(Video("MP4_B")), 5f), string.Join("\n", Host.Log));
+            Host.RunSeconds(1f);
+            Assert.False(File.Exists(Video("MP4_A")));
+            Assert.False(down.hintWindow.activeSelf);
+        }
+
+        [Fact]
         public void SetUrlTakesTheCoursesRowAndACourseWithNoRowChangesNothing()
         {
             using var server = Serve("MP4_A", "MP4_B");
@@ -144,6 +156,24 @@ namespace Game.Tests
             Host.RunSeconds(24.5f);
             Assert.False(d.Panel.activeSelf);
             Assert.True(d.backbutton.activeSelf);
+        }
+
+        [Fact]
+        public void ADownloadStartingAfterTheNoNetworkPanelBringsTheMainCameraBack()
+        {
+            using var server = Serve("Intro", "Zhuang", "Last");
+            var table = Path.Combine(BmobUnity.DataFolder, "GQ_Assetbundles2.json");
+            var rows = File.ReadAllText(table);
+            File.WriteAllText(table, "[]");
+            var d = Assembly("Intro", "Zhuang", "Last");
+            Host.RunSeconds(9f);
+            Assert.True(d.NOwifi.activeSelf);
+            Assert.False(d.MainCam.activeSelf);
+            File.WriteAllText(table, rows);
+            d.HintMakeSure();
+            Assert.True(Host.RunUntil(() => File.Exists(Video("Intro")), 5f), string.Join("\n", Host.Log));
+            Assert.False(d.NOwifi.activeSelf);
+            Assert.True(d.MainCam.activeSelf);
         }
 
         [Fact]
