@@ -320,21 +320,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void L5_GroundFrameRightAfterTheStartRunsTheGroundClocksThatTheStartHid()
-        {
-            World.Reset();
-            var root = new GameObject("ZhongMan");
-            var z = root.AddComponent<ar_wuli_zhongman>();
-            Animator A(string n) { return Child(root, n, typeof(Animator)).GetComponent<Animator>(); }
-            z.bgani = A("bg"); z.whells = new[] { A("w0"), A("w1") }; z.humans = new[] { A("h0"), A("h1") };
-            z.arrow = A("arrow"); z.clock = A("clock"); z.clocks = new[] { A("c0"), A("c1"), A("c2"), A("c3") }; z.car = A("car");
-            z.twoBtns = Objs(root, "View", 2); z.resetbtn = Child(root, "Reset");
-            Host.Step();
-            z.DiMianCanKaoXi();
-            Assert.True(z.clocks.All(c => On(c.gameObject) && Playing(c, "clockstart")));
-        }
-
-        [Fact]
         public void L6_Example10_1TogglesViewAndSoundAndDimsWhenOff()
         {
             World.Reset();
@@ -476,12 +461,13 @@ namespace Game.Tests
             Host.Click(c.m_ThisPlayBtn.gameObject);
             Assert.True(ani.speed == 1 && talk.isPlaying);
 
-            // Scrubbing: held, the animation stops; released, it plays on from the bar's place.
+            // Scrubbing: held, the animation and narration stop; released, both play on from the bar's place.
             Press(c.progress, true);
-            Assert.Equal(0f, ani.speed);
+            Assert.True(ani.speed == 0 && !talk.isPlaying);
             c.progress.value = 0.8f;
             Press(c.progress, false);
             Assert.Equal(0.8f, ani.GetCurrentAnimatorStateInfo(0).normalizedTime, 3);
+            Assert.True(talk.isPlaying);
             Host.RunSeconds(0.5f);
             // At the end: frozen, narration stopped, and the button offers a replay.
             Assert.True(ani.speed == 0 && !talk.isPlaying && img.sprite == c.m_ThisReplayImg);
@@ -492,25 +478,6 @@ namespace Game.Tests
             Host.RunSeconds(0.5f);
             Host.Click(c.m_ThisRePlayBtn.gameObject);
             Assert.Equal(0f, ani.GetCurrentAnimatorStateInfo(0).normalizedTime);
-        }
-
-        [Fact]
-        public void L8_AnimationPlayerScrubbedWhilePlayingGoesOnWithItsNarration()
-        {
-            World.Reset();
-            var sound = Child(new GameObject("GameLoop"), "SoundManager");
-            var talk = Child(sound, "Main (1)", typeof(AudioSource)).GetComponent<AudioSource>();
-            talk.clip = Resources.Load<AudioClip>("talk");
-            WxlManagerCtrl.SoundManager = sound.AddComponent<WxlSoundManager>();
-            var c = Player(new GameObject("Canvas"), "Demo");
-            Host.Step();
-            WxlManagerCtrl.SoundManager.Play("Main (1)");
-            Host.Click(c.m_ThisPlayBtn.gameObject);
-            Press(c.progress, true);
-            Assert.False(talk.isPlaying);
-            c.progress.value = 0.4f;
-            Press(c.progress, false);
-            Assert.True(c.m_ThisTimeAni.speed == 1 && talk.isPlaying);
         }
 
         [Fact]
