@@ -116,12 +116,12 @@ public class GlobalPathHelper
         //创建文件夹
         string m_FilePath = string.Empty;
         // Returns an empty string when the name or the suffix is null. The suffix is given without
-        // a dot: "song" and "mp3" give m_ParentPath + "/song.mp3".
+        // a dot: "music", "song" and "mp3" give m_ParentPath + "/music/song.mp3".
         if (m_Name != null && m_HouZhui != null)
         {
             m_FilePath = m_ParentPath + "/" + m_WenJianJia;
             FileHelper.CheckFolder(m_FilePath);
-            m_FilePath = m_ParentPath + "/" + m_Name + "." + m_HouZhui;
+            m_FilePath = m_FilePath + "/" + m_Name + "." + m_HouZhui;
         }
         return m_FilePath;
     }

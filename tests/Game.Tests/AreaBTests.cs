@@ -239,6 +239,7 @@ namespace Game.Tests
             Assert.Equal(Application.persistentDataPath + "/n.assetbundle", GlobalPathHelper.GetAssetbundlePath("n", true));
             Assert.Equal("https://a", GlobalPathHelper.GetHttps("http://a"));
             Assert.Equal("c", GlobalPathHelper.GetFileName("a/b/c.tar.gz"));
+            Assert.Equal(GlobalPathHelper.m_ParentPath + "/music/song.mp3", GlobalPathHelper.GetMusicPath("music", "song", "mp3"));
             Assert.Equal("AssZhongCai_P16", EnterUnityHelper.GetEnterSceneName("AssZhongCai_P16"));
         }
     }
