@@ -476,22 +476,16 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 			{
 				// Convert.ToSingle reads the text with the current culture, so the decimal
 				// separator depends on the device settings. Empty or non-numeric text lands in the
-				// catch, which rethrows after it logs.
+				// catch, which shows the error mark and fails the check.
 				resultNum = Convert.ToSingle(result.text);
 			}
 			catch (Exception)
 			{
 				UnityEngine.Debug.Log("数据错误");
-				// resultNum still holds the value from the last successful parse. The error mark
-				// shows only when that value is non-zero, so the first bad entry throws without
-				// any mark.
-				if (resultNum != 0f)
-				{
-					errorMark.gameObject.SetActive(true);
-					rightMark.gameObject.SetActive(false);
-					errorMark.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.5f).OnComplete(IniAni);
-				}
-				throw;
+				errorMark.gameObject.SetActive(true);
+				rightMark.gameObject.SetActive(false);
+				errorMark.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.5f).OnComplete(IniAni);
+				return false;
 			}
 			// Zero is treated as "no entry", so it returns false and shows neither mark. The range
 			// test is strict, so a value equal to rightDataMin or rightDataMax is rejected.
@@ -987,9 +981,8 @@ public class ar_wulishiyan_jiaolvshicheng : MonoBehaviour
 	{
 		for (int i = 0; i < allClass.Length; i++)
 		{
-			// CheckData runs twice for each entry, so both its mark animation and its exception
-			// happen on the first call. Text that does not parse throws out of this loop, and
-			// later entries are then not checked.
+			// CheckData runs twice for each entry, so its mark animation happens on the first
+			// call.
 			allClass[i].CheckData();
 			if (allClass[i].CheckData())
 			{

@@ -466,16 +466,10 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
             catch (Exception)
             {
                 Debug.Log("数据错误");
-                // resultNum still holds the last successfully parsed value here, so the error mark
-                // shows only if an earlier entry parsed to a non-zero number. The exception is
-                // then rethrown to the caller.
-                if (resultNum != 0)
-                {
-                    errorMark.gameObject.SetActive(true);
-                    rightMark.gameObject.SetActive(false);
-                    errorMark.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f),0.5f).OnComplete(IniAni);
-                }               
-                throw;
+                errorMark.gameObject.SetActive(true);
+                rightMark.gameObject.SetActive(false);
+                errorMark.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f),0.5f).OnComplete(IniAni);
+                return false;
             }
 
             // Zero counts as "nothing entered": it returns false without showing either mark. The
@@ -508,8 +502,7 @@ public class ar_wulishiyan_jinshupengzhangxishu : MonoBehaviour
     public void CheckOne()
     {
         // CheckData runs twice per click; only the second call's result decides whether StartInt
-        // advances. A text that fails to parse throws out of the first call, so StartInt stays
-        // put.
+        // advances. A text that fails to parse is marked wrong, so StartInt stays put.
         allClass[StartInt].CheckData();
         if (allClass[StartInt].CheckData()) {
             StartInt++;

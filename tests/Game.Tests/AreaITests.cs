@@ -662,7 +662,7 @@ namespace Game.Tests
 
         // I10: the spring dragged onto the hanger starts the scale at 3185; a weight dropped into the hanger counts 1:
         // spring to 0.92, sight to its first stop, scale to 1618; readings 10 … 20 inside their bounds give
-        // deltaX = (16+18+20−10−12−14)·0.33333 = 6.00 mm and K = 0.00588/deltaX/0.001 = 0.98 N/m; one outside, no result.
+        // deltaX = (16+18+20−10−12−14)·0.33333 = 6.00 mm and K = 0.00588/deltaX/0.001 = 0.98 N/m; one outside or not a number, marked wrong, no result.
         [Fact]
         public void I10_JollyBalanceSpringConstant()
         {
@@ -718,13 +718,15 @@ namespace Game.Tests
             Assert.Equal(lab.Pos6[1].position, lab.fama[0].transform.position);
             Assert.Equal(1618f, lab.duibiao.localPosition.y, 2);
 
-            var readings = new[] { "10", "12", "14", "16", "18", "22" };
+            var readings = new[] { "10", "x", "14", "16", "18", "22" };
             var fields = lab.input.Select(i => i.GetComponent<InputField>()).ToArray();
             for (int i = 0; i < 6; i++) fields[i].text = readings[i];
             var check = F(D2 + "GongNengBtn/Check");
             Host.Click(check);
             Assert.True(fields[5].transform.Find("Error").gameObject.activeSelf && fields[0].transform.Find("Right").gameObject.activeSelf);
+            Assert.True(fields[1].transform.Find("Error").gameObject.activeSelf);
             Assert.False(lab.myObjs[0].activeSelf);
+            fields[1].text = "12";
             fields[5].text = "20";
             Host.Click(check);
             Assert.True(lab.myObjs[0].activeSelf);
@@ -774,6 +776,8 @@ namespace Game.Tests
             Assert.Equal("29.6°", lab.wendu.text);
             Assert.True(lab.startCeShi.enabled && lab.WindowShow.activeSelf && lab.rules1.activeSelf);
             var check = F(UI + "Func/Check");
+            Host.Click(check);                          // an empty field is marked wrong and stays the one to check
+            Assert.True(lab.allFields[0].transform.Find("Error").gameObject.activeSelf);
             lab.allFields[0].text = "29.6";
             Host.Click(check);
             Assert.True(lab.allFields[0].transform.Find("Right").gameObject.activeSelf);
