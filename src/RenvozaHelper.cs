@@ -1072,6 +1072,12 @@ using RenvozaDebug;
         void Update()
         {
             UpdateGetProgress();
+            if (DW != null && DW.isDone && downToDo != null)
+            {
+                Action toDo = downToDo;
+                downToDo = null;
+                toDo();
+            }
         }
         public void Init()
         {
@@ -1287,12 +1293,8 @@ using RenvozaDebug;
                         ChangeTempName();
                     }
                     m_IsDowning = false;
-                    // downToDo is a static event invoked on the download thread, not Unity's main
-                    // thread. Handlers that touch Unity objects must marshal back first.
-                    if (downToDo != null)
-                    {
-                        downToDo();
-                    }
+                    // downToDo touches Unity objects, so Update runs it on the main thread.
+                    isDone = true;
                 }
                 catch (Exception e)
                 {

@@ -383,6 +383,19 @@ namespace Game.Tests
             WxlHelper.EventTriggerListener.Get(button).onDown = g => downOn = g;
             Host.Click(button);
             Assert.Same(button, downOn);
+
+            // The resumable download saves the file, then runs its action on the main thread, where scene objects live.
+            string served = Directory.CreateDirectory(Application.persistentDataPath + "/served").FullName;
+            File.WriteAllBytes(served + "/f.bin", new byte[5000]);
+            using (var server = new ContentServer(served))
+            {
+                int ranOn = 0;
+                RenvozaHelper.DuanDianXuChuan.Instance.Down(server.BaseUrl + "f.bin", "f", Application.persistentDataPath + "/t", Application.persistentDataPath + "/r", "temp", "bin",
+                    () => { ranOn = System.Environment.CurrentManagedThreadId; button.SetActive(false); });
+                for (int i = 0; i < 1000 && ranOn == 0; i++) { Host.Step(); System.Threading.Thread.Sleep(5); }
+                Assert.Equal(System.Environment.CurrentManagedThreadId, ranOn);
+                Assert.Equal(5000, new FileInfo(Application.persistentDataPath + "/r/f.bin").Length);
+            }
         }
 
         [Fact]
