@@ -72,7 +72,7 @@ namespace Game.Tests
         }
 
         // Steps frames while a download thread works in real time.
-        static bool WaitFor(System.Func<bool> done)
+        internal static bool WaitFor(System.Func<bool> done)
         {
             for (int i = 0; i < 1000 && !done(); i++) { Host.Step(); System.Threading.Thread.Sleep(5); }
             return done();

@@ -392,7 +392,7 @@ namespace Game.Tests
                 int ranOn = 0;
                 RenvozaHelper.DuanDianXuChuan.Instance.Down(server.BaseUrl + "f.bin", "f", Application.persistentDataPath + "/t", Application.persistentDataPath + "/r", "temp", "bin",
                     () => { ranOn = System.Environment.CurrentManagedThreadId; button.SetActive(false); });
-                for (int i = 0; i < 1000 && ranOn == 0; i++) { Host.Step(); System.Threading.Thread.Sleep(5); }
+                AreaDTests.WaitFor(() => ranOn != 0);
                 Assert.Equal(System.Environment.CurrentManagedThreadId, ranOn);
                 Assert.Equal(5000, new FileInfo(Application.persistentDataPath + "/r/f.bin").Length);
             }
